@@ -1,0 +1,10 @@
+using System;
+namespace SuperBrowser.Attr
+{
+    public class FinishAnimFadeAttribute : Attribute
+    {
+        public FinishAnimFadeAttribute()
+        {
+        }
+    }
+}

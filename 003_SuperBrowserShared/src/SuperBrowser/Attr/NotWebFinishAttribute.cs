@@ -1,0 +1,11 @@
+using System;
+
+namespace SuperBrowser.Attr
+{
+    public class NotWebFinishAttribute : Attribute
+    {
+        public NotWebFinishAttribute()
+        {
+        }
+    }
+}

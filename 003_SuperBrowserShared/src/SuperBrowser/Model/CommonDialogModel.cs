@@ -1,0 +1,52 @@
+using SuperBrowser.App;
+using SuperBrowserCommonShared.Helpers;
+using System;
+using Android.App;
+
+namespace SuperBrowser.Model
+{
+    public class CommonDialogModel
+    {
+        private static Action<bool> sCallback;
+        private static string sRequestId;
+        /// <summary>
+        /// A pending dialog is answered with false before being replaced, so each callback always
+        /// gets exactly one answer.
+        /// </summary>
+        public static string ShowDialog(string content, string leftText,string rightText, Action<bool> callback, string title = "")
+        {
+            if (sCallback != null)
+            {
+                sRequestId = null;
+                sCallback(false);
+            }
+            sRequestId = Guid.NewGuid().ToString();
+            sCallback = callback;
+            CommonDialogActivity.OpenActivity(AndroidApp.This, sRequestId, content, leftText,rightText,title);
+            return sRequestId;
+        }
+
+
+        internal static bool OnCreate(Activity activity, string requestId)
+        {
+            return sRequestId != requestId;
+        }
+
+        /// <summary>
+        /// The id is matched and cleared before invoking, so a repeated finish for the same request
+        /// does nothing.
+        /// </summary>
+        internal static void OnFinish(string requestId,bool isConfirm)
+        {
+            TaskHelpers.Run(() =>
+            {
+                if (sRequestId == requestId)
+                {
+                    sRequestId = null;
+                    sCallback?.Invoke(isConfirm);
+                    sCallback = null;
+                }
+            });
+        }
+    }
+}
