@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: global::Android.Runtime.ResourceDesignerAttribute("SuperBrowser.Resource", IsApplication=true)]
+
 namespace SuperBrowser {
 	
 	
@@ -615,6 +617,18 @@ namespace SuperBrowser {
 			}
 			
 			private String() {
+			}
+		}
+		
+		public partial class Style {
+			
+			static Style()
+			{
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Style()
+			{
 			}
 		}
 	}
