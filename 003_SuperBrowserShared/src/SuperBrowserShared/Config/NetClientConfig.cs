@@ -609,7 +609,7 @@ namespace SuperBrowserShared.Config
 				{
 					try
 					{
-						return GetClientConfig().Value<JObject>("chrome_config")?.Value<int>("heart_beat_time_out") ?? result;
+						return GetClientConfig().Value<JObject>("chrome_config")?.Value<int?>("heart_beat_time_out") ?? result;
 					}
 					catch (Exception ex)
 					{
