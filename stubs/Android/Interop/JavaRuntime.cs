@@ -69,6 +69,21 @@ namespace Java.Interop
                 return fields.TryGetValue (name, out value);
         }
 
+        /// <summary>Every Java field of this object that holds a value: the [JavaField] members of
+        /// its class and the fields written so far.</summary>
+        public ICollection<string> FieldNames ()
+        {
+            var names = new SortedSet<string> (JavaRuntime.FieldMembers (GetType (), false).Select (m => m.GetCustomAttribute<JavaFieldAttribute> ().Name));
+            lock (fields)
+                names.UnionWith (fields.Keys);
+            return names;
+        }
+
+        /// <summary>A Java field by name, as the binding's field accessors see it.</summary>
+        public object ReadField (string name) => JavaRuntime.GetInstanceField (this, name);
+
+        public void WriteField (string name, object value) => JavaRuntime.SetInstanceField (this, name, value);
+
         /// <summary>Java code calling a method of this object: a managed peer's override or
         /// implementation first, else the registered Java class.</summary>
         public object Call (string name, string signature, params object [] args)
@@ -94,6 +109,7 @@ namespace Java.Interop
 
         public static JavaInstance Add (JavaInstance instance)
         {
+            instance.ClassName ??= instance.GetType ().GetCustomAttribute<JavaClassAttribute> ()?.Name;
             lock (sync) {
                 instance.Handle = new IntPtr (next += 4);
                 table [instance.Handle] = instance;
@@ -339,12 +355,15 @@ namespace Java.Interop
         }
 
         static MemberInfo FieldMember (Type type, string name, bool isStatic)
+            => FieldMembers (type, isStatic).FirstOrDefault (m => m.GetCustomAttribute<JavaFieldAttribute> ().Name == name);
+
+        internal static IEnumerable<MemberInfo> FieldMembers (Type type, bool isStatic)
         {
             if (type == null)
-                return null;
+                return Enumerable.Empty<MemberInfo> ();
             var flags = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy | (isStatic ? BindingFlags.Static : BindingFlags.Instance);
             return type.GetFields (flags).Cast<MemberInfo> ().Concat (type.GetProperties (flags))
-                .FirstOrDefault (m => m.GetCustomAttribute<JavaFieldAttribute> ()?.Name == name);
+                .Where (m => m.GetCustomAttribute<JavaFieldAttribute> () != null);
         }
 
         static object GetMember (MemberInfo m, object target)

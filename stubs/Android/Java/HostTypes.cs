@@ -11,8 +11,10 @@ namespace Java.IO
     public class File : Java.Lang.Object
     {
         public File (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
-        public File (string path) { Path = path; }
-        public string Path { get; }
+        // The path lives in the Java object, so Java code and a wrapper made from a handle see it.
+        public File (string path)
+            : base (Java.Interop.JavaRuntime.Add (new Java.Interop.JavaInstance { ClassName = "java/io/File", Value = path }).Handle, JniHandleOwnership.TransferLocalRef) { }
+        public string Path => Java.Interop.JavaRuntime.Get (Handle)?.Value as string;
         public string AbsolutePath => System.IO.Path.GetFullPath (Path);
     }
 }
@@ -38,6 +40,27 @@ namespace Java.Util
     public class Properties : Java.Lang.Object
     {
         public Properties (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
+
+        // The keys and values live in the Java object, where Java code reads them as a map.
+        public Properties ()
+            : base (Java.Interop.JavaRuntime.Add (new Java.Interop.JavaInstance { ClassName = "java/util/Properties", Value = new System.Collections.Generic.Dictionary<object, object> () }).Handle, JniHandleOwnership.TransferLocalRef) { }
+
+        System.Collections.Generic.Dictionary<object, object> Map => (System.Collections.Generic.Dictionary<object, object>) Java.Interop.JavaRuntime.Get (Handle).Value;
+
+        public Java.Lang.Object SetProperty (string key, string value)
+        {
+            lock (Map) {
+                Map.TryGetValue (key, out var old);
+                Map [key] = value;
+                return (string) old;
+            }
+        }
+
+        public string GetProperty (string key)
+        {
+            lock (Map)
+                return Map.TryGetValue (key, out var v) ? v as string : null;
+        }
     }
 }
 

@@ -252,8 +252,10 @@ namespace Java.Lang
 
     public interface ICloneable : IJavaObject { }
 
+    [Register ("java/lang/Runnable", "", "")]
     public interface IRunnable : IJavaObject
     {
+        [Register ("run", "()V", "")]
         void Run ();
     }
 
