@@ -33,8 +33,10 @@ namespace SuperBrowser.Tests
         [Fact]
         public void ACallThatNothingImplementsThrowsNoSuchMethodError ()
         {
-            var e = Assert.Throws<Java.Lang.NoSuchMethodError> (() => new StatisticData ().SumNetStat ());
-            Assert.Contains ("anetwork/channel/statist/StatisticData.sumNetStat()Ljava/lang/String;", e.Message);
+            var data = new StatisticData ();
+            var id = JNIEnv.GetMethodID (JNIEnv.GetObjectClass (data.Handle), "sumNetStats", "()Ljava/lang/String;");
+            var e = Assert.Throws<Java.Lang.NoSuchMethodError> (() => JNIEnv.CallObjectMethod (data.Handle, id));
+            Assert.Contains ("anetwork/channel/statist/StatisticData.sumNetStats()Ljava/lang/String;", e.Message);
         }
     }
 }

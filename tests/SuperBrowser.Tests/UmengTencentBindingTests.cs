@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using Android.Content;
+using Com.Tencent.Wxop.Stat;
+using Com.Umeng.Commonsdk.Statistics.Internal;
+using Xunit;
+
+namespace SuperBrowser.Tests
+{
+    /// <summary>004_ComUmengCommonsdk's and 005_ComTencentWxopStat's bindings as a C# caller uses them.</summary>
+    [Collection ("JavaSdk")]
+    public class UmengTencentBindingTests
+    {
+        [Fact]
+        public void TheUmengTracerCountsRequests ()
+        {
+            var tracer = StatTracer.GetInstance (new ContextWrapper ());
+            Assert.Same (tracer, StatTracer.GetInstance (new ContextWrapper ()));
+            int succeeded = tracer.MSuccessfulRequest, failed = tracer.MFailedRequest;
+
+            tracer.LogRequestStart ();
+            tracer.LogSuccessfulRequest (true);
+            tracer.LogFailedRequest ();
+            tracer.LogRequestEnd ();
+
+            Assert.Equal (succeeded + 1, tracer.MSuccessfulRequest);
+            Assert.Equal (failed + 1, tracer.MFailedRequest);
+            Assert.False (tracer.IsFirstRequest);
+            Assert.True (tracer.LastReqTime > 0);
+            Assert.True (tracer.FirstActivateTime > 0);
+            Assert.True (tracer.LastRequestLatency >= 0);
+        }
+
+        [Fact]
+        public void UmengPreferencesAreOneStorePerName ()
+        {
+            var context = new ContextWrapper ();
+            Assert.Equal (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "a").Handle);
+            Assert.NotEqual (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "b").Handle);
+            Assert.Throws<Java.Lang.NullPointerException> (() => PreferenceWrapper.GetDefault (null));
+        }
+
+        [Fact]
+        public void ATencentEventIsTrackedAndReadBack ()
+        {
+            var dir = Directory.CreateTempSubdirectory ().FullName;
+            var before = Environment.GetEnvironmentVariable ("ANDROID_DATA_DIR");
+            Environment.SetEnvironmentVariable ("ANDROID_DATA_DIR", dir);
+            try {
+                var context = new ContextWrapper ();
+                Assert.True (StatServiceImpl.StartStatService (context, "appkey-1", "1.0", null));
+                var common = new Java.Util.Properties ();
+                common.SetProperty ("channel", "store");
+                StatServiceImpl.SetCommonKeyValueForKVEvent ("buy", common);
+                var props = new Java.Util.Properties ();
+                props.SetProperty ("item", "book");
+
+                StatServiceImpl.TrackCustomKVEvent (context, "buy", props, null);
+                StatServiceImpl.TrackCustomEvent (null, "lost", null);
+                StatServiceImpl.FlushDataToDB (context);
+
+                Assert.Equal ("store", StatServiceImpl.GetCommonKeyValueForKVEvent ("buy").GetProperty ("channel"));
+                var events = JsonNode.Parse (File.ReadAllText (Path.Combine (dir, "databases", "wxop_stat.json"))).AsArray ();
+                var buy = events.Single (e => (string) e ["id"] == "buy");
+                Assert.Equal ("kv", (string) buy ["type"]);
+                Assert.Equal ("appkey-1", (string) buy ["appkey"]);
+                Assert.Equal ("store", (string) buy ["data"] ["channel"]);
+                Assert.Equal ("book", (string) buy ["data"] ["item"]);
+                Assert.DoesNotContain (events, e => (string) e ["id"] == "lost");
+                Assert.False (StatServiceImpl.StartStatService (context, " ", "1.0", null));
+            } finally {
+                Environment.SetEnvironmentVariable ("ANDROID_DATA_DIR", before);
+            }
+        }
+    }
+}
