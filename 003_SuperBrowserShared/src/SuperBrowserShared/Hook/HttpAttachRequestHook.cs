@@ -1,0 +1,9 @@
+namespace SuperBrowserShared.Hook
+{
+    /// <summary>
+    /// The hook class the HTTP decorators import with using static; nothing of it is called yet.
+    /// </summary>
+    public static class HttpAttachRequestHook
+    {
+    }
+}
