@@ -11,7 +11,7 @@ using Android.Util;
 using SuperBrowser.App;
 using SuperBrowser.Attr;
 using SuperBrowserCommonShared.Helpers;
-using SuperBrowserShared.Native.NativeIMP;
+using static SuperBrowserShared.Native.NativeIMP;
 using SuperBrowserShared.Model;
 using SuperBrowserShared.Network;
 using System.Collections.Generic;

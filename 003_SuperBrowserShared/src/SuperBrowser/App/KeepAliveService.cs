@@ -11,7 +11,7 @@ using SuperBrowser.VPNService;
 using SuperBrowserCommonShared.Helpers;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.Network;
-using SuperBrowserShared.Native.NativeIMP;
+using static SuperBrowserShared.Native.NativeIMP;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

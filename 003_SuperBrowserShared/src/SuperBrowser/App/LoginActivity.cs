@@ -13,7 +13,7 @@ using SuperBrowserCommonShared.Helpers;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.Model;
 using SuperBrowserShared.Modules;
-using SuperBrowserShared.Native.NativeIMP;
+using static SuperBrowserShared.Native.NativeIMP;
 using SuperBrowserShared.Network;
 
 namespace SuperBrowser.App

@@ -8,7 +8,7 @@ using Android.Text.Style;
 using Android.Views;
 using Android.Widget;
 using SuperBrowserCommonShared.Helpers;
-using SuperBrowserShared.Native.NativeIMP;
+using static SuperBrowserShared.Native.NativeIMP;
 using SuperBrowser.App;
 using SuperBrowser.Attr;
 using SuperBrowser.Model;

@@ -3,7 +3,7 @@ using Newtonsoft.Json.Linq;
 using SensorsData.Analytics;
 using SuperBrowser.App;
 using SuperBrowserCommonShared.Helpers;
-using SuperBrowserCommonShared.Native.CommonNativeIMP;
+using static SuperBrowserCommonShared.Native.CommonNativeIMP;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.Model;
 using System;

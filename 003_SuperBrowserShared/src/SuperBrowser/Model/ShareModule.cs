@@ -1,4 +1,4 @@
-using SuperBrowserCommonShared.Native.CommonNativeIMP;
+using static SuperBrowserCommonShared.Native.CommonNativeIMP;
 using SuperBrowserShared.Modules;
 
 namespace SuperBrowser.Model

@@ -2,11 +2,10 @@ using System;
 using System.IO;
 using System.Text;
 using SuperBrowserCommonShared.Browser;
-using SuperBrowserCommonShared.Native.CommonNativeIMP;
+using static SuperBrowserCommonShared.Native.CommonNativeIMP;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.IPC;
 using SuperBrowserShared.Model;
-using SuperBrowserShared.Native.NativeIMP.HDNative;
 using SuperBrowserShared.Security;
 
 namespace SuperBrowserShared.Browser

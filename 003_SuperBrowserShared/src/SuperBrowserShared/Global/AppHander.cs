@@ -10,7 +10,7 @@ using SuperBrowserShared.Core;
 using SuperBrowserShared.Db;
 using SuperBrowserShared.Model;
 using SuperBrowserShared.Modules;
-using SuperBrowserShared.Native.NativeIMP;
+using static SuperBrowserShared.Native.NativeIMP;
 using SuperBrowserShared.Net;
 using SuperBrowserShared.SocketService;
 

@@ -108,7 +108,7 @@ namespace SuperBrowserShared.Model
                     {
                         // Takes the same per-name lock as other users of this folder, so a folder
                         // is not deleted while it is locked elsewhere.
-                        lock (LockHelpers.GerenroTixLock(fileName))
+                        lock (LockHelpers.GetBrowserLock(fileName))
                         {
                             if (Directory.Exists(filePath))
                             {

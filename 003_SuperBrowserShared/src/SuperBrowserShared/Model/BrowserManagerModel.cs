@@ -15,8 +15,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using SuperBrowserCommonShared.Native.CommonNativeIMP;
-using SuperBrowserShared.Native.NativeIMP;
+using static SuperBrowserCommonShared.Native.CommonNativeIMP;
+using static SuperBrowserShared.Native.NativeIMP;
 
 namespace SuperBrowserShared.Model
 {

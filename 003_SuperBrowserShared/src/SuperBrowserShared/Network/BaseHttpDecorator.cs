@@ -2,12 +2,11 @@ using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SuperBrowserCommonShared.Helpers;
-using SuperBrowserCommonShared.Native.CommonNativeIMP;
+using static SuperBrowserCommonShared.Native.CommonNativeIMP;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.Framework;
 using SuperBrowserShared.Hook;
 using SuperBrowserShared.Model;
-using SuperBrowserShared.Native.NativeIMP.HDNative;
 using SuperBrowserShared.Security;
 using static SuperBrowserShared.Hook.HttpAttachRequestHook;
 
@@ -170,7 +169,7 @@ namespace SuperBrowserShared.Network
 
         public void DeleteResponseCache(string requestKey)
         {
-            LocalStorageModel.SetLocalStorage(requestKey, null, true);
+            LocalStorageModel.SetLocalStorage(requestKey, null, false);
         }
 
         /// <summary>

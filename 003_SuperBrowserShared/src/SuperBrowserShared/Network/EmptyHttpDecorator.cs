@@ -2,13 +2,12 @@ using System;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using SuperBrowserCommonShared.Helpers;
-using SuperBrowserCommonShared.Native.CommonNativeIMP;
+using static SuperBrowserCommonShared.Native.CommonNativeIMP;
 using SuperBrowserShared.Bridge.Search.ChargesLink;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.Framework;
 using SuperBrowserShared.Hook;
 using SuperBrowserShared.Model;
-using SuperBrowserShared.Native.NativeIMP.HDNative;
 using SuperBrowserShared.Security;
 using static SuperBrowserShared.Hook.HttpAttachRequestHook;
 
