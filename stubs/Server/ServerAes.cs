@@ -1,9 +1,8 @@
 // Replacement of the app's back end: the AES of the SSMS envelope, the server's side of what
 // RelayHttpDecorator does with SecurityHelper.AESEncryptString(data, key, 0, 4) and
-// AESDecryptString(data, key, 1, 3). Taken here: the first int picks the cipher mode
-// (0 CBC, 1 ECB: CipherMode n + 1), the second the padding (PaddingMode: 2 PKCS7, 3 Zeros,
-// 4 ANSIX923); the key is the key text's UTF-8 bytes, zero-filled or cut to 32 bytes (AES-256);
-// the IV is the first 16 of those bytes; the cipher text travels as base64.
+// AESDecryptString(data, key, 1, 3). The peers' format: Base64 (0 standard, 1 URL-safe without
+// '=') of a random 16-byte IV followed by AES-256-CBC of the UTF-8 text, with the key SHA-256 of
+// the UTF-8 key text and the block padding numbered as PaddingMode (2 PKCS7, 3 zeros, 4 ANSI X9.23).
 using System;
 using System.Security.Cryptography;
 using System.Text;
@@ -12,41 +11,33 @@ namespace SuperBrowser.Server
 {
     internal static class ServerAes
     {
-        private static Aes Create(string key, int mode, int padding)
+        public static string Encrypt(string data, string key, int textMode, int padding)
         {
-            byte[] keyBytes = new byte[32];
-            byte[] text = Encoding.UTF8.GetBytes(key ?? "");
-            Array.Copy(text, keyBytes, Math.Min(text.Length, keyBytes.Length));
-            byte[] iv = new byte[16];
-            Array.Copy(keyBytes, iv, iv.Length);
-
-            Aes aes = Aes.Create();
-            aes.Mode = (CipherMode)(mode + 1);
-            aes.Padding = (PaddingMode)padding;
-            aes.Key = keyBytes;
-            aes.IV = iv;
-            return aes;
-        }
-
-        public static string Encrypt(string data, string key, int mode, int padding)
-        {
-            using (Aes aes = Create(key, mode, padding))
+            using (Aes aes = Aes.Create())
             {
-                byte[] plain = Encoding.UTF8.GetBytes(data);
-                return Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(plain, 0, plain.Length));
+                aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(key ?? ""));
+                aes.GenerateIV();
+                byte[] cipher = aes.EncryptCbc(Encoding.UTF8.GetBytes(data), aes.IV, (PaddingMode)padding);
+                byte[] bytes = new byte[aes.IV.Length + cipher.Length];
+                aes.IV.CopyTo(bytes, 0);
+                cipher.CopyTo(bytes, aes.IV.Length);
+                string text = Convert.ToBase64String(bytes);
+                return textMode == 1 ? text.TrimEnd('=').Replace('+', '-').Replace('/', '_') : text;
             }
         }
 
-        /// <summary>The plain text with zero padding trimmed; null when the text cannot be decrypted.</summary>
-        public static string Decrypt(string data, string key, int mode, int padding)
+        /// <summary>The plain text; null when the text cannot be decrypted.</summary>
+        public static string Decrypt(string data, string key, int textMode, int padding)
         {
             try
             {
-                using (Aes aes = Create(key, mode, padding))
+                string base64 = data.Replace('-', '+').Replace('_', '/');
+                byte[] bytes = Convert.FromBase64String(base64.PadRight(base64.Length + (4 - base64.Length % 4) % 4, '='));
+                using (Aes aes = Aes.Create())
                 {
-                    byte[] sealedBytes = Convert.FromBase64String(data);
-                    byte[] plain = aes.CreateDecryptor().TransformFinalBlock(sealedBytes, 0, sealedBytes.Length);
-                    return Encoding.UTF8.GetString(plain).TrimEnd('\0');
+                    aes.Key = SHA256.HashData(Encoding.UTF8.GetBytes(key ?? ""));
+                    byte[] plain = aes.DecryptCbc(new ReadOnlySpan<byte>(bytes, 16, bytes.Length - 16), bytes.AsSpan(0, 16), (PaddingMode)padding);
+                    return new UTF8Encoding(false, true).GetString(plain).TrimEnd('\0');
                 }
             }
             catch (Exception e) when (e is CryptographicException || e is FormatException || e is ArgumentException)

@@ -137,8 +137,7 @@ namespace SuperBrowser.Server
             return Reply.Ok(new JObject
             {
                 ["user_id"] = userId,
-                ["username"] = account["username"],
-                ["name"] = account["name"],
+                ["user_name"] = account["name"],
                 ["company_id"] = account["company_id"],
                 ["company_name"] = company["company_name"],
                 ["erp_mode"] = session["erp_mode"],
