@@ -22,7 +22,7 @@ namespace SuperBrowser.Tests
         }
 
         /// <summary>A plugin page: writes with (0,4) and reads with (1,3), under the key of the port.</summary>
-        sealed class Page : IDisposable
+        internal sealed class Page : IDisposable
         {
             readonly ClientWebSocket socket = new ClientWebSocket ();
             readonly System.Collections.Generic.Queue<JObject> others = new System.Collections.Generic.Queue<JObject> ();
@@ -38,10 +38,10 @@ namespace SuperBrowser.Tests
             public Task Send (string text) =>
                 socket.SendAsync (new ArraySegment<byte> (Encoding.UTF8.GetBytes (text)), WebSocketMessageType.Text, true, CancellationToken.None);
 
-            public async Task<JObject> Ask (string browserId, string module, string action)
+            public async Task<JObject> Ask (string browserId, string module, string action, JArray args = null)
             {
                 var id = (++requestId).ToString ();
-                var msg = new JObject { ["module"] = module, ["action"] = action, ["requestId"] = id, ["browserId"] = browserId, ["tag"] = "test" };
+                var msg = new JObject { ["module"] = module, ["action"] = action, ["requestId"] = id, ["browserId"] = browserId, ["tag"] = "test", ["args"] = args };
                 await Send (SecurityHelper.AESEncryptString (msg.ToString (), PluginWSChannel.GetWSKey (), 0, 4));
                 while (true) {
                     var reply = JObject.Parse (SecurityHelper.AESDecryptString (await ReceiveText (), PluginWSChannel.GetWSKey (), 1, 3));

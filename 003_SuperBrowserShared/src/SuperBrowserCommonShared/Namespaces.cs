@@ -2,3 +2,7 @@
 namespace SuperBrowserCommonShared.Model
 {
 }
+
+namespace SuperBrowserCommonShared.Config
+{
+}

@@ -18,3 +18,23 @@ namespace SuperBrowserShared.Net
 namespace SuperBrowserShared.SocketService
 {
 }
+
+namespace SuperBrowserShared.Framework
+{
+}
+
+namespace SuperBrowserShared.Security
+{
+}
+
+namespace SuperBrowserShared.Bridge.Search.ChargesLink
+{
+}
+
+namespace SuperBrowserShared.Network.Base
+{
+}
+
+namespace BuglyAgentAll
+{
+}

@@ -32,12 +32,13 @@ namespace SuperBrowserShared.Network
             requestKey = GetHttpPostRequestKey(method, url, body, headers, httpEncipher);
             int localCacheControl = GetLocalCacheControl(headers);
             string realUrl = httpEncipher.DecorateUrl(url, method);
+            string realBody = null;
             try
             {
                 HttpWebRequest request = CreateHttpRequest(realUrl, method, notProxy);
                 HttpSettingHelper.SetRequestHeaders(request, httpEncipher.DecorateRequestHeaders(headers)
                     .Where(pair => pair[0] != LocalCacheControl && pair[0] != LocalCacheAge).ToArray());
-                string realBody = httpEncipher.DecorateRequestBody(method, body);
+                realBody = httpEncipher.DecorateRequestBody(method, body);
                 if (realBody != null)
                 {
                     byte[] data = Encoding.UTF8.GetBytes(realBody);
@@ -52,7 +53,7 @@ namespace SuperBrowserShared.Network
                     statusCode = ((int)response.StatusCode).ToString();
                     responseHeaders = HttpSettingHelper.GetResponseHeaders(response);
                     string responseBody = HttpSettingHelper.GetResponseBody(response);
-                    return httpEncipher.DecorateResponseBody(url, method, headers, body, responseBody, statusCode, responseHeaders);
+                    return httpEncipher.DecorateResponseBody(url, method, headers, realBody, responseBody, statusCode, responseHeaders);
                 }
             }
             catch (Exception ex)
@@ -62,7 +63,7 @@ namespace SuperBrowserShared.Network
                 statusCode = failed != null ? ((int)failed.StatusCode).ToString() : null;
                 responseHeaders = null;
                 LogHelper.Warn("HttpRequestHelpers", "Request " + method + " " + realUrl, ex);
-                httpEncipher.OnRequestError(realUrl, method, body, ex.Message, webException?.Status == WebExceptionStatus.Timeout,
+                httpEncipher.OnRequestError(realUrl, method, realBody, ex.Message, webException?.Status == WebExceptionStatus.Timeout,
                     SysInfoHelper?.IsConnectInternet() ?? false);
             }
 
@@ -88,7 +89,7 @@ namespace SuperBrowserShared.Network
 
         public static string CreateKey(string method, string url, string body, string[][] headers)
         {
-            return SecurityHelper.GetMD5((method ?? "").ToLower() + "\n" + url + "\n" + body + "\n" + JsonConvert.SerializeObject(headers));
+            return SecurityHelper.GetMD5((method ?? "").ToLower() + "\n" + url + "\n" + body + "\n" + JsonConvert.SerializeObject(headers), Encoding.UTF8);
         }
 
         public static int GetLocalCacheControl(string[][] headers)
