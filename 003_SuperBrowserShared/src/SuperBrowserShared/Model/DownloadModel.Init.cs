@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using SuperBrowserCommonShared.Helpers;
-using SuperBrowserCommonShared.Native;
+using SuperBrowserShared.Config;
 
 namespace SuperBrowserShared.Model
 {
@@ -11,14 +11,14 @@ namespace SuperBrowserShared.Model
         private static readonly string TAG = "DownloadModel";
 
         /// <summary>
-        /// Deletes the unfinished downloads a former run left in the download folder (the
-        /// DownloadFiles folder of the app's data, where a file in progress ends in "_download").
+        /// Deletes the unfinished downloads a former run left in the download folder (where a
+        /// file in progress ends in "_download").
         /// </summary>
         public static void Init()
         {
             try
             {
-                var dir = Path.Combine(CommonNativeIMP.SysInfoHelper.AppDataDir, "DownloadFiles");
+                var dir = FilePathConfig.GetFileDownloadRootPath();
                 if (!Directory.Exists(dir))
                 {
                     return;

@@ -3,15 +3,14 @@ using System.IO;
 using System.Text;
 using System.Threading.Tasks;
 using SuperBrowserCommonShared.Helpers;
-using SuperBrowserCommonShared.Native;
+using SuperBrowserShared.Config;
 
 namespace SuperBrowserShared.Model
 {
     /// <summary>
     /// Text values kept by key, one file each, in two stores apart: the app's settings (the
     /// default) and its data (isSetting false: the HTTP response cache and the saved browser
-    /// state). The files lie in the AsyncStorage folder of the app's data folder, the folder
-    /// FilePathConfig.AsyncStoragePath names.
+    /// state). The files lie in FilePathConfig.AsyncStoragePath.
     /// </summary>
     public static class LocalStorageModel
     {
@@ -21,7 +20,7 @@ namespace SuperBrowserShared.Model
 
         private static string GetFilePath(string key, bool isSetting)
         {
-            var dir = Path.Combine(CommonNativeIMP.SysInfoHelper.AppDataDir, "AsyncStorage", isSetting ? "Setting" : "Data");
+            var dir = Path.Combine(FilePathConfig.AsyncStoragePath, isSetting ? "Setting" : "Data");
             Directory.CreateDirectory(dir);
             // Keys are free text (a request key can be a whole URL), so the file is named by its hash.
             return Path.Combine(dir, SecurityHelper.GetMD5(key, Encoding.UTF8));
