@@ -1,6 +1,8 @@
 // Stand-in for android.app.Application and for what the package installer knows about the app:
-// its manifest (package name, version code and name), its private folders and its classes.
+// its manifest (package name, version code and name, permissions), its private folders and its
+// classes.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -26,6 +28,43 @@ namespace Android.App
         }
 
         public virtual void OnCreate () { }
+
+        readonly List<IActivityLifecycleCallbacks> lifecycleCallbacks = new List<IActivityLifecycleCallbacks> ();
+
+        public void RegisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback)
+        {
+            lock (lifecycleCallbacks)
+                lifecycleCallbacks.Add (callback);
+        }
+
+        public void UnregisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback)
+        {
+            lock (lifecycleCallbacks)
+                lifecycleCallbacks.Remove (callback);
+        }
+
+        internal static void Dispatch (Action<IActivityLifecycleCallbacks> call)
+        {
+            if (!(context is Application app))
+                return;
+            IActivityLifecycleCallbacks [] callbacks;
+            lock (app.lifecycleCallbacks)
+                callbacks = app.lifecycleCallbacks.ToArray ();
+            foreach (var callback in callbacks)
+                call (callback);
+        }
+
+        [Register ("android/app/Application$ActivityLifecycleCallbacks", "", "")]
+        public interface IActivityLifecycleCallbacks : IJavaObject
+        {
+            void OnActivityCreated (Activity activity, Android.OS.Bundle savedInstanceState);
+            void OnActivityStarted (Activity activity);
+            void OnActivityResumed (Activity activity);
+            void OnActivityPaused (Activity activity);
+            void OnActivityStopped (Activity activity);
+            void OnActivitySaveInstanceState (Activity activity, Android.OS.Bundle outState);
+            void OnActivityDestroyed (Activity activity);
+        }
     }
 
     /// <summary>
@@ -58,18 +97,50 @@ namespace Android.App
 
         public static string AssetsFolder => Path.Combine (AppContext.BaseDirectory, "Assets");
 
+        public static string ResourcesFolder => Path.Combine (AppContext.BaseDirectory, "Resources");
+
+        /// <summary>The device's data folder: ANDROID_DATA_DIR (a temporary folder when unset).</summary>
+        public static string Root {
+            get {
+                var root = Environment.GetEnvironmentVariable ("ANDROID_DATA_DIR");
+                return string.IsNullOrEmpty (root) ? Path.Combine (Path.GetTempPath (), "android_data") : root;
+            }
+        }
+
         public static Java.IO.File Folder (string name)
         {
-            var root = Environment.GetEnvironmentVariable ("ANDROID_DATA_DIR");
-            if (string.IsNullOrEmpty (root))
-                root = Path.Combine (Path.GetTempPath (), "android_data");
-            var path = Path.Combine (root, Name, name);
+            var path = Path.Combine (Root, Name, name);
             Directory.CreateDirectory (path);
             return new Java.IO.File (path);
         }
 
+        /// <summary>The permissions the manifest asks for (uses-permission).</summary>
+        public static IEnumerable<string> Permissions
+            => Manifest.Elements ("uses-permission").Select (e => (string) e.Attribute (android + "name"));
+
+        static readonly Dictionary<string, Type> classes = new Dictionary<string, Type> ();
+
         /// <summary>A class of the app, by its C# full name or by the Java name it registers.</summary>
         public static Type FindClass (string name)
+        {
+            if (name == null)
+                return null;
+            lock (classes) {
+                if (classes.TryGetValue (name, out var known))
+                    return known;
+            }
+            var found = Search (name);
+            if (found != null)
+                lock (classes)
+                    classes [name] = found;
+            return found;
+        }
+
+        /// <summary>The app's classes that carry the attribute, in every loaded assembly.</summary>
+        public static IEnumerable<Type> ClassesWith<T> () where T : Attribute
+            => AllTypes ().Where (t => t.IsDefined (typeof (T), false));
+
+        static IEnumerable<Type> AllTypes ()
         {
             foreach (var assembly in AppDomain.CurrentDomain.GetAssemblies ()) {
                 Type [] types;
@@ -78,13 +149,24 @@ namespace Android.App
                 } catch (System.Reflection.ReflectionTypeLoadException e) {
                     types = e.Types.Where (t => t != null).ToArray ();
                 }
-                foreach (var type in types) {
-                    if (type.FullName == name)
+                foreach (var type in types)
+                    yield return type;
+            }
+        }
+
+        static Type Search (string name)
+        {
+            foreach (var type in AllTypes ()) {
+                if (type.FullName == name)
+                    return type;
+                foreach (RegisterAttribute register in type.GetCustomAttributes (typeof (RegisterAttribute), false))
+                    if (register.Name.Replace ('/', '.') == name)
                         return type;
-                    foreach (RegisterAttribute register in type.GetCustomAttributes (typeof (RegisterAttribute), false))
-                        if (register.Name.Replace ('/', '.') == name)
-                            return type;
-                }
+                // Classes the app declares to Android by name ([Activity (Name = "...")] and the like).
+                foreach (var attribute in type.GetCustomAttributes (false))
+                    if (attribute.GetType ().Namespace == "Android.App"
+                        && attribute.GetType ().GetProperty ("Name")?.GetValue (attribute) as string == name)
+                        return type;
             }
             return null;
         }

@@ -6,6 +6,8 @@ namespace Android.OS
 {
     public enum BuildVersionCodes
     {
+        O = 26,
+        P = 28,
         Q = 29,
     }
 
@@ -17,6 +19,8 @@ namespace Android.OS
         public static string Model => Environment.MachineName;
 
         public static string Manufacturer => Unknown;
+
+        public static string Brand => Unknown;
 
         public static class VERSION
         {

@@ -202,3 +202,14 @@ namespace Java.Interop
         }
     }
 }
+
+namespace Java.Interop
+{
+    /// <summary>Gives a method the Java name Java code (and a page's script) calls it by.</summary>
+    [AttributeUsage (AttributeTargets.Method | AttributeTargets.Constructor)]
+    public sealed class ExportAttribute : Attribute
+    {
+        public ExportAttribute (string name) { Name = name; }
+        public string Name { get; }
+    }
+}

@@ -143,6 +143,8 @@ namespace Java.Lang
 
         public static Throwable FromException (System.Exception e) => e as Throwable ?? new Throwable (e.ToString ());
 
+        public void PrintStackTrace () => Console.Error.WriteLine (this);
+
         public void Dispose ()
         {
             Dispose (true);
@@ -179,6 +181,16 @@ namespace Java.Lang
     public class IllegalStateException : RuntimeException
     {
         public IllegalStateException (string message) : base (message) { }
+    }
+
+    public class UnsupportedOperationException : RuntimeException
+    {
+        public UnsupportedOperationException (string message) : base (message) { }
+    }
+
+    public class IndexOutOfBoundsException : RuntimeException
+    {
+        public IndexOutOfBoundsException (string message) : base (message) { }
     }
 
     public class Error : Throwable
@@ -219,8 +231,13 @@ namespace Java.Lang
         public override int GetHashCode () => Value?.GetHashCode () ?? 0;
     }
 
+    [Register ("java/lang/CharSequence", "", "")]
+    public interface ICharSequence : IJavaObject
+    {
+    }
+
     [Register ("java/lang/String", DoNotGenerateAcw = true)]
-    public sealed class String : Object
+    public sealed class String : Object, ICharSequence
     {
         public String (string value) : base (JavaRuntime.NewString (value), JniHandleOwnership.TransferLocalRef) { }
         public String (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
