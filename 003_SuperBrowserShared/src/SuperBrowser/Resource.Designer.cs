@@ -11,6 +11,225 @@ namespace SuperBrowser {
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "13.1.0.5")]
 	public partial class Resource {
 		
+		public partial class Animation {
+			
+			// aapt resource value: 0x7f010000
+			public const int anim_activity_out = 2130771968;
+			
+			// aapt resource value: 0x7f010001
+			public const int anim_nothing = 2130771969;
+			
+			static Animation() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation() {
+			}
+		}
+		
+		public partial class Attribute {
+			
+			// aapt resource value: 0x7f020000
+			public const int progress = 2130837504;
+			
+			// aapt resource value: 0x7f020001
+			public const int progress_button_color = 2130837505;
+			
+			// aapt resource value: 0x7f020002
+			public const int progress_button_corner_radius = 2130837506;
+			
+			// aapt resource value: 0x7f020003
+			public const int progress_button_margin = 2130837507;
+			
+			// aapt resource value: 0x7f020004
+			public const int progress_button_max = 2130837508;
+			
+			// aapt resource value: 0x7f020005
+			public const int progress_button_min = 2130837509;
+			
+			// aapt resource value: 0x7f020006
+			public const int progress_button_progress_background_color = 2130837510;
+			
+			// aapt resource value: 0x7f020007
+			public const int progress_button_progress_color = 2130837511;
+			
+			static Attribute() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Attribute() {
+			}
+		}
+		
+		public partial class Color {
+			
+			// aapt resource value: 0x7f040000
+			public const int colorPrimary = 2130968576;
+			
+			// aapt resource value: 0x7f040001
+			public const int colorPrimaryDarkAlpha15 = 2130968577;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
+		public partial class Drawable {
+			
+			// aapt resource value: 0x7f070000
+			public const int guide_line = 2131165184;
+			
+			// aapt resource value: 0x7f070001
+			public const int icon_sec_index_four_picture = 2131165185;
+			
+			// aapt resource value: 0x7f070002
+			public const int icon_sec_index_one_picture = 2131165186;
+			
+			// aapt resource value: 0x7f070003
+			public const int icon_sec_index_three_picture = 2131165187;
+			
+			// aapt resource value: 0x7f070004
+			public const int icon_sec_index_two_picture = 2131165188;
+			
+			// aapt resource value: 0x7f070005
+			public const int unguide_line = 2131165189;
+			
+			static Drawable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Drawable() {
+			}
+		}
+		
+		public partial class Id {
+			
+			// aapt resource value: 0x7f080000
+			public const int AdvertisementCountDown = 2131230720;
+			
+			// aapt resource value: 0x7f080001
+			public const int AdvertisementImage = 2131230721;
+			
+			// aapt resource value: 0x7f080002
+			public const int CommonShowUrlView_webview = 2131230722;
+			
+			// aapt resource value: 0x7f080003
+			public const int PermissionActivity_Content = 2131230723;
+			
+			// aapt resource value: 0x7f080004
+			public const int PermissionActivity_LeftBtn = 2131230724;
+			
+			// aapt resource value: 0x7f080005
+			public const int PermissionActivity_RightBtn = 2131230725;
+			
+			// aapt resource value: 0x7f080006
+			public const int PermissionActivity_Title = 2131230726;
+			
+			// aapt resource value: 0x7f080007
+			public const int btn_send = 2131230727;
+			
+			// aapt resource value: 0x7f080008
+			public const int common_webview = 2131230728;
+			
+			// aapt resource value: 0x7f080009
+			public const int gifView = 2131230729;
+			
+			// aapt resource value: 0x7f08000a
+			public const int img = 2131230730;
+			
+			// aapt resource value: 0x7f08000b
+			public const int line_1 = 2131230731;
+			
+			// aapt resource value: 0x7f08000c
+			public const int line_2 = 2131230732;
+			
+			// aapt resource value: 0x7f08000d
+			public const int line_3 = 2131230733;
+			
+			// aapt resource value: 0x7f08000e
+			public const int line_4 = 2131230734;
+			
+			// aapt resource value: 0x7f08000f
+			public const int llContainer = 2131230735;
+			
+			// aapt resource value: 0x7f080010
+			public const int mViewPager = 2131230736;
+			
+			// aapt resource value: 0x7f080011
+			public const int topTitle = 2131230737;
+			
+			// aapt resource value: 0x7f080012
+			public const int toptitile_back = 2131230738;
+			
+			// aapt resource value: 0x7f080013
+			public const int tv_confirm = 2131230739;
+			
+			// aapt resource value: 0x7f080014
+			public const int tv_title = 2131230740;
+			
+			// aapt resource value: 0x7f080015
+			public const int txt_childtitle = 2131230741;
+			
+			// aapt resource value: 0x7f080016
+			public const int txt_maintitle = 2131230742;
+			
+			// aapt resource value: 0x7f080017
+			public const int webview = 2131230743;
+			
+			static Id() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Id() {
+			}
+		}
+		
+		public partial class Layout {
+			
+			// aapt resource value: 0x7f0a0000
+			public const int AdvertisementView = 2131361792;
+			
+			// aapt resource value: 0x7f0a0001
+			public const int CommonShowUrlView = 2131361793;
+			
+			// aapt resource value: 0x7f0a0002
+			public const int PermissionActivity = 2131361794;
+			
+			// aapt resource value: 0x7f0a0003
+			public const int SwitchLoadingActivity = 2131361795;
+			
+			// aapt resource value: 0x7f0a0004
+			public const int activity_common_web = 2131361796;
+			
+			// aapt resource value: 0x7f0a0005
+			public const int activity_login = 2131361797;
+			
+			// aapt resource value: 0x7f0a0006
+			public const int activity_main = 2131361798;
+			
+			// aapt resource value: 0x7f0a0007
+			public const int common_long_touch_list_box_activity = 2131361799;
+			
+			// aapt resource value: 0x7f0a0008
+			public const int commonwebview = 2131361800;
+			
+			// aapt resource value: 0x7f0a0009
+			public const int guide_item = 2131361801;
+			
+			// aapt resource value: 0x7f0a000a
+			public const int guide_view = 2131361802;
+			
+			static Layout() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Layout() {
+			}
+		}
+		
 		public partial class Mipmap {
 			
 			// aapt resource value: 0x7f0c0000
@@ -105,6 +324,9 @@ namespace SuperBrowser {
 			
 			// aapt resource value: 0x7f0c001e
 			public const int video_auth = 2131492894;
+			
+			// aapt resource value: 0x7f0c001f
+			public const int icon = 2131492895;
 			
 			static Mipmap() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
@@ -612,6 +834,60 @@ namespace SuperBrowser {
 			// aapt resource value: 0x7f0e00a0
 			public const int zx_policy = 2131624096;
 			
+			// aapt resource value: 0x7f0e00a1
+			public const int AliPushAppId = 2131624097;
+			
+			// aapt resource value: 0x7f0e00a2
+			public const int AliPushAppKey = 2131624098;
+			
+			// aapt resource value: 0x7f0e00a3
+			public const int AppName = 2131624099;
+			
+			// aapt resource value: 0x7f0e00a4
+			public const int KeepAliveTitle = 2131624100;
+			
+			// aapt resource value: 0x7f0e00a5
+			public const int PermissionContent = 2131624101;
+			
+			// aapt resource value: 0x7f0e00a6
+			public const int PermissionTip = 2131624102;
+			
+			// aapt resource value: 0x7f0e00a7
+			public const int agreement_tips = 2131624103;
+			
+			// aapt resource value: 0x7f0e00a8
+			public const int agreement_tips_1 = 2131624104;
+			
+			// aapt resource value: 0x7f0e00a9
+			public const int donwload = 2131624105;
+			
+			// aapt resource value: 0x7f0e00aa
+			public const int donwload_start = 2131624106;
+			
+			// aapt resource value: 0x7f0e00ab
+			public const int encryption_tips_1 = 2131624107;
+			
+			// aapt resource value: 0x7f0e00ac
+			public const int permission = 2131624108;
+			
+			// aapt resource value: 0x7f0e00ad
+			public const int permission_default_tip = 2131624109;
+			
+			// aapt resource value: 0x7f0e00ae
+			public const int permission_remind = 2131624110;
+			
+			// aapt resource value: 0x7f0e00af
+			public const int permission_tip_net = 2131624111;
+			
+			// aapt resource value: 0x7f0e00b0
+			public const int permission_tip_phone = 2131624112;
+			
+			// aapt resource value: 0x7f0e00b1
+			public const int permission_tip_storage = 2131624113;
+			
+			// aapt resource value: 0x7f0e00b2
+			public const int welcome_tips = 2131624114;
+			
 			static String() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -629,6 +905,51 @@ namespace SuperBrowser {
 			
 			private Style()
 			{
+			}
+		}
+		
+		public partial class Styleable {
+			
+			// aapt resource value: { 0x7F020000,0x7F020001,0x7F020002,0x7F020003,0x7F020004,0x7F020005,0x7F020006,0x7F020007 }
+			public static int[] ProgressButton = new int[] {
+					2130837504,
+					2130837505,
+					2130837506,
+					2130837507,
+					2130837508,
+					2130837509,
+					2130837510,
+					2130837511};
+			
+			// aapt resource value: 0
+			public const int ProgressButton_progress = 0;
+			
+			// aapt resource value: 1
+			public const int ProgressButton_progress_button_color = 1;
+			
+			// aapt resource value: 2
+			public const int ProgressButton_progress_button_corner_radius = 2;
+			
+			// aapt resource value: 3
+			public const int ProgressButton_progress_button_margin = 3;
+			
+			// aapt resource value: 4
+			public const int ProgressButton_progress_button_max = 4;
+			
+			// aapt resource value: 5
+			public const int ProgressButton_progress_button_min = 5;
+			
+			// aapt resource value: 6
+			public const int ProgressButton_progress_button_progress_background_color = 6;
+			
+			// aapt resource value: 7
+			public const int ProgressButton_progress_button_progress_color = 7;
+			
+			static Styleable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Styleable() {
 			}
 		}
 	}
