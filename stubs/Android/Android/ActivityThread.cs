@@ -1,6 +1,6 @@
 // Stand-in for what Android's ActivityThread and system server do for the app: the task's
 // activity stack and each activity's lifecycle, the running services, the registered
-// broadcast receivers, the permission answers, the toasts, and the intents that other apps or
+// broadcast receivers, the permission answers, and the intents that other apps or
 // the system take (settings, the package installer, the share sheet). Everything runs on the
 // main looper. The launcher and the tests read the screen through it.
 using System;
@@ -20,7 +20,6 @@ namespace Android.App
         static readonly List<Activity> stack = new List<Activity> ();
         static readonly Dictionary<Type, Service> services = new Dictionary<Type, Service> ();
         static readonly List<(BroadcastReceiver receiver, IntentFilter filter)> receivers = new List<(BroadcastReceiver, IntentFilter)> ();
-        static readonly List<string> toasts = new List<string> ();
         static readonly List<Intent> outside = new List<Intent> ();
         static readonly HashSet<string> granted = new HashSet<string> ();
         static readonly Dictionary<string, Java.Lang.Object> systemServices = new Dictionary<string, Java.Lang.Object> ();
@@ -58,14 +57,6 @@ namespace Android.App
             get {
                 lock (sync)
                     return services.Values.ToArray ();
-            }
-        }
-
-        /// <summary>The toasts shown so far, oldest first.</summary>
-        public static IReadOnlyList<string> Toasts {
-            get {
-                lock (toasts)
-                    return toasts.ToArray ();
             }
         }
 
@@ -389,13 +380,6 @@ namespace Android.App
                 }
                 return service;
             }
-        }
-
-        internal static void ShowToast (string text)
-        {
-            lock (toasts)
-                toasts.Add (text);
-            Console.WriteLine ("Toast: " + text);
         }
     }
 }

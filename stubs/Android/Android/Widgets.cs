@@ -1,5 +1,5 @@
 // Stand-in for android.widget: the views the app's layouts and code make (text, buttons,
-// images, the three layouts) and Toast, which the host prints and keeps (ActivityThread.Toasts).
+// images, the three layouts).
 using System;
 using Android.Content;
 using Android.Graphics;
@@ -13,12 +13,6 @@ namespace Android.Widget
     {
         Horizontal = 0,
         Vertical = 1,
-    }
-
-    public enum ToastLength
-    {
-        Short = 0,
-        Long = 1,
     }
 
     [Register ("android/widget/TextView", DoNotGenerateAcw = true)]
@@ -146,20 +140,5 @@ namespace Android.Widget
         {
             public LayoutParams (int width, int height) : base (width, height) { }
         }
-    }
-
-    /// <summary>A short message on the screen: printed to standard output and kept in ActivityThread.Toasts.</summary>
-    [Register ("android/widget/Toast", DoNotGenerateAcw = true)]
-    public class Toast : Java.Lang.Object
-    {
-        readonly string text;
-
-        Toast (string text) { this.text = text; }
-
-        public static Toast MakeText (Context context, string text, ToastLength duration) => new Toast (text);
-
-        public static Toast MakeText (Context context, int resId, ToastLength duration) => new Toast (context.GetString (resId));
-
-        public void Show () => Android.App.ActivityThread.ShowToast (text);
     }
 }
