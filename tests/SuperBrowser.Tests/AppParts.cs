@@ -1,11 +1,16 @@
 using System;
 using System.IO;
+using System.Reflection;
+using Android.Runtime;
+using SuperBrowser.App;
 using SuperBrowser.Helper;
 using SuperBrowserCommonShared;
 using SuperBrowserCommonShared.Helpers;
 using SuperBrowserCommonShared.Native;
+using SuperBrowserShared.Global;
 using SuperBrowserShared.IPC;
 using SuperBrowserShared.Model;
+using SuperBrowserShared.Native;
 using Xunit;
 
 namespace SuperBrowser.Tests
@@ -15,9 +20,9 @@ namespace SuperBrowser.Tests
     public class AppCollection : ICollectionFixture<AppParts> { }
 
     /// <summary>
-    /// The app's parts joined as AndroidApp.Init and SuperBrowserApp do it, on a data folder of
-    /// their own that holds logs an earlier run left: a folder of an older version and a date
-    /// folder five days old.
+    /// The app's parts joined as Android, AndroidApp.Init and SuperBrowserApp do it, on a data
+    /// folder of their own that holds logs an earlier run left: a folder of an older version and a
+    /// date folder five days old.
     /// </summary>
     public class AppParts : IDisposable
     {
@@ -26,17 +31,29 @@ namespace SuperBrowser.Tests
         public AppParts ()
         {
             Environment.SetEnvironmentVariable ("ANDROID_DATA_DIR", dataDir);
+            // Android creates the app's Application first.
+            Activator.CreateInstance (typeof (AndroidApp), BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object [] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
             CommonNativeIMP.Init (null, new SysInfoHelper (), null, null);
+            // The app's analytics (StatisticsAnalysisModel) needs AndroidApp.cs, which is not built yet.
+            NativeIMP.Init (null, DispatchProxy.Create<IStatisticsAnalysisModel, Unrecorded> (), null);
             TaskHelpers.Init ();
             TimeModel.Init ();
+            AppHanderHolder.Init (new AppHander ());
 
-            Log = new LogFolders ();
+            Log = AppHanderHolder.Hander;
             OldVersionDir = Directory.CreateDirectory (Path.Combine (Log.LogPathRoot, "0")).FullName;
             OldDateDir = Directory.CreateDirectory (Path.Combine (Log.LogPath, DateTime.Now.AddDays (-5).ToString ("yyyy-MM-dd"))).FullName;
-            AppHanderHolder.Init (Log);
         }
 
-        public LogFolders Log { get; }
+        /// <summary>Analytics that record nothing and answer defaults.</summary>
+        public class Unrecorded : DispatchProxy
+        {
+            protected override object Invoke (MethodInfo method, object [] args)
+                => method.ReturnType.IsValueType && method.ReturnType != typeof (void) ? Activator.CreateInstance (method.ReturnType) : null;
+        }
+
+        public IAppHander Log { get; }
         public string OldVersionDir { get; }
         public string OldDateDir { get; }
 
@@ -49,26 +66,5 @@ namespace SuperBrowser.Tests
                 // A log flush may still be writing; the folder is a temporary one.
             }
         }
-    }
-
-    /// <summary>
-    /// Stands where the app's AppHander goes (SuperBrowserApp.cs:51) until it builds (it needs
-    /// SuperBrowserApp and FilePathConfig, issue 4): the log folders as FilePathConfig lays them out.
-    /// </summary>
-    public class LogFolders : IAppHander
-    {
-        static string Dir (string path) => Directory.CreateDirectory (path).FullName;
-
-        public bool IsAppExit => false;
-        public long RuningMSTime => TimeModel.SysTickCount;
-        public string LogPathRoot => Dir (Path.Combine (CommonNativeIMP.SysInfoHelper.AppDataDir, "LogFiles"));
-        public string LogPath => Dir (Path.Combine (LogPathRoot, CommonNativeIMP.SysInfoHelper.GetVersionCode ()));
-        public string TempLogPath => Dir (Path.Combine (LogPathRoot, "Temp"));
-        public string UserName => UserModel.UserName;
-        public string UserId => UserModel.UserId;
-        public string BrowserRunModel => null;
-        public void NotifyPrintLog (LogInfo info) { }
-        public string GetClientLogPath (string userId) =>
-            Dir (Path.Combine (LogPath, DateTime.Now.ToString ("yyyy-MM-dd"), "Client", string.IsNullOrEmpty (userId) ? "unlogin" : userId));
     }
 }

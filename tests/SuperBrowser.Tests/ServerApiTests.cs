@@ -45,18 +45,12 @@ namespace SuperBrowser.Tests
             Environment.SetEnvironmentVariable ("SUPERBROWSER_SERVER", "http://127.0.0.1:" + Port + "/");
             ServerApiConfig.Init ();
             BaseServerAPI.Init ();
-            // The app's analytics (StatisticsAnalysisModel) needs AndroidApp, which is not built yet.
-            NativeIMP.Init (null, DispatchProxy.Create<IStatisticsAnalysisModel, Unrecorded> (), null);
-        }
-
-        /// <summary>Analytics that record nothing and answer defaults.</summary>
-        public class Unrecorded : DispatchProxy
-        {
-            protected override object Invoke (MethodInfo method, object [] args)
-                => method.ReturnType.IsValueType && method.ReturnType != typeof (void) ? Activator.CreateInstance (method.ReturnType) : null;
         }
 
         public int Port { get; }
+
+        /// <summary>The server's data as it last saved it.</summary>
+        public JObject Data () => JObject.Parse (File.ReadAllText (dataFile));
 
         public void Start ()
         {

@@ -38,3 +38,7 @@ namespace SuperBrowserShared.Network.Base
 namespace BuglyAgentAll
 {
 }
+
+namespace SuperBrowserShared.Network.Public
+{
+}

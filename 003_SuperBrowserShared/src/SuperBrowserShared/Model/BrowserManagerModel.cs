@@ -173,7 +173,7 @@ namespace SuperBrowserShared.Model
         public static void ClearInstanceState()
         {
             // Removes the stored snapshot too, so a later Init starts empty.
-            LocalStorageModel.SetLocalStorage("BrowserManagerModel_Data", null, true);
+            LocalStorageModel.SetLocalStorage("BrowserManagerModel_Data", null, false);
             lastBrowserId = null;
             lastRunType = 0;
             lastStarInfo = null;

@@ -77,7 +77,7 @@ namespace SuperBrowserShared.Model
                                             // A failed setup marks the task state as 5.
                                             if (ProxyConfig == null && taskInfo != null)
                                             {
-                                                taskInfo.state = 5;
+                                                taskInfo.state = BrowserTaskInfo.State.fail;
                                             }
                                        }
                                    });
