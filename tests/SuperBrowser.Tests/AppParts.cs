@@ -53,6 +53,38 @@ namespace SuperBrowser.Tests
                 => method.ReturnType.IsValueType && method.ReturnType != typeof (void) ? Activator.CreateInstance (method.ReturnType) : null;
         }
 
+        /// <summary>
+        /// A platform service of the app that is not built yet (the window helper that starts the
+        /// browser core, the process channel to it): records each call and answers true, or a
+        /// finished task (false for the methods in Refused).
+        /// </summary>
+        public class Recorded : DispatchProxy
+        {
+            public readonly System.Collections.Concurrent.ConcurrentQueue<(string Name, object [] Args)> Calls = new System.Collections.Concurrent.ConcurrentQueue<(string, object [])> ();
+
+            public static T Create<T> (out Recorded recorded)
+            {
+                var proxy = DispatchProxy.Create<T, Recorded> ();
+                recorded = (Recorded) (object) proxy;
+                return proxy;
+            }
+
+            /// <summary>The methods that answer false.</summary>
+            public readonly System.Collections.Generic.HashSet<string> Refused = new System.Collections.Generic.HashSet<string> ();
+
+            public System.Collections.Generic.List<string> Names => System.Linq.Enumerable.ToList (System.Linq.Enumerable.Select (Calls, c => c.Name));
+
+            protected override object Invoke (MethodInfo method, object [] args)
+            {
+                Calls.Enqueue ((method.Name, args));
+                if (method.ReturnType == typeof (bool))
+                    return !Refused.Contains (method.Name);
+                if (method.ReturnType == typeof (System.Threading.Tasks.Task))
+                    return System.Threading.Tasks.Task.CompletedTask;
+                return method.ReturnType.IsValueType && method.ReturnType != typeof (void) ? Activator.CreateInstance (method.ReturnType) : null;
+            }
+        }
+
         public IAppHander Log { get; }
         public string OldVersionDir { get; }
         public string OldDateDir { get; }

@@ -110,7 +110,7 @@ namespace SuperBrowser.Tests
             public void OnPreLogout (string userId) { PreLogoutUser = userId; }
         }
 
-        static void WaitFor (Func<bool> condition)
+        internal static void WaitFor (Func<bool> condition)
         {
             for (var until = DateTime.Now.AddSeconds (10); !condition (); Thread.Sleep (50))
                 Assert.True (DateTime.Now < until, "timed out");

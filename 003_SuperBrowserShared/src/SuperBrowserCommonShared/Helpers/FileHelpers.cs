@@ -135,9 +135,13 @@ namespace SuperBrowserCommonShared.Helpers
             return newest;
         }
 
-        /// <summary>Copies the stream to the file and closes the stream.</summary>
+        /// <summary>
+        /// Copies the stream to the file, making its folder if need be (a browser's stop page is
+        /// written before anything else into its user data folder), and closes the stream.
+        /// </summary>
         public static void SaveStreamToFile(Stream stream, string path, FileMode mode = FileMode.Create)
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
             using (stream)
             using (var file = new FileStream(path, mode, FileAccess.Write))
             {

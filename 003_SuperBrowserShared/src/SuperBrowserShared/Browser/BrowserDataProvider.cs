@@ -26,6 +26,7 @@ namespace SuperBrowserShared.Browser
         private readonly int runType;
         private readonly string browserToken;
         private StarBrowseInfo starInfo;
+        private string storeLaunchUrl;
         private JObject initData;
         private int ipType;
         private readonly BrowserProxyConfigModel proxyConfigModel;
@@ -56,7 +57,7 @@ namespace SuperBrowserShared.Browser
 
         public bool isVideoAuthType => starInfo.isVideoAuthType;
 
-        public string LauncherPageUrl => starInfo.launchUrl;
+        public string LauncherPageUrl => starInfo.launchUrl ?? storeLaunchUrl;
 
         public int IsDebug => SystemInfoModule.GetReleasePhaseStr() == "dev" ? 1 : 0;
 
@@ -66,8 +67,8 @@ namespace SuperBrowserShared.Browser
         }
 
         /// <summary>
-        /// The store comes from the server (store/detail); its "proxy" is the line unless the open
-        /// request gave one. The line, the black and white list and the profile are made ready side
+        /// The store comes from the server (store/detail); its "proxy" is the line and its
+        /// "launch_url" the first page, unless the open request gave them. The line, the black and white list and the profile are made ready side
         /// by side; a failed line or list fails the launch, a profile that cannot be had does not.
         /// </summary>
         public bool OnStartBrowser(IBrowserProgressHander hander, out int state)
@@ -88,6 +89,7 @@ namespace SuperBrowserShared.Browser
             }
             string proxyInfoStr = starInfo.jsonProxyInfo ?? store["proxy"]?.ToString(Formatting.None);
             ipType = (store["proxy"] as JObject)?.Value<int?>("ProxyType") ?? 0;
+            storeLaunchUrl = store.Value<string>("launch_url");
 
             var taskInfo = new BrowserTaskInfo();
             var launchData = new JObject();
@@ -113,7 +115,7 @@ namespace SuperBrowserShared.Browser
             JObject proxyConfig = proxyConfigModel.ProxyConfig;
             launchData["browser_id"] = browserID;
             launchData["run_type"] = runType;
-            launchData["launch_url"] = starInfo.launchUrl;
+            launchData["launch_url"] = LauncherPageUrl;
             launchData["only_compare_host"] = starInfo.onlyCompareHost;
             launchData["proxy"] = proxyConfig;
             launchData["exception_list"] = BrowserBlackWhiteModel.PublickExceptionList(this);

@@ -1,0 +1,186 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using Newtonsoft.Json.Linq;
+using SuperBrowserCommonShared.Browser;
+using SuperBrowserCommonShared.Native;
+using SuperBrowserShared.Browser;
+using SuperBrowserShared.IPC;
+using SuperBrowserShared.Model;
+using SuperBrowserShared.Modules;
+using SuperBrowserShared.Network;
+using Xunit;
+
+namespace SuperBrowser.Tests
+{
+    /// <summary>
+    /// Browser sessions (BrowserManagerModel). The browser core is an app of its own, started by
+    /// the app's window helper, which is not built yet: a recording one stands in its slot, and the
+    /// core's side of the plugin channel is played by a websocket client.
+    /// </summary>
+    [Collection ("App")]
+    public class BrowserSessionTests : IClassFixture<BackEnd>, IDisposable
+    {
+        readonly BackEnd backEnd;
+        readonly AppParts.Recorded core;
+        readonly INativeWndowHelper formerHelper = CommonNativeIMP.WndowHelper;
+
+        public BrowserSessionTests (AppParts app, BackEnd backEnd)
+        {
+            this.backEnd = backEnd;
+            var helper = AppParts.Recorded.Create<INativeWndowHelper> (out core);
+            CommonNativeIMP.Init (CommonNativeIMP.CoreIPCChanne, CommonNativeIMP.SysInfoHelper, helper, CommonNativeIMP.PermissionHelper);
+            NativeModuleManager.Init ();
+            PluginWSChannel.Start ();
+            SignIn ("admin", "admin123");
+            // Each test starts with no saved sessions (a session closed stays in the saved state).
+            BrowserManagerModel.ClearInstanceState ();
+            BrowserManagerModel.Init ();
+        }
+
+        public void Dispose ()
+        {
+            UserModel.Logout ("logout", null, false);
+            CommonNativeIMP.Init (CommonNativeIMP.CoreIPCChanne, CommonNativeIMP.SysInfoHelper, formerHelper, CommonNativeIMP.PermissionHelper);
+        }
+
+        static void SignIn (string username, string password) =>
+            Assert.Equal (0, UserModel.Login (new JObject { ["username"] = username, ["password"] = password }).Value<int> ("ret"));
+
+        /// <summary>Opens after the 1.2 s in which a second open is refused.</summary>
+        static bool Open (string storeId)
+        {
+            Thread.Sleep (1300);
+            return BrowserManagerModel.OpenWebBrowser (storeId, 0);
+        }
+
+        /// <summary>The core comes up and connects to the plugin channel as the store's browser.</summary>
+        static async Task<PluginWSChannelTests.Page> CoreConnects (string storeId)
+        {
+            var page = await PluginWSChannelTests.Page.Open ();
+            await page.Ask (storeId, "WsAuthoModule", "ClientConnected");
+            ServerApiTests.WaitFor (() => BrowserManagerModel.GetBrowserStateById (storeId)?.status == 3);
+            return page;
+        }
+
+        [Fact]
+        public async Task AnOpenedBrowserGetsItsLaunchDataIsRestoredAtTheNextStartActivatedAndClosed ()
+        {
+            Assert.True (Open ("101"));
+            Assert.Contains ("StartBrowser", core.Names);
+            Assert.Equal (1, BrowserManagerModel.GetBrowserStateById ("101").status);
+            Assert.Equal (100, BrowserManagerModel.GetBrowserStateById ("101").progress);
+            using (var browser = await CoreConnects ("101")) {
+                var launch = (JObject) (await browser.Ask ("101", "BrowserModule", "GetBrowserInitData")) ["returnObj"];
+                Assert.Equal ("https://shop.example/", launch.Value<string> ("launch_url"));
+                Assert.Equal ("socks5", launch ["proxy"].Value<string> ("scheme"));
+                Assert.Equal (1080, launch ["proxy"].Value<int> ("port"));
+                Assert.Equal (2, launch ["black_white_list"].Value<int> ("type"));
+                Assert.Contains ("https://shop.example/", launch ["exception_list"].Values<string> ());
+                Assert.Equal (BrowserManagerModel.FindBrowserDataProvider ("101").BrowserToken, launch ["token"].Value<string> ("browser_token"));
+            }
+            Assert.Contains (backEnd.Data () ["store_logs"], l => (string) l ["type"] == "startup" && (string) l ["store_id"] == "101");
+            var provider = BrowserManagerModel.FindBrowserDataProvider ("101");
+
+            // The next start of the app finds the session in the saved state.
+            BrowserManagerModel.Init ();
+            var restored = BrowserManagerModel.FindBrowserDataProvider ("101");
+            Assert.NotSame (provider, restored);
+            Assert.Equal (provider.BrowserToken, restored.BrowserToken);
+            Assert.True (BrowserManagerModel.HasLastStartBrowser ());
+            Assert.True (BrowserManagerModel.IsOpenWebBrowser ("101"));
+
+            // Opening it again brings the running browser to the front.
+            var starts = core.Names.Count (n => n == "StartBrowser");
+            Assert.True (Open ("101"));
+            Assert.Equal ("ActivatedBrowser", core.Names.Last ());
+            Assert.Equal (starts, core.Names.Count (n => n == "StartBrowser"));
+
+            BrowserManagerModel.CloseWebBrowser ("101");
+            Assert.Equal ("StopBrowser", core.Names.Last ());
+            Assert.Equal (0, BrowserManagerModel.GetBrowserCount ());
+            Assert.Null (BrowserManagerModel.GetBrowserStateById ("101"));
+            ServerApiTests.WaitFor (() => backEnd.Data () ["store_logs"].Any (l => (string) l ["type"] == "shutdown" && (string) l ["store_id"] == "101"));
+        }
+
+        [Fact]
+        public async Task ClearingUserDataClosesTheBrowserAndDeletesItsFolderAndTheServersCopy ()
+        {
+            SSOSServerAPI.ProfilePut ("103", "env", "UEsFBgAAAAAAAAAAAAAAAAAAAAAAAA==");
+            Assert.True (Open ("103"));
+            (await CoreConnects ("103")).Dispose ();
+            var folder = Path.Combine (CommonNativeIMP.SysInfoHelper.AppDataDir, "user_data", "103");
+            File.WriteAllText (Path.Combine (folder, "Cookies"), "c");
+
+            Assert.True (BrowserManagerModel.ClearBrowserUserData ("103", false, out string statusCode));
+            Assert.Equal ("200", statusCode);
+            Assert.Contains ("StopBrowser", core.Names);
+            Assert.False (Directory.Exists (folder));
+            Assert.Equal (0, BrowserManagerModel.GetBrowserCount ());
+            Assert.Null (backEnd.Data () ["profiles"] ["103"]);
+        }
+
+        [Fact]
+        public async Task TheSavedStateOfAnotherUserIsDroppedForGood ()
+        {
+            Assert.True (Open ("101"));
+            (await CoreConnects ("101")).Dispose ();
+
+            UserModel.Logout ("logout", null, false);
+            SignIn ("staff", "staff123");
+            BrowserManagerModel.Init ();
+            Assert.Null (BrowserManagerModel.FindBrowserDataProvider ("101"));
+
+            // What admin saved was deleted, not only left unread.
+            UserModel.Logout ("logout", null, false);
+            SignIn ("admin", "admin123");
+            BrowserManagerModel.Init ();
+            Assert.Null (BrowserManagerModel.FindBrowserDataProvider ("101"));
+            Assert.False (BrowserManagerModel.HasLastStartBrowser ());
+        }
+
+        class Observer : IBrowserObserver
+        {
+            public readonly List<(string Id, int State, string Msg)> Failures = new List<(string, int, string)> ();
+            public void OnBrowserEnvironmentFinish (string browserId, string arguments, int debuggingPort) { }
+            public void OnOpenSucceedBrowser (string browserId) { }
+            public void OnOpenFailureBrowser (string browserId, int state, string msg) { lock (Failures) Failures.Add ((browserId, state, msg)); }
+            public void OnRunningBrowser (string browserId, int mode, int progress) { }
+            public void OnCloseBrowser (string browserId, int state) { }
+        }
+
+        [Fact]
+        public void AnOpenIsRefusedOrFailsWhenTheCoreIsMissingTheStoreUnseenOrTheCoreDoesNotStart ()
+        {
+            var observer = new Observer ();
+            BrowserManagerModel.AddBrowserObserver (observer);
+            try {
+                core.Refused.Add ("CheckInstalledAndShowTip");
+                Assert.False (Open ("101"));
+                core.Refused.Clear ();
+                Assert.DoesNotContain ("StartBrowser", core.Names);
+                // A second open within 1.2 s is refused.
+                Assert.True (Open ("101"));
+                Assert.False (BrowserManagerModel.OpenWebBrowser ("101", 0));
+                BrowserManagerModel.CloseWebBrowser ("101");
+
+                UserModel.Logout ("logout", null, false);
+                SignIn ("staff", "staff123");
+                Assert.False (Open ("102"));
+                Assert.Equal (2, BrowserManagerModel.GetBrowserStateById ("102").status);
+
+                core.Refused.Add ("StartBrowser");
+                Assert.False (Open ("101"));
+                Assert.Equal (new [] { ("102", BrowserTaskInfo.State.fail), ("101", BrowserProgress.CoreNotStarted) },
+                    observer.Failures.Select (f => (f.Id, f.State)));
+            } finally {
+                core.Refused.Clear ();
+                BrowserManagerModel.RemoveBrowserObserver (observer);
+                BrowserManagerModel.CloseAllWebBrowser (0);
+            }
+        }
+    }
+}

@@ -1,0 +1,127 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using SuperBrowserShared.Model;
+using SuperBrowserShared.Model.NetChannel;
+using SuperBrowserShared.Model.NetChannel.Channel;
+using SuperBrowserShared.Network;
+using Xunit;
+
+namespace SuperBrowser.Tests
+{
+    /// <summary>A store's proxy line (BrowserProxyConfigModel) and the channels it is run on.</summary>
+    [Collection ("App")]
+    public class StoreProxyTests : IClassFixture<BackEnd>
+    {
+        readonly BackEnd backEnd;
+
+        public StoreProxyTests (AppParts app, BackEnd backEnd) { this.backEnd = backEnd; }
+
+        JObject StoreLog (string type, string storeId) =>
+            backEnd.Data () ["store_logs"].OfType<JObject> ().LastOrDefault (l => (string) l ["type"] == type && (string) l ["store_id"] == storeId);
+
+        static JObject Setup (string storeInfo, string proxyInfo, bool isVideoAuthType, out BrowserTaskInfo task)
+        {
+            var model = new BrowserProxyConfigModel ("P-" + Guid.NewGuid ().ToString ("N"));
+            task = new BrowserTaskInfo ();
+            model.InitProxyInfo (storeInfo, proxyInfo, task, false, isVideoAuthType).Wait ();
+            return model.ProxyConfig;
+        }
+
+        [Fact]
+        public async System.Threading.Tasks.Task AStoresProxyBecomesTheBrowsersProxyConfigAndItsStartAndShutdownAreLogged ()
+        {
+            Assert.Equal (0, UserModel.Login (new JObject { ["username"] = "admin", ["password"] = "admin123" }).Value<int> ("ret"));
+            try {
+                var store = (JObject) JObject.Parse (SSOSServerAPI.GetStoreDetial (UserModel.CompanyId, UserModel.UserId, "101", "tag")) ["data"];
+                var model = new BrowserProxyConfigModel ("101");
+                var task = new BrowserTaskInfo ();
+                await model.InitProxyInfo (store.ToString (), store ["proxy"].ToString (), task, false, false);
+
+                Assert.Equal (0, task.state);
+                Assert.True (JToken.DeepEquals (new JObject {
+                    ["line_host"] = "127.0.0.1", ["line_port"] = 1080, ["scheme"] = "socks5", ["host"] = "127.0.0.1", ["port"] = 1080,
+                    ["user_name"] = "user11", ["password"] = "pass11",
+                }, model.ProxyConfig), model.ProxyConfig.ToString ());
+
+                model.OnBrowserStart ();
+                ServerApiTests.WaitFor (() => StoreLog ("startup", "101") is JObject log && (string) log ["ip"] == "127.0.0.1" && (string) log ["port"] == "1080");
+                model.OnBrowserDispose ();
+                ServerApiTests.WaitFor (() => StoreLog ("shutdown", "101") is JObject log && (string) log ["pre_ip"] == "127.0.0.1"
+                    && (string) log ["pre_port"] == "1080" && (string) log ["transfer_ip"] == "127.0.0.1" && (string) log ["old_port"] == "1080");
+
+                Assert.True (model.ShutDownProxy ());
+                Assert.Null (model.ProxyConfig);
+            } finally {
+                UserModel.Logout ("logout", null, false);
+            }
+        }
+
+        /// <summary>The app's channels, as its provider would give them: TLS and SSH lines that fail to connect, a VPN that runs.</summary>
+        class AppChannels : INetChannelProvider
+        {
+            public readonly List<NetChannelKind> Asked = new List<NetChannelKind> ();
+            public int Cleaned;
+
+            public NetChannelBase CreateChannel (NetChannelKind kind, ProxyInfo proxyInfo, string browserId)
+            {
+                Asked.Add (kind);
+                return kind == NetChannelKind.Vpn ? new Vpn (proxyInfo, browserId) : new Unreachable (proxyInfo, browserId);
+            }
+
+            public void CleanBGService () => Cleaned++;
+
+            class Unreachable : DirectChannel
+            {
+                public Unreachable (ProxyInfo proxyInfo, string tag) : base (proxyInfo, tag) { }
+                public override NetModel Start (string scheme = null, string ip = null, int port = 0, string userName = null, string password = null)
+                    => throw new System.Net.Sockets.SocketException ((int) System.Net.Sockets.SocketError.ConnectionRefused);
+            }
+
+            class Vpn : DirectChannel
+            {
+                public Vpn (ProxyInfo proxyInfo, string tag) : base (proxyInfo, tag) { }
+                public override NetModel Start (string scheme = null, string ip = null, int port = 0, string userName = null, string password = null)
+                {
+                    base.Start ();
+                    return new NetModel { IsVpnService = true };
+                }
+            }
+        }
+
+        const string Socks = "{\"ProxyType\":1,\"IsSshProxy\":\"0\",\"scheme\":\"socks5\",\"ip\":\"127.0.0.1\",\"port\":1080}";
+        const string SshProxy = "{\"ProxyType\":1,\"IsSshProxy\":\"1\",\"scheme\":\"socks5\",\"ip\":\"127.0.0.1\",\"port\":22}";
+
+        [Fact]
+        public void TheStoresSettingsPickTheChannelAndAFailedLineFallsBackToTheProxyItself ()
+        {
+            // No proxy: an empty config, no channel.
+            Assert.Empty (Setup (null, "{\"ProxyType\":5}", false, out var task));
+            // A proxy without an address fails the task.
+            Assert.Null (Setup (null, "{\"ProxyType\":1,\"scheme\":\"socks5\"}", false, out task));
+            Assert.Equal (BrowserTaskInfo.State.fail, task.state);
+            // TLS asked for, and the app gave no channel for it.
+            Assert.Null (Setup ("{\"is_ssl\":1}", Socks, false, out task));
+            Assert.Equal (BrowserTaskInfo.State.fail, task.state);
+
+            var app = new AppChannels ();
+            NetChannelFactory.Init (app);
+            try {
+                // The TLS line does not connect: the backup, the proxy itself, is used.
+                Assert.Equal (1080, Setup ("{\"is_ssl\":1}", Socks, false, out task).Value<int> ("line_port"));
+                Assert.Equal (0, task.state);
+                // The store's own setting decides alone; the proxy's flag counts only without one.
+                Assert.Equal ("socks5", Setup ("{\"is_ssl\":0}", SshProxy, false, out _).Value<string> ("scheme"));
+                Setup (null, SshProxy, false, out _);
+                // Video verification goes through the VPN, which needs no browser proxy.
+                Assert.Empty (Setup (null, Socks, true, out task));
+                Assert.Equal (0, task.state);
+                Assert.Equal (new [] { NetChannelKind.Ssl, NetChannelKind.Ssh, NetChannelKind.Vpn }, app.Asked);
+                Assert.Equal (4, app.Cleaned);
+            } finally {
+                NetChannelFactory.Init (null);
+            }
+        }
+    }
+}
