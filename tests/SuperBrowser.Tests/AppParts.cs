@@ -1,11 +1,16 @@
 using System;
 using System.IO;
+using System.Reflection;
+using Android.Runtime;
+using SuperBrowser.App;
 using SuperBrowser.Helper;
 using SuperBrowserCommonShared;
 using SuperBrowserCommonShared.Helpers;
 using SuperBrowserCommonShared.Native;
+using SuperBrowserShared.Global;
 using SuperBrowserShared.IPC;
 using SuperBrowserShared.Model;
+using SuperBrowserShared.Native;
 using Xunit;
 
 namespace SuperBrowser.Tests
@@ -15,9 +20,9 @@ namespace SuperBrowser.Tests
     public class AppCollection : ICollectionFixture<AppParts> { }
 
     /// <summary>
-    /// The app's parts joined as AndroidApp.Init and SuperBrowserApp do it, on a data folder of
-    /// their own that holds logs an earlier run left: a folder of an older version and a date
-    /// folder five days old.
+    /// The app's parts joined as Android, AndroidApp.Init and SuperBrowserApp do it, on a data
+    /// folder of their own that holds logs an earlier run left: a folder of an older version and a
+    /// date folder five days old.
     /// </summary>
     public class AppParts : IDisposable
     {
@@ -26,17 +31,61 @@ namespace SuperBrowser.Tests
         public AppParts ()
         {
             Environment.SetEnvironmentVariable ("ANDROID_DATA_DIR", dataDir);
+            // Android creates the app's Application first.
+            Activator.CreateInstance (typeof (AndroidApp), BindingFlags.NonPublic | BindingFlags.Instance, null,
+                new object [] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
             CommonNativeIMP.Init (null, new SysInfoHelper (), null, null);
+            // The app's analytics (StatisticsAnalysisModel) needs AndroidApp.cs, which is not built yet.
+            NativeIMP.Init (null, DispatchProxy.Create<IStatisticsAnalysisModel, Unrecorded> (), null);
             TaskHelpers.Init ();
             TimeModel.Init ();
+            AppHanderHolder.Init (new AppHander ());
 
-            Log = new LogFolders ();
+            Log = AppHanderHolder.Hander;
             OldVersionDir = Directory.CreateDirectory (Path.Combine (Log.LogPathRoot, "0")).FullName;
             OldDateDir = Directory.CreateDirectory (Path.Combine (Log.LogPath, DateTime.Now.AddDays (-5).ToString ("yyyy-MM-dd"))).FullName;
-            AppHanderHolder.Init (Log);
         }
 
-        public LogFolders Log { get; }
+        /// <summary>Analytics that record nothing and answer defaults.</summary>
+        public class Unrecorded : DispatchProxy
+        {
+            protected override object Invoke (MethodInfo method, object [] args)
+                => method.ReturnType.IsValueType && method.ReturnType != typeof (void) ? Activator.CreateInstance (method.ReturnType) : null;
+        }
+
+        /// <summary>
+        /// A platform service of the app that is not built yet (the window helper that starts the
+        /// browser core, the process channel to it): records each call and answers true, or a
+        /// finished task (false for the methods in Refused).
+        /// </summary>
+        public class Recorded : DispatchProxy
+        {
+            public readonly System.Collections.Concurrent.ConcurrentQueue<(string Name, object [] Args)> Calls = new System.Collections.Concurrent.ConcurrentQueue<(string, object [])> ();
+
+            public static T Create<T> (out Recorded recorded)
+            {
+                var proxy = DispatchProxy.Create<T, Recorded> ();
+                recorded = (Recorded) (object) proxy;
+                return proxy;
+            }
+
+            /// <summary>The methods that answer false.</summary>
+            public readonly System.Collections.Generic.HashSet<string> Refused = new System.Collections.Generic.HashSet<string> ();
+
+            public System.Collections.Generic.List<string> Names => System.Linq.Enumerable.ToList (System.Linq.Enumerable.Select (Calls, c => c.Name));
+
+            protected override object Invoke (MethodInfo method, object [] args)
+            {
+                Calls.Enqueue ((method.Name, args));
+                if (method.ReturnType == typeof (bool))
+                    return !Refused.Contains (method.Name);
+                if (method.ReturnType == typeof (System.Threading.Tasks.Task))
+                    return System.Threading.Tasks.Task.CompletedTask;
+                return method.ReturnType.IsValueType && method.ReturnType != typeof (void) ? Activator.CreateInstance (method.ReturnType) : null;
+            }
+        }
+
+        public IAppHander Log { get; }
         public string OldVersionDir { get; }
         public string OldDateDir { get; }
 
@@ -49,26 +98,5 @@ namespace SuperBrowser.Tests
                 // A log flush may still be writing; the folder is a temporary one.
             }
         }
-    }
-
-    /// <summary>
-    /// Stands where the app's AppHander goes (SuperBrowserApp.cs:51) until it builds (it needs
-    /// SuperBrowserApp and FilePathConfig, issue 4): the log folders as FilePathConfig lays them out.
-    /// </summary>
-    public class LogFolders : IAppHander
-    {
-        static string Dir (string path) => Directory.CreateDirectory (path).FullName;
-
-        public bool IsAppExit => false;
-        public long RuningMSTime => TimeModel.SysTickCount;
-        public string LogPathRoot => Dir (Path.Combine (CommonNativeIMP.SysInfoHelper.AppDataDir, "LogFiles"));
-        public string LogPath => Dir (Path.Combine (LogPathRoot, CommonNativeIMP.SysInfoHelper.GetVersionCode ()));
-        public string TempLogPath => Dir (Path.Combine (LogPathRoot, "Temp"));
-        public string UserName => UserModel.UserName;
-        public string UserId => UserModel.UserId;
-        public string BrowserRunModel => null;
-        public void NotifyPrintLog (LogInfo info) { }
-        public string GetClientLogPath (string userId) =>
-            Dir (Path.Combine (LogPath, DateTime.Now.ToString ("yyyy-MM-dd"), "Client", string.IsNullOrEmpty (userId) ? "unlogin" : userId));
     }
 }

@@ -45,18 +45,12 @@ namespace SuperBrowser.Tests
             Environment.SetEnvironmentVariable ("SUPERBROWSER_SERVER", "http://127.0.0.1:" + Port + "/");
             ServerApiConfig.Init ();
             BaseServerAPI.Init ();
-            // The app's analytics (StatisticsAnalysisModel) needs AndroidApp, which is not built yet.
-            NativeIMP.Init (null, DispatchProxy.Create<IStatisticsAnalysisModel, Unrecorded> (), null);
-        }
-
-        /// <summary>Analytics that record nothing and answer defaults.</summary>
-        public class Unrecorded : DispatchProxy
-        {
-            protected override object Invoke (MethodInfo method, object [] args)
-                => method.ReturnType.IsValueType && method.ReturnType != typeof (void) ? Activator.CreateInstance (method.ReturnType) : null;
         }
 
         public int Port { get; }
+
+        /// <summary>The server's data as it last saved it.</summary>
+        public JObject Data () => JObject.Parse (File.ReadAllText (dataFile));
 
         public void Start ()
         {
@@ -116,7 +110,7 @@ namespace SuperBrowser.Tests
             public void OnPreLogout (string userId) { PreLogoutUser = userId; }
         }
 
-        static void WaitFor (Func<bool> condition)
+        internal static void WaitFor (Func<bool> condition)
         {
             for (var until = DateTime.Now.AddSeconds (10); !condition (); Thread.Sleep (50))
                 Assert.True (DateTime.Now < until, "timed out");
