@@ -20,6 +20,10 @@ namespace Android.Provider
 
 namespace Android.Telephony
 {
+    [Register ("android/telephony/TelephonyManager", DoNotGenerateAcw = true)]
+    public class TelephonyManager : Java.Lang.Object
+    {
+    }
 }
 
 namespace Android.OS

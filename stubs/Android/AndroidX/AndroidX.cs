@@ -9,6 +9,10 @@ using Android.Views;
 
 namespace AndroidX.AppCompat.App
 {
+    [Register ("androidx/appcompat/app/AppCompatActivity", DoNotGenerateAcw = true)]
+    public class AppCompatActivity : Activity
+    {
+    }
 }
 
 namespace AndroidX.AppCompat.Widget

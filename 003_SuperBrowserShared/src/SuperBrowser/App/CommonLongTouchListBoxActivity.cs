@@ -262,13 +262,13 @@ namespace SuperBrowser.App
             Finish();
         }
         /// <summary>
-        /// Every close path, including confirm and outside exits, reports to the dialog model with
-        /// isConfirm, which stays false here.
+        /// Every close path, including confirm and outside exits, reports to the list box model;
+        /// a close without a choice answers null.
         /// </summary>
         public override void Finish()
         {
             base.Finish();
-            SuperBrowser.Model.CommonDialogModel.OnFinish(requestId, isConfirm);
+            SuperBrowser.Model.CommonLongTouchBoxListBoxModel.OnFinish(requestId, null);
         }
 
     }

@@ -6,7 +6,6 @@ using Newtonsoft.Json.Linq;
 using Renci.SshNet;
 using Renci.SshNet.Channels;
 using SuperBrowser.Model;
-using SuperBrowser.Network;
 using SuperBrowser.VPNService;
 using SuperBrowserCommonShared.Helpers;
 using SuperBrowserShared.Config;

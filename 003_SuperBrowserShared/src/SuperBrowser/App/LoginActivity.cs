@@ -19,7 +19,7 @@ using SuperBrowserShared.Network;
 namespace SuperBrowser.App
 {
     [NotCheckLogin]
-    [Activity(Label = "@string/app_name", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait, WindowSoftInputMode = SoftInput.AdjustResize, SingleUser = true)]
+    [Activity(Label = "@string/app_name", ScreenOrientation = Android.Content.PM.ScreenOrientation.Portrait, WindowSoftInputMode = Android.Views.SoftInput.AdjustResize, SingleUser = true)]
     public class LoginActivity : BaseActivity
     {
         private bool canGoBack = true;

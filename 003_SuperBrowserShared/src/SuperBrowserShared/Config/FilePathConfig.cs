@@ -246,7 +246,7 @@ namespace SuperBrowserShared.Config
         /// <param name="fileName">文件名</param>
         /// <param name="isTempFile">是否是下载中的文件</param>
         /// <returns></returns>
-        public static string GetFileDownloadPath(string fileName, bool isTempFile)
+        public static string GetFileDownloadPath(string fileName, bool isTempFile = false)
         {
             var path = Path.Combine(AppDataDir, AppName, "DownloadFiles");
             DetectAndCreateDir(path);
