@@ -131,10 +131,14 @@ namespace Android.App
             }
         }
 
+        /// <summary>Shows the notification under its id (printed when it is new there).</summary>
         public void Notify (int id, Notification notification)
         {
-            lock (posted)
+            lock (posted) {
+                if (posted.TryGetValue (id, out var shown) && shown == notification)
+                    return;
                 posted [id] = notification;
+            }
             Console.WriteLine ("Notification " + id + ": " + notification);
         }
 
