@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Threading;
+using Android.App;
+using Android.Views;
+using Newtonsoft.Json.Linq;
+using SuperBrowser.App;
+using SuperBrowserShared.Model;
+using Xunit;
+
+namespace SuperBrowser.Tests
+{
+    /// <summary>
+    /// The app on the Android stand-in, started once per test run as the launcher starts it
+    /// (AndroidApp's OnCreate, then the launch intent: the first run's splash screen runs Init),
+    /// and the screen as the user sees it.
+    /// </summary>
+    static class Device
+    {
+        static bool started;
+
+        public static void Start ()
+        {
+            lock (typeof (Device)) {
+                if (started)
+                    return;
+                started = true;
+                ActivityThread.RunOnMainSync (() => {
+                    AndroidApp.This.OnCreate ();
+                    AndroidApp.This.StartActivity (AndroidApp.This.PackageManager.GetLaunchIntentForPackage (AndroidApp.This.PackageName));
+                });
+                ServerApiTests.WaitFor (() => AndroidApp.IsInited);
+                ServerApiTests.WaitFor (() => !(Top () is SplashActivity));
+                // The splash screen stores the first run's flag in the background.
+                ServerApiTests.WaitFor (() => LocalStorageModel.GetLocalStorage ("IsFirstRun") == "1");
+            }
+        }
+
+        /// <summary>The screen shown once the main thread is idle.</summary>
+        public static Activity Top ()
+        {
+            ActivityThread.WaitForIdle ();
+            return ActivityThread.TopActivity;
+        }
+
+        public static T WaitFor<T> () where T : Activity
+        {
+            ServerApiTests.WaitFor (() => Top () is T);
+            return (T) Top ();
+        }
+
+        public static V View<V> (int id) where V : View => (V) Top ().FindViewById (id);
+
+        public static void Tap (int id) => Tap (Top ().FindViewById (id));
+
+        public static void Tap (View view)
+        {
+            Assert.NotNull (view);
+            ActivityThread.RunOnMainSync (() => Assert.True (view.PerformClick ()));
+            ActivityThread.WaitForIdle ();
+        }
+
+        /// <summary>Closes every screen, as a test leaves the device.</summary>
+        public static void Clear ()
+        {
+            ActivityThread.RunOnMainSync (() => {
+                foreach (var activity in ActivityThread.Activities.Reverse ())
+                    activity.Finish ();
+            });
+            ServerApiTests.WaitFor (() => ActivityThread.Activities.Count == 0);
+        }
+
+        public static void SignIn (string username = "admin", string password = "admin123")
+            => Assert.Equal (0, UserModel.Login (new JObject { ["username"] = username, ["password"] = password }).Value<int> ("ret"));
+
+        public static void SignOut ()
+        {
+            if (UserModel.IsLogin)
+                UserModel.Logout ("logout", null, false);
+        }
+
+        /// <summary>Waits a moment for the app's background work.</summary>
+        public static void Settle (int millis = 300)
+        {
+            Thread.Sleep (millis);
+            ActivityThread.WaitForIdle ();
+        }
+    }
+}
