@@ -60,7 +60,7 @@ namespace SuperBrowser.Tests
             ActivityThread.WaitForIdle ();
         }
 
-        /// <summary>Closes every screen, as a test leaves the device.</summary>
+        /// <summary>Closes every screen, on a device past its first run (no permission prompts).</summary>
         public static void Clear ()
         {
             ActivityThread.RunOnMainSync (() => {
@@ -68,6 +68,7 @@ namespace SuperBrowser.Tests
                     activity.Finish ();
             });
             ServerApiTests.WaitFor (() => ActivityThread.Activities.Count == 0);
+            LocalStorageModel.SetLocalStorage ("IsFirstRun", "0");
         }
 
         public static void SignIn (string username = "admin", string password = "admin123")
@@ -77,6 +78,17 @@ namespace SuperBrowser.Tests
         {
             if (UserModel.IsLogin)
                 UserModel.Logout ("logout", null, false);
+        }
+
+        /// <summary>An APK of the package as the stand-in's installer reads it (a zip holding its manifest as text).</summary>
+        public static string Apk (string package, string versionName = "1.0.0", string versionType = "1")
+        {
+            var path = System.IO.Path.Combine (System.IO.Path.GetTempPath (), package + "-" + Guid.NewGuid ().ToString ("N") + ".apk");
+            using (var zip = System.IO.Compression.ZipFile.Open (path, System.IO.Compression.ZipArchiveMode.Create))
+            using (var writer = new System.IO.StreamWriter (zip.CreateEntry ("AndroidManifest.xml").Open ()))
+                writer.Write ("<manifest xmlns:android='http://schemas.android.com/apk/res/android' package='" + package + "' android:versionCode='1' android:versionName='" + versionName
+                    + "'><application><meta-data android:name='VERSION_NAME' android:value='" + versionName + "'/><meta-data android:name='VERSION_TYPE' android:value='" + versionType + "'/></application></manifest>");
+            return path;
         }
 
         /// <summary>Waits a moment for the app's background work.</summary>

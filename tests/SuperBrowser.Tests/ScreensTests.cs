@@ -30,7 +30,6 @@ namespace SuperBrowser.Tests
             Device.Start ();
             Device.Clear ();
             Device.SignOut ();
-            LocalStorageModel.SetLocalStorage ("IsFirstRun", "0");
             LoginActivity.SetupLogOutMsg ("");
         }
 

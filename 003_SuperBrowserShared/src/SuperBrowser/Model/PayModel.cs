@@ -34,7 +34,7 @@ namespace SuperBrowser.Model
                 AliPay(Platform.CurrentActivity, sRequestId);
             }else
             {
-                WeChatPayActivity.OpenActivity(AndroidApp.This, sRequestId, sArgs, callback);
+                WeChatPayActivity.OpenActivity(AndroidApp.This, sRequestId, sArgs, (code, msg) => { if (sCallback == callback) sCallback = null; callback(code, msg); });
             }
         }
 
@@ -85,8 +85,8 @@ namespace SuperBrowser.Model
 
 
         /// <summary>
-        /// The callback gets 0 on success and -1 otherwise. It is kept after firing, so the next
-        /// Pay call also sends it -1.
+        /// The callback gets 0 on success and -1 otherwise. It is dropped once it has fired, so a
+        /// later Pay does not answer it again.
         /// </summary>
         internal static void OnFinish(string requestId,bool isConfirm, string msg)
         {
@@ -96,6 +96,7 @@ namespace SuperBrowser.Model
                 {
                     sRequestId = null;
                     sCallback?.Invoke(isConfirm ? 0 : -1,msg);
+                    sCallback = null;
                 }
             });
         }
