@@ -44,44 +44,59 @@ namespace SuperBrowser.VPNService
         [return: GeneratedEnum]
         public override StartCommandResult OnStartCommand(Intent intent, [GeneratedEnum] StartCommandFlags flags, int startId)
         {
-            if (client == null || !client.IsConnected)
+            lock (this)
             {
-                TaskHelpers.Run(Connect);
+                if (client != null && !client.IsConnected && forwardedPort?.IsStarted == true)
+                {
+                    Close();
+                }
             }
+            TaskHelpers.Run(Connect);
             return StartCommandResult.Sticky;
         }
 
         private void Connect()
         {
+            SshClient connecting;
+            ForwardedPortDynamic port;
             lock (this)
             {
-                if (client != null && client.IsConnected)
+                if (client != null)
                 {
                     return;
                 }
-                Close();
-                try
+                var config = JObject.Parse(File.ReadAllText(configPath));
+                client = connecting = new SshClient(config.Value<string>("ip"), config.Value<int>("port"), config.Value<string>("username"), config.Value<string>("password"));
+                forwardedPort = port = new ForwardedPortDynamic("127.0.0.1", config.Value<uint>("localPort"));
+            }
+            try
+            {
+                connecting.Connect();
+                connecting.AddForwardedPort(port);
+                port.Start();
+            }
+            catch (Exception e)
+            {
+                LogHelper.Exception(TAG, "Connect", e);
+                lock (this)
                 {
-                    var config = JObject.Parse(File.ReadAllText(configPath));
-                    client = new SshClient(config.Value<string>("ip"), config.Value<int>("port"), config.Value<string>("username"), config.Value<string>("password"));
-                    client.Connect();
-                    forwardedPort = new ForwardedPortDynamic("127.0.0.1", config.Value<uint>("localPort"));
-                    client.AddForwardedPort(forwardedPort);
-                    forwardedPort.Start();
-                }
-                catch (Exception e)
-                {
-                    LogHelper.Exception(TAG, "Connect", e);
-                    Close();
+                    if (client == connecting)
+                    {
+                        Close();
+                    }
                 }
             }
         }
 
+        /// <summary>Drops the tunnel; a connection still being made fails when its client is disposed.</summary>
         private void Close()
         {
             try
             {
-                forwardedPort?.Stop();
+                if (forwardedPort?.IsStarted == true)
+                {
+                    forwardedPort.Stop();
+                }
                 client?.Dispose();
             }
             catch (Exception e)
