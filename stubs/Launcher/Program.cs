@@ -1,9 +1,9 @@
 // The start of the app: what Android does for a hosted app, on the Android stand-in. It creates
 // the [Application] class (AndroidApp) through its (IntPtr, JniHandleOwnership) constructor,
 // calls OnCreate, starts the MAIN/LAUNCHER activity and keeps the main looper running; then it
-// prints what the top screen shows (the activity, its views with their ids and texts; toasts
-// and notifications print as they come) and reads commands: tap ID (a view's id name, or #N
-// from the printed list), back, quit.
+// prints what the top screen shows each time it changes (the activity, its views with their ids
+// and texts; toasts and notifications print as they come) and reads commands: tap ID (a view's
+// id name, or #N from the printed list), back, quit.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,7 +21,9 @@ namespace SuperBrowser.Launcher
         static readonly Dictionary<int, string> idNames = typeof (SuperBrowser.Resource.Id)
             .GetFields (BindingFlags.Public | BindingFlags.Static).ToDictionary (f => (int) f.GetValue (null), f => f.Name);
 
+        static readonly object sync = new object ();
         static List<View> shown = new List<View> ();
+        static string lastScreen;
 
         static int Main ()
         {
@@ -31,10 +33,15 @@ namespace SuperBrowser.Launcher
                 app.OnCreate ();
                 app.StartActivity (app.PackageManager.GetLaunchIntentForPackage (app.PackageName));
             });
+            // The screen is printed whenever what it shows changes, as a user would see it change.
+            new Thread (() => {
+                while (true) {
+                    Thread.Sleep (300);
+                    ActivityThread.WaitForIdle ();
+                    Print ();
+                }
+            }) { IsBackground = true }.Start ();
             while (true) {
-                Settle ();
-                Print ();
-                Console.Write ("> ");
                 var line = Console.ReadLine ();
                 if (line == null || line.Trim () == "quit")
                     break;
@@ -43,7 +50,9 @@ namespace SuperBrowser.Launcher
                     continue;
                 switch (words [0]) {
                 case "tap" when words.Length == 2:
-                    var view = Find (words [1]);
+                    View view;
+                    lock (sync)
+                        view = Find (words [1]);
                     if (view == null)
                         Console.WriteLine ("No view " + words [1] + " on this screen.");
                     else
@@ -59,15 +68,6 @@ namespace SuperBrowser.Launcher
             }
             SuperBrowser.App.AndroidApp.This?.OnExit ();
             return 0;
-        }
-
-        /// <summary>Lets the app's background work post what it has to the main thread.</summary>
-        static void Settle ()
-        {
-            for (int i = 0; i < 5; i++) {
-                Thread.Sleep (200);
-                ActivityThread.WaitForIdle ();
-            }
         }
 
         static View Find (string name)
@@ -87,8 +87,7 @@ namespace SuperBrowser.Launcher
                 if (top != null)
                     views = top.Window.DecorView.Tree.Where (IsShown).ToList ();
             });
-            shown = views;
-            Console.WriteLine ("== " + title);
+            var screen = new System.Text.StringBuilder ("== " + title + "\n");
             for (int i = 0; i < views.Count; i++) {
                 var v = views [i];
                 var text = v switch {
@@ -99,9 +98,16 @@ namespace SuperBrowser.Launcher
                 var id = idNames.TryGetValue (v.Id, out var name) ? name : null;
                 if (id == null && text == null && !v.HasClickListeners)
                     continue;
-                Console.WriteLine ("  #" + i + " " + (id ?? "-") + " " + v.GetType ().Name + (text != null ? " " + text : "") + (v.HasClickListeners ? " [tap]" : "")
-                    + (v.Tag != null ? " tag=" + v.Tag : ""));
+                screen.Append ("  #" + i + " " + (id ?? "-") + " " + v.GetType ().Name + (text != null ? " " + text : "") + (v.HasClickListeners ? " [tap]" : "")
+                    + (v.Tag != null ? " tag=" + v.Tag : "") + "\n");
             }
+            lock (sync) {
+                shown = views;
+                if (screen.ToString () == lastScreen)
+                    return;
+                lastScreen = screen.ToString ();
+            }
+            Console.Write (screen + "> ");
         }
 
         static bool IsShown (View v)

@@ -45,7 +45,8 @@ namespace SuperBrowser.Tests
 
         public static T WaitFor<T> () where T : Activity
         {
-            ServerApiTests.WaitFor (() => Top () is T);
+            for (var until = DateTime.Now.AddSeconds (10); !(Top () is T); Thread.Sleep (50))
+                Assert.True (DateTime.Now < until, "no " + typeof (T).Name + ": the screens are " + string.Join (", ", ActivityThread.Activities));
             return (T) Top ();
         }
 

@@ -285,14 +285,29 @@ namespace Android.App
 
         public virtual void OnDestroy () { }
 
-        /// <summary>Marks the service as one the user knows of and shows its notification.</summary>
+        /// <summary>Marks the service as one the user knows of and shows its notification until the service stops.</summary>
         public void StartForeground (int id, Notification notification)
         {
-            IsForeground = true;
+            if (foregroundId != id) {
+                if (foregroundId != null)
+                    NotificationManager.StopForeground (foregroundId.Value);
+                NotificationManager.StartForeground (id);
+                foregroundId = id;
+            }
             ((NotificationManager) GetSystemService (NotificationService)).Notify (id, notification);
         }
 
-        public bool IsForeground { get; private set; }
+        int? foregroundId;
+
+        public bool IsForeground => foregroundId != null;
+
+        internal void PerformDestroy ()
+        {
+            OnDestroy ();
+            if (foregroundId != null)
+                NotificationManager.StopForeground (foregroundId.Value);
+            foregroundId = null;
+        }
 
         public void StopSelf () => ActivityThread.StopService (GetType ());
     }

@@ -330,7 +330,7 @@ namespace Android.App
                         return;
                     services.Remove (type);
                 }
-                service.OnDestroy ();
+                service.PerformDestroy ();
             }, 0, null);
             return true;
         }

@@ -148,16 +148,42 @@ namespace Android.App
                 channels [channel.Id] = channel;
         }
 
+        /// <summary>The ids of running foreground services' notifications: cancelling does not take them away.</summary>
+        static readonly Dictionary<int, int> foreground = new Dictionary<int, int> ();
+
+        internal static void StartForeground (int id)
+        {
+            lock (posted)
+                foreground [id] = foreground.TryGetValue (id, out var n) ? n + 1 : 1;
+        }
+
+        /// <summary>A foreground service stopped: its notification goes once no other service holds it.</summary>
+        internal static void StopForeground (int id)
+        {
+            lock (posted) {
+                if (!foreground.TryGetValue (id, out var n))
+                    return;
+                if (n > 1)
+                    foreground [id] = n - 1;
+                else {
+                    foreground.Remove (id);
+                    posted.Remove (id);
+                }
+            }
+        }
+
         public void Cancel (int id)
         {
             lock (posted)
-                posted.Remove (id);
+                if (!foreground.ContainsKey (id))
+                    posted.Remove (id);
         }
 
         public void CancelAll ()
         {
             lock (posted)
-                posted.Clear ();
+                foreach (var id in posted.Keys.Where (id => !foreground.ContainsKey (id)).ToArray ())
+                    posted.Remove (id);
         }
     }
 
