@@ -199,8 +199,8 @@ namespace SuperBrowser.App
         {
             if (isJumpToLoginPage)
             {
-                LoginActivity.OpenActivity(this, true);
                 LoginActivity.SetupLogOutMsg(msg);
+                LoginActivity.OpenActivity(this, true);
             }
             canGoBack = false;
         }
