@@ -202,25 +202,22 @@ namespace SuperBrowser {
 			public const int SwitchLoadingActivity = 2131361795;
 			
 			// aapt resource value: 0x7f0a0004
-			public const int activity_common_web = 2131361796;
+			public const int activity_login = 2131361796;
 			
 			// aapt resource value: 0x7f0a0005
-			public const int activity_login = 2131361797;
+			public const int activity_main = 2131361797;
 			
 			// aapt resource value: 0x7f0a0006
-			public const int activity_main = 2131361798;
+			public const int common_long_touch_list_box_activity = 2131361798;
 			
 			// aapt resource value: 0x7f0a0007
-			public const int common_long_touch_list_box_activity = 2131361799;
+			public const int commonwebview = 2131361799;
 			
 			// aapt resource value: 0x7f0a0008
-			public const int commonwebview = 2131361800;
+			public const int guide_item = 2131361800;
 			
 			// aapt resource value: 0x7f0a0009
-			public const int guide_item = 2131361801;
-			
-			// aapt resource value: 0x7f0a000a
-			public const int guide_view = 2131361802;
+			public const int guide_view = 2131361801;
 			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
