@@ -81,6 +81,9 @@ namespace SuperBrowser.Tests
                 Assert.Equal (2, launch ["black_white_list"].Value<int> ("type"));
                 Assert.Contains ("https://shop.example/", launch ["exception_list"].Values<string> ());
                 Assert.Equal (BrowserManagerModel.FindBrowserDataProvider ("101").BrowserToken, launch ["token"].Value<string> ("browser_token"));
+                var logName = "session-" + Guid.NewGuid ().ToString ("N");
+                Assert.Equal (0, (await browser.Ask ("101", "BrowserModule", "RecordSecurityLog", new JArray (new JObject { ["name"] = logName }))).Value<int> ("ret"));
+                ServerApiTests.WaitFor (() => backEnd.Data () ["access_logs"].Any (l => (string) l ["log"] ["name"] == logName));
             }
             Assert.Contains (backEnd.Data () ["store_logs"], l => (string) l ["type"] == "startup" && (string) l ["store_id"] == "101");
             var provider = BrowserManagerModel.FindBrowserDataProvider ("101");
@@ -153,7 +156,7 @@ namespace SuperBrowser.Tests
         }
 
         [Fact]
-        public void AnOpenIsRefusedOrFailsWhenTheCoreIsMissingTheStoreUnseenOrTheCoreDoesNotStart ()
+        public void AnOpenIsRefusedOrFailsWhenTheCoreIsMissingTheStoreUnseenOrTheCoreDoesNotStartAndAReopenStartsAnew ()
         {
             var observer = new Observer ();
             BrowserManagerModel.AddBrowserObserver (observer);
@@ -165,6 +168,14 @@ namespace SuperBrowser.Tests
                 // A second open within 1.2 s is refused.
                 Assert.True (Open ("101"));
                 Assert.False (BrowserManagerModel.OpenWebBrowser ("101", 0));
+                // A reopen launches again with a new provider; one of a store never opened is refused with a toast.
+                var provider = BrowserManagerModel.FindBrowserDataProvider ("101");
+                Thread.Sleep (1300);
+                Assert.True (BrowserManagerModel.ReOpenWebBrowser ("101"));
+                Assert.NotSame (provider, BrowserManagerModel.FindBrowserDataProvider ("101"));
+                Assert.Equal (2, core.Names.Count (n => n == "StartBrowser"));
+                Assert.False (BrowserManagerModel.ReOpenWebBrowser ("104"));
+                Assert.Contains ("没有已启动过的账号", Android.Widget.Toast.Shown);
                 BrowserManagerModel.CloseWebBrowser ("101");
 
                 UserModel.Logout ("logout", null, false);
