@@ -86,5 +86,24 @@ namespace SuperBrowser.Tests
             Assert.Equal (Intent.ActionSend, ActivityThread.OutsideIntents.Last ().Action);
             Assert.Equal ("/tmp/log.zip", ActivityThread.OutsideIntents.Last ().GetStringExtra ("android.intent.extra.STREAM"));
         }
+
+        [Fact]
+        public void TheNetMonitorTellsWhenTheNetworkComesBack ()
+        {
+            var monitor = new NetMonitor (AndroidApp.This);
+            int reconnected = 0;
+            monitor.receiver.reConnectEvent += (s, e) => reconnected++;
+            try {
+                Android.Net.ConnectivityManager.SetNetworkAvailable (true);
+                Android.Net.ConnectivityManager.SetNetworkAvailable (false);
+                Device.Settle ();
+                Assert.Equal (0, reconnected);
+                Android.Net.ConnectivityManager.SetNetworkAvailable (true);
+                ServerApiTests.WaitFor (() => reconnected == 1);
+            } finally {
+                monitor.clear ();
+                Android.Net.ConnectivityManager.SetNetworkAvailable (null);
+            }
+        }
     }
 }

@@ -215,17 +215,30 @@ namespace Android.Net
         }
     }
 
-    /// <summary>The device's network is the host's.</summary>
+    /// <summary>The device's network is the host's, unless the device's user turns it off (SetNetworkAvailable).</summary>
     [Register ("android/net/ConnectivityManager", DoNotGenerateAcw = true)]
     public class ConnectivityManager : Java.Lang.Object
     {
-        public NetworkInfo ActiveNetworkInfo
-            => NetworkInterface.GetIsNetworkAvailable () ? new NetworkInfo { IsAvailable = true, IsConnected = true } : null;
+        public const string ConnectivityAction = "android.net.conn.CONNECTIVITY_CHANGE";
 
-        /// <summary>The host's network meets every request: the callback hears of it at once.</summary>
+        static bool? available;
+
+        static bool Available => available ?? NetworkInterface.GetIsNetworkAvailable ();
+
+        /// <summary>The user turns the device's network off or on (null: the host's again); the system broadcasts the change.</summary>
+        public static void SetNetworkAvailable (bool? isAvailable)
+        {
+            available = isAvailable;
+            Application.Context.SendBroadcast (new Intent (ConnectivityAction));
+        }
+
+        public NetworkInfo ActiveNetworkInfo
+            => Available ? new NetworkInfo { IsAvailable = true, IsConnected = true } : null;
+
+        /// <summary>The device's network meets every request: the callback hears of it at once.</summary>
         public void RequestNetwork (NetworkRequest request, NetworkCallback networkCallback)
         {
-            if (NetworkInterface.GetIsNetworkAvailable ())
+            if (Available)
                 Looper.MainLooper.Enqueue (() => networkCallback.OnAvailable (new Network ()), 0, null);
         }
 
