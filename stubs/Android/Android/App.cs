@@ -163,7 +163,13 @@ namespace Android.App
                     if (register.Name.Replace ('/', '.') == name)
                         return type;
                 // Classes the app declares to Android by name ([Activity (Name = "...")] and the like).
-                foreach (var attribute in type.GetCustomAttributes (false))
+                object [] attributes;
+                try {
+                    attributes = type.GetCustomAttributes (false);
+                } catch (Exception e) when (e is TypeLoadException || e is FileNotFoundException) {
+                    continue;
+                }
+                foreach (var attribute in attributes)
                     if (attribute.GetType ().Namespace == "Android.App"
                         && attribute.GetType ().GetProperty ("Name")?.GetValue (attribute) as string == name)
                         return type;
