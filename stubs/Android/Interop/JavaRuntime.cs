@@ -549,21 +549,19 @@ namespace Java.Interop
         }
 
         internal static unsafe Func<string, object []> Args (JniArgumentValue* args)
-            => sig => {
-                var codes = ParameterCodes (sig);
-                var values = new object [codes.Count];
-                for (int i = 0; i < codes.Count; i++)
-                    values [i] = args [i].ToNatural (codes [i]);
-                return values;
-            };
+            => sig => Read (sig, (i, code) => args [i].ToNatural (code));
 
         internal static unsafe Func<string, object []> Args (JValue* args)
-            => sig => {
-                var codes = ParameterCodes (sig);
-                var values = new object [codes.Count];
-                for (int i = 0; i < codes.Count; i++)
-                    values [i] = args [i].ToNatural (codes [i]);
-                return values;
-            };
+            => sig => Read (sig, (i, code) => args [i].ToNatural (code));
+
+        /// <summary>The arguments of a call, each read by its parameter's type code.</summary>
+        static object [] Read (string sig, Func<int, string, object> read)
+        {
+            var codes = ParameterCodes (sig);
+            var values = new object [codes.Count];
+            for (int i = 0; i < codes.Count; i++)
+                values [i] = read (i, codes [i]);
+            return values;
+        }
     }
 }
