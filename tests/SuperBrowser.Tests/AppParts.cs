@@ -35,7 +35,8 @@ namespace SuperBrowser.Tests
             Activator.CreateInstance (typeof (AndroidApp), BindingFlags.NonPublic | BindingFlags.Instance, null,
                 new object [] { IntPtr.Zero, JniHandleOwnership.DoNotTransfer }, null);
             CommonNativeIMP.Init (null, new SysInfoHelper (), null, null);
-            // The app's analytics (StatisticsAnalysisModel) needs AndroidApp.cs, which is not built yet.
+            // The logic's tests run without the started app (AppDevice has it): the app's analytics
+            // (StatisticsAnalysisModel) reports through the started app, so here nothing is recorded.
             NativeIMP.Init (null, DispatchProxy.Create<IStatisticsAnalysisModel, Unrecorded> (), null);
             TaskHelpers.Init ();
             TimeModel.Init ();
@@ -54,9 +55,9 @@ namespace SuperBrowser.Tests
         }
 
         /// <summary>
-        /// A platform service of the app that is not built yet (the window helper that starts the
-        /// browser core, the process channel to it): records each call and answers true, or a
-        /// finished task (false for the methods in Refused).
+        /// A platform service of the started app, for the logic's tests that run without it (the
+        /// window helper that starts the browser core, the process channel to it): records each
+        /// call and answers true, or a finished task (false for the methods in Refused).
         /// </summary>
         public class Recorded : DispatchProxy
         {
