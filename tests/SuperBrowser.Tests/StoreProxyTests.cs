@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
+using SuperBrowser.Model;
 using SuperBrowserShared.Model;
 using SuperBrowserShared.Model.NetChannel;
 using SuperBrowserShared.Model.NetChannel.Channel;
@@ -58,6 +61,43 @@ namespace SuperBrowser.Tests
             }
         }
 
+        [Fact]
+        public async System.Threading.Tasks.Task AStoreWhoseLineAsksForTlsGetsTheAppsRelayOnALocalPort ()
+        {
+            Device.Start ();
+            var proxy = new TcpListener (IPAddress.Loopback, 0);
+            proxy.Start ();
+            Assert.Equal (0, UserModel.Login (new JObject { ["username"] = "admin", ["password"] = "admin123" }).Value<int> ("ret"));
+            var model = new BrowserProxyConfigModel ("102");
+            try {
+                var store = (JObject) JObject.Parse (SSOSServerAPI.GetStoreDetial (UserModel.CompanyId, UserModel.UserId, "102", "tag")) ["data"];
+                Assert.Equal (1, store.Value<int> ("is_ssl"));
+                // The store's proxy is a listener of the test.
+                store ["proxy"] ["port"] = ((IPEndPoint) proxy.LocalEndpoint).Port;
+                await model.InitProxyInfo (store.ToString (), store ["proxy"].ToString (), new BrowserTaskInfo (), false, false);
+
+                int local = model.ProxyConfig.Value<int> ("line_port");
+                Assert.NotEqual (store ["proxy"].Value<int> ("port"), local);
+                Assert.Equal (new Uri ("https://127.0.0.1:" + local), model.StartUpProxyUrl ());
+                Assert.Equal ("127.0.0.1", model.ProxyConfig.Value<string> ("host"));
+                Assert.Equal (local, model.ProxyConfig.Value<int> ("port"));
+
+                ServerApiTests.WaitFor (() => { try { using (new TcpClient ("127.0.0.1", local)) return true; } catch (SocketException) { return false; } });
+                using (var browser = new TcpClient ("127.0.0.1", local))
+                using (var relayed = await proxy.AcceptTcpClientAsync ().WaitAsync (TimeSpan.FromSeconds (10))) {
+                    var hello = new byte [2];
+                    for (int read = 0; read < 2;)
+                        read += await relayed.GetStream ().ReadAsync (hello, read, 2 - read).WaitAsync (TimeSpan.FromSeconds (10));
+                    Assert.Equal (new byte [] { 0x16, 0x03 }, hello);
+                }
+            } finally {
+                model.ShutDownProxy ();
+                UserModel.Logout ("logout", null, false);
+                proxy.Stop ();
+            }
+            Assert.False (SuperBrowserShared.ZxSTunnelConfig.isConfigExist ());
+        }
+
         /// <summary>The app's channels, as its provider would give them: TLS and SSH lines that fail to connect, a VPN that runs.</summary>
         class AppChannels : INetChannelProvider
         {
@@ -102,6 +142,7 @@ namespace SuperBrowser.Tests
             Assert.Null (Setup (null, "{\"ProxyType\":1,\"scheme\":\"socks5\"}", false, out task));
             Assert.Equal (BrowserTaskInfo.State.fail, task.state);
             // TLS asked for, and the app gave no channel for it.
+            NetChannelFactory.Init (null);
             Assert.Null (Setup ("{\"is_ssl\":1}", Socks, false, out task));
             Assert.Equal (BrowserTaskInfo.State.fail, task.state);
 
@@ -120,7 +161,7 @@ namespace SuperBrowser.Tests
                 Assert.Equal (new [] { NetChannelKind.Ssl, NetChannelKind.Ssh, NetChannelKind.Vpn }, app.Asked);
                 Assert.Equal (4, app.Cleaned);
             } finally {
-                NetChannelFactory.Init (null);
+                NetChannelFactory.Init (new AppNetChannels ());
             }
         }
     }
