@@ -36,10 +36,10 @@ namespace SuperBrowser.Tests
             Assert.Equal ("https://www.example.com:8443/img/a.png", url.SimpleUrlString ());
 
             var copy = new HttpUrl (url);
-            copy.ReplaceIpAndPort ("10.0.0.2", 80);
+            copy.ReplaceIpAndPort ("127.0.0.2", 80);
             copy.DowngradeSchemeAndLock ();
             copy.SetScheme ("https");
-            Assert.Equal ("http://10.0.0.2:80/img/a.png?x=1#top", copy.UrlString ());
+            Assert.Equal ("http://127.0.0.2:80/img/a.png?x=1#top", copy.UrlString ());
             Assert.True (copy.IsSchemeLocked);
             Assert.Equal ("https://www.example.com:8443/img/a.png?x=1#top", url.UrlString ());
             Assert.Equal ("png", HttpHelper.TrySolveFileExtFromURL (url.ToURL ()));
