@@ -406,17 +406,20 @@ namespace SuperBrowserShared.IPC
                 }
             });
             //投递延时消息
+            // Taken out under sDelayMsgMap and sent after it, as SendMessage takes sClientMap and
+            // then sDelayMsgMap; a message that still finds no client is delayed again by SendMessage.
+            JObject delayMsgInfo = null;
             lock (sDelayMsgMap)
             {
                 if (sDelayMsgMap.ContainsKey(client.browserId))
                 {
-                    var delayMsgInfo = sDelayMsgMap[client.browserId];
-                    bool sended = SendMessage(client.browserId, delayMsgInfo?.Value<JObject>("data"), delayMsgInfo?.Value<string>("tag"));
-                    if (sended)
-                    {
-                        sDelayMsgMap.Remove(client.browserId);
-                    }
+                    delayMsgInfo = sDelayMsgMap[client.browserId];
+                    sDelayMsgMap.Remove(client.browserId);
                 }
+            }
+            if (delayMsgInfo != null)
+            {
+                SendMessage(client.browserId, delayMsgInfo.Value<JObject>("data"), delayMsgInfo.Value<string>("tag"));
             }
         }
 
