@@ -1,11 +1,10 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Android.Content;
 using Newtonsoft.Json.Linq;
 using SuperBrowser.App;
 using SuperBrowser.VPNService;
+using SuperBrowserCommonShared.Helpers;
 using SuperBrowserCommonShared.Native;
 using SuperBrowserShared;
 using SuperBrowserShared.Model.NetChannel;
@@ -41,15 +40,6 @@ namespace SuperBrowser.Model
             TordeRaVpnService.shutDownService();
         }
 
-        private static int FreeLocalPort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         /// <summary>The browser's proxy on 127.0.0.1:localPort, carried by a service of the app.</summary>
         private abstract class LocalChannel : NetChannelBase
         {
@@ -67,7 +57,7 @@ namespace SuperBrowser.Model
                 {
                     return new NetModel { IsError = true };
                 }
-                started = StartService(FreeLocalPort());
+                started = StartService(NetworkHelpers.GetUsablePort(ChannelTag));
                 return started;
             }
 
