@@ -85,7 +85,7 @@ namespace SuperBrowser.Tests
                 Assert.Contains ("name=\"FirstRun\"", File.ReadAllText (Directory.GetFiles (dataDir, "*.xamarinessentials.xml", SearchOption.AllDirectories).Single ()));
 
                 using (var later = new Launcher (dataDir, backEnd.Port)) {
-                    Assert.DoesNotContain ("GuideActivity", await later.Until ("^(> )?== (AdvertisementActivity|LoginActivity)"));
+                    Assert.DoesNotContain ("GuideActivity", await later.Until ("^(> )?== (AdvertisementActivity|LoginActivity)") + await later.Until ("AdvertisementCountDown TextView \"跳过 "));
                     Assert.Equal (0, later.Quit ());
                 }
             } finally {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
 using Android.App;
+using Newtonsoft.Json.Linq;
 using SuperBrowser.App;
 using SuperBrowser.Helpers;
 using SuperBrowserCommonShared.Native;
@@ -38,11 +39,14 @@ namespace SuperBrowser.Tests
         }
 
         [Fact]
-        public async Task AnAlipayPaymentIsAnsweredUnpaidWithItsStatus ()
+        public async Task APagesAlipayPaymentIsAnsweredUnpaidWithItsStatus ()
         {
-            var (code, msg) = await Pay (CommonNativeIMP.WndowHelper.DoAliPay, "app_id=1&biz_content=%7B%7D&sign=x").WaitAsync (TimeSpan.FromSeconds (10));
-            Assert.Equal (-1, code);
-            Assert.Equal ("支付未成功，请重新支付!（6001）", msg);
+            using (var page = await PluginWSChannelTests.Page.Open ()) {
+                await page.Ask ("B-pay", "WsAuthoModule", "ClientConnected");
+                var reply = await page.Ask ("B-pay", "PayModule", "DoShare", new JArray ("app_id=1&biz_content=%7B%7D&sign=x"));
+                Assert.Equal (-1, reply ["returnObj"].Value<int> ("code"));
+                Assert.Equal ("支付未成功，请重新支付!（6001）", reply ["returnObj"].Value<string> ("errMsg"));
+            }
         }
 
         [Fact]

@@ -37,8 +37,6 @@ namespace SuperBrowser.Tests
         void SignInSubscribed ()
         {
             Device.SignIn ();
-            // The next visit of the splash screen refreshes the push config and the subscription.
-            AliyunPushReceiver.OnCreateSplashActivity ();
             ServerApiTests.WaitFor (() => device.Tags.Contains ("company_1") && device.Aliases.Contains ("notice_1") && device.Aliases.Contains ("expire_1"));
         }
 
@@ -48,6 +46,9 @@ namespace SuperBrowser.Tests
         public void ASignedInDeviceIsSubscribedToItsCompanyAndAnOpenedNotificationShowsItsPage ()
         {
             Assert.Equal (NotificationImportance.High, NotificationManager.Channels ["sb_push_channel"].Importance);
+            Device.SignIn ("other", "other123");
+            ServerApiTests.WaitFor (() => device.Tags.SequenceEqual (new [] { "company_2" }) && device.Aliases.Count == 0);
+            Device.SignOut ();
             SignInSubscribed ();
             MainActivity.OpenActivity (AndroidApp.This);
             Device.WaitFor<MainActivity> ();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Views;
 using Android.Widget;
@@ -10,6 +11,7 @@ using SuperBrowser.App;
 using SuperBrowser.Helpers;
 using SuperBrowser.Model;
 using SuperBrowser.Widget;
+using SuperBrowserCommonShared.Native;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.IPC;
 using SuperBrowserShared.Model;
@@ -209,17 +211,26 @@ namespace SuperBrowser.Tests
         // ---- J7 account switch ----
 
         [Fact]
-        public void TheSwitchPageWaitsForTheSwitchAndGoesToTheMainScreenWhenTheSwitchCloses ()
+        public async Task ThePagesShowSwitchOpensTheSwitchPageWhichASignInOrTheCloseSwitchEnds ()
         {
             Device.SignIn ();
-            SwitchLoadingActivity.OpenActivity (AndroidApp.This, "1002", "1", "Company", "t0k");
-            Device.WaitFor<SwitchLoadingActivity> ();
-            Assert.Equal (ServerApiConfig.GetAdminUrl ("index.html#/switch/await?user_id_switch=1002&company_id_switch=1&company_name=Company&token=t0k"), PageOf (Resource.Id.webview));
-
-            UserModel.OnCloseSwitch ();
-
+            MainActivity.OpenActivity (AndroidApp.This);
             Device.WaitFor<MainActivity> ();
-            Assert.DoesNotContain (ActivityThread.Activities, a => a is SwitchLoadingActivity);
+            using (var page = await PluginWSChannelTests.Page.Open ()) {
+                await page.Ask ("B-switch", "WsAuthoModule", "ClientConnected");
+                var show = new JArray (new JObject { ["user_id"] = "1002", ["company_id"] = "1", ["company_name"] = "Company", ["token"] = "t0k" });
+                Assert.Equal (0, (await page.Ask ("B-switch", "UserModule", "ShowSwitch", show)).Value<int> ("ret"));
+                Device.WaitFor<SwitchLoadingActivity> ();
+                Assert.Equal (ServerApiConfig.GetAdminUrl ("index.html#/switch/await?user_id_switch=1002&company_id_switch=1&company_name=Company&token=t0k"), PageOf (Resource.Id.webview));
+                await page.Ask ("B-switch", "UserModule", "Login", new JArray (new JObject { ["username"] = "staff", ["password"] = "staff123" }));
+                Device.WaitFor<MainActivity> ();
+
+                await page.Ask ("B-switch", "UserModule", "ShowSwitch", show);
+                Device.WaitFor<SwitchLoadingActivity> ();
+                await page.Ask ("B-switch", "UserModule", "CloseSwitch");
+                Device.WaitFor<MainActivity> ();
+                Assert.DoesNotContain (ActivityThread.Activities, a => a is SwitchLoadingActivity);
+            }
         }
 
         // ---- J8 advertisement ----
@@ -269,7 +280,7 @@ namespace SuperBrowser.Tests
         // ---- J9 dialogs and the store's long-press menu ----
 
         [Fact]
-        public void ADialogAnswersItsCallerAndANewOneAnswersThePendingOneNo ()
+        public void ADialogAnswersItsCallerAndANewOneAnswersThePendingOneNoAndClosesIt ()
         {
             var answers = new ConcurrentQueue<string> ();
             CommonDialogModel.ShowDialog ("first?", "no", "yes", ok => answers.Enqueue ("first " + ok));
@@ -282,6 +293,7 @@ namespace SuperBrowser.Tests
 
             ServerApiTests.WaitFor (() => answers.Count == 2);
             Assert.Equal (new [] { "first False", "second True" }, answers);
+            ServerApiTests.WaitFor (() => !ActivityThread.Activities.Any (a => a is CommonDialogActivity));
         }
 
         [Fact]
@@ -292,21 +304,24 @@ namespace SuperBrowser.Tests
             var chosen = new ConcurrentQueue<string> ();
 
             Device.SignIn ("staff", "staff123");
-            CommonLongTouchBoxListBoxModel.ShowBox ("Store 101", menu, tag => chosen.Enqueue (tag ?? "null"));
+            CommonNativeIMP.SysInfoHelper.LongTouchBox (new JObject { ["requestId"] = "store-101", ["title"] = "Store 101", ["items"] = new JArray (menu) });
             Device.WaitFor<CommonLongTouchListBoxActivity> ();
             Assert.Equal ("Store 101", Device.View<TextView> (Resource.Id.tv_title).Text);
             Assert.Equal (new [] { false, false, true }, Entries ().Select (e => e.HasClickListeners));
             Device.Tap (Entries () [2]);
-            ServerApiTests.WaitFor (() => chosen.Count == 1);
+            ServerApiTests.WaitFor (() => !ActivityThread.Activities.Any (a => a is CommonLongTouchListBoxActivity));
 
             Device.SignOut ();
             Device.SignIn ();
             CommonLongTouchBoxListBoxModel.ShowBox ("Store 101", menu, tag => chosen.Enqueue (tag ?? "null"));
             Device.WaitFor<CommonLongTouchListBoxActivity> ();
             Assert.Equal (new [] { true, true, true }, Entries ().Select (e => e.HasClickListeners));
+            Device.Tap (Entries () [0]);
+            CommonLongTouchBoxListBoxModel.ShowBox ("Store 101", menu, tag => chosen.Enqueue (tag ?? "null"));
+            Device.WaitFor<CommonLongTouchListBoxActivity> ();
             Device.Tap (Resource.Id.tv_confirm);
             ServerApiTests.WaitFor (() => chosen.Count == 2);
-            Assert.Equal (new [] { "open", "null" }, chosen);
+            Assert.Equal (new [] { "auth", "null" }, chosen);
         }
     }
 }

@@ -52,6 +52,15 @@ namespace SuperBrowser.App
             rightBtn.Click += OnClickConfirm;
         }
 
+        protected override void OnResume()
+        {
+            base.OnResume();
+            if (CommonDialogModel.OnCreate(this, requestId))
+            {
+                Finish();
+            }
+        }
+
         private void OnClickConfirm(object sender, EventArgs e)
         {
             isConfirm = true;

@@ -2,6 +2,7 @@ using System.Threading.Tasks;
 using Android.App;
 using Android.OS;
 using SuperBrowser.Attr;
+using SuperBrowserCommonShared.Helpers;
 using SuperBrowserShared.Config;
 using SuperBrowserShared.Model;
 using Xamarin.Essentials;
@@ -11,7 +12,8 @@ namespace SuperBrowser.App
     /// <summary>
     /// The launcher screen. On the first run it sets the FirstRun preference and runs
     /// AndroidApp.Init (later runs do that in AndroidApp.OnCreate), starts the push service once
-    /// a process, waits for the app's start-up and goes on: the guide tour until it was shown,
+    /// a process, waits for the app's start-up and the jobs it began (the advertisement fetch)
+    /// and goes on: the guide tour until it was shown,
     /// then the stored advertisement, then sign-in for a guest or the main screen.
     /// </summary>
     [NotCheckLogin]
@@ -42,6 +44,7 @@ namespace SuperBrowser.App
             Task.Run(() =>
             {
                 AndroidApp.WaitInit();
+                TaskHelpers.WaitRunning();
                 AndroidApp.RunOnUiThread(GotoNext);
             });
         }

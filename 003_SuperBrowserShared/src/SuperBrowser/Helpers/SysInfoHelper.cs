@@ -8,6 +8,7 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Newtonsoft.Json.Linq;
+using SuperBrowser.Model;
 using SuperBrowserCommonShared.Helpers;
 using SuperBrowserCommonShared.Native;
 
@@ -130,20 +131,14 @@ namespace SuperBrowser.Helper
         }
 
         /// <summary>
-        /// Opens the long-press menu of a store: CommonLongTouchListBoxActivity with the request id,
+        /// Opens the long-press menu of a store through CommonLongTouchBoxListBoxModel, with the
         /// title and items ("tag#label#iconResId[#enabled]") the store info carries.
         /// </summary>
         public void LongTouchBox(JObject stroreInfo)
         {
             try
             {
-                var intent = new Intent();
-                intent.SetClassName(Context, "SuperBrowser.App.CommonLongTouchListBoxActivity");
-                intent.AddFlags(ActivityFlags.NewTask);
-                intent.PutExtra("requestId", stroreInfo?.Value<string>("requestId"));
-                intent.PutExtra("title", stroreInfo?.Value<string>("title"));
-                intent.PutExtra("items", stroreInfo?.Value<JArray>("items")?.Select(item => (string)item).ToArray());
-                Context.StartActivity(intent);
+                CommonLongTouchBoxListBoxModel.ShowBox(stroreInfo?.Value<string>("title"), stroreInfo?.Value<JArray>("items")?.Select(item => (string)item).ToArray(), null);
             }
             catch (Exception e)
             {

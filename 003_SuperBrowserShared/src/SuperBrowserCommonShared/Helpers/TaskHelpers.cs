@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 
@@ -10,6 +11,8 @@ namespace SuperBrowserCommonShared.Helpers
     /// </summary>
     public static class TaskHelpers
     {
+        private static readonly List<Task> sRunning = new List<Task>();
+
         /// <summary>
         /// Many short jobs block on the network or on a lock, so the pool starts with enough
         /// threads that they do not wait for the pool to grow.
@@ -22,7 +25,24 @@ namespace SuperBrowserCommonShared.Helpers
 
         public static Task Run(Action action)
         {
-            return Task.Run(action);
+            var task = Task.Run(action);
+            lock (sRunning)
+            {
+                sRunning.RemoveAll(t => t.IsCompleted);
+                sRunning.Add(task);
+            }
+            return task;
+        }
+
+        /// <summary>Waits until the short jobs that Run started before this call have ended.</summary>
+        public static void WaitRunning()
+        {
+            Task[] running;
+            lock (sRunning)
+            {
+                running = sRunning.ToArray();
+            }
+            Task.WhenAll(running).ContinueWith(t => { }).Wait();
         }
 
         public static Task RunLong(Action action)

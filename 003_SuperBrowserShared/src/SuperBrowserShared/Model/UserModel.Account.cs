@@ -12,7 +12,7 @@ namespace SuperBrowserShared.Model
         /// <summary>
         /// Signs in with the login page's data (its fields go to SSOS login as they are). The
         /// reply is returned as the server gave it, or null when no reply came; only ret 0 signs
-        /// the user in and tells the observers.
+        /// the user in, fetches the company's push settings and tells the observers.
         /// </summary>
         public static JObject Login(JObject data)
         {
@@ -26,6 +26,7 @@ namespace SuperBrowserShared.Model
             SSOSServerAPI.OnLogin(result, requestKey);
             SetLoginResult(result);
             SSOSServerAPI.ClearCache(true);
+            FetchMobilePushConfig();
             NotifyLogin(result, false);
             return packet;
         }
@@ -59,14 +60,19 @@ namespace SuperBrowserShared.Model
         {
             TaskHelpers.Run(() =>
             {
-                string reply = SSOSServerAPI.GetPushMobile(out string statusCode);
-                JObject packet = reply == null ? null : JObject.Parse(reply);
-                if (packet?.Value<int?>("ret") == 0)
-                {
-                    MobilePushConfig = packet["data"] as JObject;
-                }
+                FetchMobilePushConfig();
                 callback?.Invoke();
             });
+        }
+
+        private static void FetchMobilePushConfig()
+        {
+            string reply = SSOSServerAPI.GetPushMobile(out string statusCode);
+            JObject packet = reply == null ? null : JObject.Parse(reply);
+            if (packet?.Value<int?>("ret") == 0)
+            {
+                MobilePushConfig = packet["data"] as JObject;
+            }
         }
     }
 }

@@ -172,15 +172,27 @@ namespace SuperBrowserShared.Model
             }
         }
 
+        private static List<IChangeUserObserver> GetChangeUserObservers()
+        {
+            lock (sChangeUserObserverList)
+            {
+                return new List<IChangeUserObserver>(sChangeUserObserverList);
+            }
+        }
+
+        /// <summary>Tells each change-user observer to show the switch to that user of that company.</summary>
+        public static void OnShowSwitch(string userId, string companyId, string companyName, string token)
+        {
+            foreach (var observer in GetChangeUserObservers())
+            {
+                observer.OnShowSwitch(userId, companyId, companyName, token);
+            }
+        }
+
         /// <summary>Tells each change-user observer that the account switch is over.</summary>
         public static void OnCloseSwitch()
         {
-            List<IChangeUserObserver> observers;
-            lock (sChangeUserObserverList)
-            {
-                observers = new List<IChangeUserObserver>(sChangeUserObserverList);
-            }
-            foreach (var observer in observers)
+            foreach (var observer in GetChangeUserObservers())
             {
                 observer.OnCloseSwitch();
             }

@@ -23,7 +23,7 @@ namespace SuperBrowserShared.Modules
             lock (sModuleMap)
             {
                 sModuleMap.Clear();
-                foreach (var module in new BaseNativeModule[] { new LogModule(), new SystemInfoModule(), new AuthoModule(), new UserModule() })
+                foreach (var module in new BaseNativeModule[] { new LogModule(), new SystemInfoModule(), new AuthoModule(), new UserModule(), new SuperBrowser.Model.ShareModule() })
                 {
                     sModuleMap[module.Name] = module;
                 }

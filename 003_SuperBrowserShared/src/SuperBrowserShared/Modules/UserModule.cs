@@ -3,7 +3,7 @@ using SuperBrowserShared.Model;
 
 namespace SuperBrowserShared.Modules
 {
-    /// <summary>The login page's calls: sign in with its form data, sign out.</summary>
+    /// <summary>The admin pages' calls: sign in with the login form's data, sign out, show and close the account switch.</summary>
     public class UserModule : BaseNativeModule
     {
         public override string Name => "UserModule";
@@ -25,6 +25,21 @@ namespace SuperBrowserShared.Modules
         public void Logout(string msg, IPromise promise)
         {
             UserModel.Logout("logout", msg, true);
+            promise.Resolve(true);
+        }
+
+        /// <summary>Shows the switch to the data's user_id of company_id (company_name, token).</summary>
+        [NativeMethod]
+        public void ShowSwitch(JObject data, IPromise promise)
+        {
+            UserModel.OnShowSwitch(data.Value<string>("user_id"), data.Value<string>("company_id"), data.Value<string>("company_name"), data.Value<string>("token"));
+            promise.Resolve(true);
+        }
+
+        [NativeMethod]
+        public void CloseSwitch(IPromise promise)
+        {
+            UserModel.OnCloseSwitch();
             promise.Resolve(true);
         }
     }
