@@ -273,13 +273,16 @@ namespace Android.App
                 return !dangerous.Contains (permission) || granted.Contains (permission);
         }
 
-        /// <summary>Android's permission dialog: the user allows each permission the manifest declares; others are refused.</summary>
+        /// <summary>The user's answer, allow (true) or deny, to the dialog for one permission not yet granted, asked on the main thread; unset, the user allows. The launcher lets its user answer.</summary>
+        public static Func<string, bool> PermissionAnswer;
+
+        /// <summary>Android's permission dialog: the user answers each permission the manifest declares and the app does not hold yet; others are refused.</summary>
         internal static void RequestPermissions (Activity activity, string [] permissions, int requestCode)
         {
             Looper.MainLooper.Enqueue (() => {
                 var results = new Android.Content.PM.Permission [permissions.Length];
                 for (int i = 0; i < permissions.Length; i++) {
-                    if (AppPackage.Permissions.Contains (permissions [i]) && !system.Contains (permissions [i]))
+                    if (AppPackage.Permissions.Contains (permissions [i]) && !system.Contains (permissions [i]) && (IsGranted (permissions [i]) || PermissionAnswer?.Invoke (permissions [i]) != false))
                         lock (granted)
                             granted.Add (permissions [i]);
                     results [i] = IsGranted (permissions [i]) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied;
