@@ -237,5 +237,23 @@ namespace SuperBrowser.Tests
                 backEnd.Start ();
             }
         }
+
+        [Fact]
+        public void AnSsmsCallIsAnsweredFromTheCacheWhileTheServerIsStopped ()
+        {
+            Assert.Equal (0, Login ("staff", "staff123").Value<int> ("ret"));
+            try {
+                var reply = SSMSServerAPI.PutIpInfo ("127.0.0.1", "CN", "127.0.0.2", false, "");
+                Assert.Equal (0, JObject.Parse (reply).Value<int> ("ret"));
+                backEnd.Stop ();
+                try {
+                    WaitFor (() => SSMSServerAPI.PutIpInfo ("127.0.0.1", "CN", "127.0.0.2", false, "") == reply);
+                } finally {
+                    backEnd.Start ();
+                }
+            } finally {
+                UserModel.Logout ("logout", null, false);
+            }
+        }
     }
 }

@@ -5,6 +5,7 @@ using System.Text.Json.Nodes;
 using Android.Content;
 using Com.Tencent.Wxop.Stat;
 using Com.Umeng.Commonsdk.Statistics.Internal;
+using Com.Umeng.Commonsdk.Utils;
 using Xunit;
 
 namespace SuperBrowser.Tests
@@ -44,6 +45,23 @@ namespace SuperBrowser.Tests
             Assert.Equal (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "a").Handle);
             Assert.NotEqual (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "b").Handle);
             Assert.Throws<Java.Lang.NullPointerException> (() => PreferenceWrapper.GetDefault (null));
+        }
+
+        class FileLock : Java.Lang.Object, IFileLockCallback
+        {
+            public Java.Lang.Object Locked;
+            public bool OnFileLock (Java.IO.File p0, int p1) => false;
+            public bool OnFileLock (string p0) => false;
+            public bool OnFileLock (string p0, Java.Lang.Object p1) { Locked = p1; return true; }
+        }
+
+        [Fact]
+        public void UmengHandsAFileLockCallbackItsStringObject ()
+        {
+            var callback = new FileLock ();
+            Assert.True ((bool) Java.Interop.JavaRuntime.Get (callback.Handle).Call ("onFileLock", "(Ljava/lang/String;Ljava/lang/Object;)Z", "umeng_lock", "payload"));
+            Assert.IsType<Java.Lang.String> (callback.Locked);
+            Assert.Equal ("payload", callback.Locked.ToString ());
         }
 
         [Fact]

@@ -35,7 +35,7 @@ namespace SuperBrowserShared
             return start();
         }
 
-        //启动 隧道直到程序退出
+        //启动 隧道直到 Dispose
         public Task start()
         {
             // A second start while running returns at once, so only one accept loop binds the
@@ -46,8 +46,8 @@ namespace SuperBrowserShared
             }
             _tunneling = true;
 
-            // The loop has no exit, so the returned task ends only if listener setup or a catch
-            // block throws.
+            // The loop ends once Dispose clears _tunneling; the returned task also ends if listener
+            // setup or a catch block throws.
             return Task.Factory.StartNew(() =>
             {
                 _localSockServer = new TcpListener(IPAddress.Parse("127.0.0.1"), _config.localPort);
@@ -55,7 +55,7 @@ namespace SuperBrowserShared
 
                 _sslStreamPool = new SslStreamPool(_config.ip, _config.port);
 
-                while (true)
+                while (_tunneling)
                 {
                     try
                     {
@@ -93,8 +93,10 @@ namespace SuperBrowserShared
                     }
                     catch (System.Net.Sockets.SocketException soE)
                     {
-                        // After a socket error from accept, the listener is replaced by a new one
-                        // on the same port, then the loop waits half a second.
+                        // Dispose stopping the listener ends the loop. Any other socket error
+                        // replaces the listener by a new one on the same port, then the loop waits
+                        // half a second.
+                        if (!_tunneling) break;
                         _localSockServer.Stop();
                         _localSockServer = null;
                         _localSockServer = new TcpListener(IPAddress.Parse("127.0.0.1"), _config.localPort);
@@ -189,7 +191,8 @@ namespace SuperBrowserShared
 
         public void Dispose()
         {
-            // Cleared first so a later start is not skipped as already running.
+            // Cleared first so the accept loop ends and a later start is not skipped as already
+            // running.
             _tunneling = false;
             if (_localSockServer != null)
             {

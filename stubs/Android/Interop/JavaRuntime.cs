@@ -507,6 +507,8 @@ namespace Java.Interop
                 return Convert.ChangeType (value, type);
             if (type == typeof (string))
                 return value is JavaInstance si ? si.Value as string ?? si.ToString () : value.ToString ();
+            if (value is string s && type.IsAssignableFrom (typeof (Java.Lang.String)))
+                return new Java.Lang.String (s);
             var inst = value as JavaInstance;
             if (inst == null)
                 return value;

@@ -53,7 +53,7 @@ namespace SuperBrowserShared.Network
                     statusCode = ((int)response.StatusCode).ToString();
                     responseHeaders = HttpSettingHelper.GetResponseHeaders(response);
                     string responseBody = HttpSettingHelper.GetResponseBody(response);
-                    return httpEncipher.DecorateResponseBody(url, method, headers, realBody, responseBody, statusCode, responseHeaders);
+                    return httpEncipher.DecorateResponseBody(url, method, headers, body, responseBody, statusCode, responseHeaders);
                 }
             }
             catch (Exception ex)

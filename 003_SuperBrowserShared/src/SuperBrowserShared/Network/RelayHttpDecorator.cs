@@ -58,18 +58,9 @@ namespace SuperBrowserShared.Network
         {
             string jsData = null;
             string message = null;
-            string key = null;
-            // The decryption key is read back from the wrapped request body, so it always matches
-            // the key used for encryption, falling back to the machine string.
-            if (!string.IsNullOrEmpty(requestBody))
-            {
-                key = (JsonConvert.DeserializeObject(requestBody) as JObject)
-                    .Value<string>("sip_key") ?? BaseServerAPI.MachineString;
-            }
-            else
-            {
-                key = BaseServerAPI.MachineString;
-            }
+            // requestBody is the body before wrapping; the key is chosen as DecorateRequestBody
+            // chose it.
+            string key = UserModel.SipKey ?? BaseServerAPI.MachineString;
             int ret = 100044;
             if (!string.IsNullOrEmpty(responseBody))
             {
