@@ -1,7 +1,8 @@
 using System.IO;
 using System.Linq;
 using Newtonsoft.Json.Linq;
-using SuperBrowserCommonShared.IPC;
+using Android.Content;
+using SuperBrowser.App;
 using SuperBrowserCommonShared.Native;
 using SuperBrowserShared.Model;
 using SuperBrowserShared.Network;
@@ -20,15 +21,21 @@ namespace SuperBrowser.Tests
         static void SignIn () =>
             Assert.Equal (0, UserModel.Login (new JObject { ["username"] = "admin", ["password"] = "admin123" }).Value<int> ("ret"));
 
+        /// <summary>The browser core's side of the app's process channel: the broadcasts it gets.</summary>
+        class Core : BroadcastReceiver
+        {
+            public readonly System.Collections.Concurrent.ConcurrentQueue<Intent> Told = new System.Collections.Concurrent.ConcurrentQueue<Intent> ();
+            public override void OnReceive (Context context, Intent intent) => Told.Enqueue (intent);
+        }
+
         static JObject AddWhiteList (BrowserBlackWhiteModel model, string url) =>
             model.AddWhiteList (new JObject { ["args"] = new JArray (url) });
 
         [Fact]
         public async System.Threading.Tasks.Task TheListsComeWithTheStopPageAndAHostAddedToTheWhiteListReachesTheServerAndTheBrowser ()
         {
-            var channel = AppParts.Recorded.Create<INativeCoreIPCChanne> (out var recorded);
-            var services = (CommonNativeIMP.CoreIPCChanne, CommonNativeIMP.SysInfoHelper, CommonNativeIMP.WndowHelper, CommonNativeIMP.PermissionHelper);
-            CommonNativeIMP.Init (channel, services.SysInfoHelper, services.WndowHelper, services.PermissionHelper);
+            var core = new Core ();
+            AndroidApp.This.RegisterReceiver (core, new IntentFilter (SuperBrowser.IPC.CoreIPCChanne.ACTION));
             SignIn ();
             try {
                 var data = new JObject ();
@@ -55,13 +62,14 @@ namespace SuperBrowser.Tests
                     w => (string) w ["domain"] == "new-shop.example");
                 Assert.True (SSOSServerAPI.ContainsWhiteList ("new-shop.example"));
                 // Every running browser is told; this one among them.
-                var told = recorded.Calls.Single (c => c.Name == "SendMsg" && (string) c.Args [0] == "core-101").Args;
-                Assert.Equal ("AddBlockList", told [1]);
-                Assert.Equal (new [] { "new-shop.example" }, ((JObject) told [2]) ["list"].Values<string> ());
+                ServerApiTests.WaitFor (() => core.Told.Any (i => i.GetStringExtra ("target") == "core-101"));
+                var told = core.Told.Single (i => i.GetStringExtra ("target") == "core-101");
+                Assert.Equal ("AddBlockList", told.GetStringExtra ("action"));
+                Assert.Equal (new [] { "new-shop.example" }, JObject.Parse (told.GetStringExtra ("data")) ["list"].Values<string> ());
                 model.OnBrowserDispose ();
             } finally {
                 UserModel.Logout ("logout", null, false);
-                CommonNativeIMP.Init (services.CoreIPCChanne, services.SysInfoHelper, services.WndowHelper, services.PermissionHelper);
+                AndroidApp.This.UnregisterReceiver (core);
             }
         }
 

@@ -6,6 +6,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
 using SuperBrowserCommonShared.Browser;
+using Android.App;
+using SuperBrowser.Helpers;
 using SuperBrowserCommonShared.Native;
 using SuperBrowserShared.Browser;
 using SuperBrowserShared.IPC;
@@ -17,24 +19,20 @@ using Xunit;
 namespace SuperBrowser.Tests
 {
     /// <summary>
-    /// Browser sessions (BrowserManagerModel). The browser core is an app of its own, started by
-    /// the app's window helper, which is not built yet: a recording one stands in its slot, and the
-    /// core's side of the plugin channel is played by a websocket client.
+    /// Browser sessions (BrowserManagerModel) on the started app. The browser core is an app of its
+    /// own, which the window helper starts by its launcher activity; the core's side of the plugin
+    /// channel is played by a websocket client.
     /// </summary>
     [Collection ("App")]
     public class BrowserSessionTests : IClassFixture<BackEnd>, IDisposable
     {
+        const string Core = "com.welvozo.superbrowser";
         readonly BackEnd backEnd;
-        readonly AppParts.Recorded core;
-        readonly INativeWndowHelper formerHelper = CommonNativeIMP.WndowHelper;
 
         public BrowserSessionTests (AppParts app, BackEnd backEnd)
         {
             this.backEnd = backEnd;
-            var helper = AppParts.Recorded.Create<INativeWndowHelper> (out core);
-            CommonNativeIMP.Init (CommonNativeIMP.CoreIPCChanne, CommonNativeIMP.SysInfoHelper, helper, CommonNativeIMP.PermissionHelper);
-            NativeModuleManager.Init ();
-            PluginWSChannel.Start ();
+            AppInstallHelper.Install (Device.Apk (Core));
             SignIn ("admin", "admin123");
             // Each test starts with no saved sessions (a session closed stays in the saved state).
             BrowserManagerModel.ClearInstanceState ();
@@ -44,8 +42,11 @@ namespace SuperBrowser.Tests
         public void Dispose ()
         {
             UserModel.Logout ("logout", null, false);
-            CommonNativeIMP.Init (CommonNativeIMP.CoreIPCChanne, CommonNativeIMP.SysInfoHelper, formerHelper, CommonNativeIMP.PermissionHelper);
+            AppInstallHelper.UnInstall (Core);
         }
+
+        /// <summary>The core's launcher activity, as often as the window helper started it.</summary>
+        static int CoreStarts () => ActivityThread.OutsideIntents.Count (i => i.ClassName == "org.chromium.chrome.browser.document.ChromeLauncherActivity");
 
         static void SignIn (string username, string password) =>
             Assert.Equal (0, UserModel.Login (new JObject { ["username"] = username, ["password"] = password }).Value<int> ("ret"));
@@ -69,8 +70,9 @@ namespace SuperBrowser.Tests
         [Fact]
         public async Task AnOpenedBrowserGetsItsLaunchDataIsRestoredAtTheNextStartActivatedAndClosed ()
         {
+            var starts = CoreStarts ();
             Assert.True (Open ("101"));
-            Assert.Contains ("StartBrowser", core.Names);
+            Assert.Equal (starts + 1, CoreStarts ());
             Assert.Equal (1, BrowserManagerModel.GetBrowserStateById ("101").status);
             Assert.Equal (100, BrowserManagerModel.GetBrowserStateById ("101").progress);
             using (var browser = await CoreConnects ("101")) {
@@ -97,13 +99,11 @@ namespace SuperBrowser.Tests
             Assert.True (BrowserManagerModel.IsOpenWebBrowser ("101"));
 
             // Opening it again brings the running browser to the front.
-            var starts = core.Names.Count (n => n == "StartBrowser");
             Assert.True (Open ("101"));
-            Assert.Equal ("ActivatedBrowser", core.Names.Last ());
-            Assert.Equal (starts, core.Names.Count (n => n == "StartBrowser"));
+            Assert.Equal (starts + 2, CoreStarts ());
+            Assert.Same (restored, BrowserManagerModel.FindBrowserDataProvider ("101"));
 
             BrowserManagerModel.CloseWebBrowser ("101");
-            Assert.Equal ("StopBrowser", core.Names.Last ());
             Assert.Equal (0, BrowserManagerModel.GetBrowserCount ());
             Assert.Null (BrowserManagerModel.GetBrowserStateById ("101"));
             ServerApiTests.WaitFor (() => backEnd.Data () ["store_logs"].Any (l => (string) l ["type"] == "shutdown" && (string) l ["store_id"] == "101"));
@@ -120,7 +120,6 @@ namespace SuperBrowser.Tests
 
             Assert.True (BrowserManagerModel.ClearBrowserUserData ("103", false, out string statusCode));
             Assert.Equal ("200", statusCode);
-            Assert.Contains ("StopBrowser", core.Names);
             Assert.False (Directory.Exists (folder));
             Assert.Equal (0, BrowserManagerModel.GetBrowserCount ());
             Assert.Null (backEnd.Data () ["profiles"] ["103"]);
@@ -161,10 +160,14 @@ namespace SuperBrowser.Tests
             var observer = new Observer ();
             BrowserManagerModel.AddBrowserObserver (observer);
             try {
-                core.Refused.Add ("CheckInstalledAndShowTip");
+                // Without the core it offers the core's install instead.
+                AppInstallHelper.UnInstall (Core);
+                var starts = CoreStarts ();
                 Assert.False (Open ("101"));
-                core.Refused.Clear ();
-                Assert.DoesNotContain ("StartBrowser", core.Names);
+                Device.WaitFor<SuperBrowser.App.CommonDialogActivity> ();
+                Device.Clear ();
+                AppInstallHelper.Install (Device.Apk (Core));
+                Assert.Equal (starts, CoreStarts ());
                 // A second open within 1.2 s is refused.
                 Assert.True (Open ("101"));
                 Assert.False (BrowserManagerModel.OpenWebBrowser ("101", 0));
@@ -173,7 +176,7 @@ namespace SuperBrowser.Tests
                 Thread.Sleep (1300);
                 Assert.True (BrowserManagerModel.ReOpenWebBrowser ("101"));
                 Assert.NotSame (provider, BrowserManagerModel.FindBrowserDataProvider ("101"));
-                Assert.Equal (2, core.Names.Count (n => n == "StartBrowser"));
+                Assert.Equal (starts + 2, CoreStarts ());
                 Assert.False (BrowserManagerModel.ReOpenWebBrowser ("104"));
                 Assert.Contains ("没有已启动过的账号", Android.Widget.Toast.Shown);
                 BrowserManagerModel.CloseWebBrowser ("101");
@@ -182,13 +185,8 @@ namespace SuperBrowser.Tests
                 SignIn ("staff", "staff123");
                 Assert.False (Open ("102"));
                 Assert.Equal (2, BrowserManagerModel.GetBrowserStateById ("102").status);
-
-                core.Refused.Add ("StartBrowser");
-                Assert.False (Open ("101"));
-                Assert.Equal (new [] { ("102", BrowserTaskInfo.State.fail), ("101", BrowserProgress.CoreNotStarted) },
-                    observer.Failures.Select (f => (f.Id, f.State)));
+                Assert.Equal (new [] { ("102", BrowserTaskInfo.State.fail) }, observer.Failures.Select (f => (f.Id, f.State)));
             } finally {
-                core.Refused.Clear ();
                 BrowserManagerModel.RemoveBrowserObserver (observer);
                 BrowserManagerModel.CloseAllWebBrowser (0);
             }

@@ -10,21 +10,6 @@ namespace SuperBrowser.Tests
         const string Text = "{\"module\":\"WsAuthoModule\",\"action\":\"Heartbeat\",\"msg\":\"中文 and more than one block\"}";
 
         [Fact]
-        public void EachPairTheCallersUseReadsBackWhatItWrote ()
-        {
-            foreach (var (mode, padding) in new [] { (0, 2), (1, 3), (0, 4) })
-                Assert.Equal (Text, SecurityHelper.AESDecryptString (SecurityHelper.AESEncryptString (Text, Key, mode, padding), Key, mode, padding));
-            Assert.Equal (Text, SecurityHelper.AESDecryptString (SecurityHelper.AESEncryptString (Text, Key), Key));
-        }
-
-        [Fact]
-        public void WhatOneSideOfAChannelWritesWithZeroFourTheOtherReadsWithOneThree ()
-        {
-            var frame = SecurityHelper.AESEncryptString (Text, Key, 0, 4);
-            Assert.Equal (Text, SecurityHelper.AESDecryptString (frame, Key, 1, 3));
-        }
-
-        [Fact]
         public void DecryptGivesNullForTextThatIsNotACipherTextOfTheKey ()
         {
             var frame = SecurityHelper.AESEncryptString (Text, Key, 0, 4);

@@ -1,13 +1,11 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using Newtonsoft.Json.Linq;
-using SuperBrowser.Model;
+using Android.App;
+using SuperBrowser.VPNService;
 using SuperBrowserShared.Model;
-using SuperBrowserShared.Model.NetChannel;
-using SuperBrowserShared.Model.NetChannel.Channel;
 using SuperBrowserShared.Network;
 using Xunit;
 
@@ -98,40 +96,8 @@ namespace SuperBrowser.Tests
             Assert.False (SuperBrowserShared.ZxSTunnelConfig.isConfigExist ());
         }
 
-        /// <summary>The app's channels, as its provider would give them: TLS and SSH lines that fail to connect, a VPN that runs.</summary>
-        class AppChannels : INetChannelProvider
-        {
-            public readonly List<NetChannelKind> Asked = new List<NetChannelKind> ();
-            public int Cleaned;
-
-            public NetChannelBase CreateChannel (NetChannelKind kind, ProxyInfo proxyInfo, string browserId)
-            {
-                Asked.Add (kind);
-                return kind == NetChannelKind.Vpn ? new Vpn (proxyInfo, browserId) : new Unreachable (proxyInfo, browserId);
-            }
-
-            public void CleanBGService () => Cleaned++;
-
-            class Unreachable : DirectChannel
-            {
-                public Unreachable (ProxyInfo proxyInfo, string tag) : base (proxyInfo, tag) { }
-                public override NetModel Start (string scheme = null, string ip = null, int port = 0, string userName = null, string password = null)
-                    => throw new System.Net.Sockets.SocketException ((int) System.Net.Sockets.SocketError.ConnectionRefused);
-            }
-
-            class Vpn : DirectChannel
-            {
-                public Vpn (ProxyInfo proxyInfo, string tag) : base (proxyInfo, tag) { }
-                public override NetModel Start (string scheme = null, string ip = null, int port = 0, string userName = null, string password = null)
-                {
-                    base.Start ();
-                    return new NetModel { IsVpnService = true };
-                }
-            }
-        }
-
         const string Socks = "{\"ProxyType\":1,\"IsSshProxy\":\"0\",\"scheme\":\"socks5\",\"ip\":\"127.0.0.1\",\"port\":1080}";
-        const string SshProxy = "{\"ProxyType\":1,\"IsSshProxy\":\"1\",\"scheme\":\"socks5\",\"ip\":\"127.0.0.1\",\"port\":22}";
+        const string SshProxy = "{\"ProxyType\":1,\"IsSshProxy\":\"1\",\"scheme\":\"socks5\",\"ip\":\"127.0.0.1\",\"port\":22,\"username\":\"u\",\"password\":\"p\"}";
 
         [Fact]
         public void TheStoresSettingsPickTheChannelAndAFailedLineFallsBackToTheProxyItself ()
@@ -141,28 +107,20 @@ namespace SuperBrowser.Tests
             // A proxy without an address fails the task.
             Assert.Null (Setup (null, "{\"ProxyType\":1,\"scheme\":\"socks5\"}", false, out task));
             Assert.Equal (BrowserTaskInfo.State.fail, task.state);
-            // TLS asked for, and the app gave no channel for it.
-            NetChannelFactory.Init (null);
-            Assert.Null (Setup ("{\"is_ssl\":1}", Socks, false, out task));
-            Assert.Equal (BrowserTaskInfo.State.fail, task.state);
-
-            var app = new AppChannels ();
-            NetChannelFactory.Init (app);
+            // The store's own setting decides alone; the proxy's flag counts only without one, and then the SSH tunnel runs.
+            Assert.Equal (22, Setup ("{\"is_ssl\":0}", SshProxy, false, out _).Value<int> ("line_port"));
+            Assert.NotEqual (22, Setup (null, SshProxy, false, out _).Value<int> ("line_port"));
+            ServerApiTests.WaitFor (() => ActivityThread.Services.Any (s => s is SSHProxyService));
+            // Video verification goes through the VPN; without its config from the server the line fails
+            // and the backup, the proxy itself, is used; the next line stops the former one's service.
+            backEnd.Stop ();
             try {
-                // The TLS line does not connect: the backup, the proxy itself, is used.
-                Assert.Equal (1080, Setup ("{\"is_ssl\":1}", Socks, false, out task).Value<int> ("line_port"));
+                Assert.Equal (1080, Setup (null, Socks, true, out task).Value<int> ("line_port"));
                 Assert.Equal (0, task.state);
-                // The store's own setting decides alone; the proxy's flag counts only without one.
-                Assert.Equal ("socks5", Setup ("{\"is_ssl\":0}", SshProxy, false, out _).Value<string> ("scheme"));
-                Setup (null, SshProxy, false, out _);
-                // Video verification goes through the VPN, which needs no browser proxy.
-                Assert.Empty (Setup (null, Socks, true, out task));
-                Assert.Equal (0, task.state);
-                Assert.Equal (new [] { NetChannelKind.Ssl, NetChannelKind.Ssh, NetChannelKind.Vpn }, app.Asked);
-                Assert.Equal (4, app.Cleaned);
             } finally {
-                NetChannelFactory.Init (new AppNetChannels ());
+                backEnd.Start ();
             }
+            ServerApiTests.WaitFor (() => !ActivityThread.Services.Any (s => s is SSHProxyService));
         }
     }
 }

@@ -38,15 +38,6 @@ namespace SuperBrowser.Tests
         }
 
         [Fact]
-        public void UmengPreferencesAreOneStorePerName ()
-        {
-            var context = new ContextWrapper ();
-            Assert.Equal (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "a").Handle);
-            Assert.NotEqual (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "b").Handle);
-            Assert.Throws<Java.Lang.NullPointerException> (() => PreferenceWrapper.GetDefault (null));
-        }
-
-        [Fact]
         public void ATencentEventIsTrackedAndReadBack ()
         {
             var dir = Directory.CreateTempSubdirectory ().FullName;

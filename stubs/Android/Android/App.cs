@@ -37,12 +37,6 @@ namespace Android.App
                 lifecycleCallbacks.Add (callback);
         }
 
-        public void UnregisterActivityLifecycleCallbacks (IActivityLifecycleCallbacks callback)
-        {
-            lock (lifecycleCallbacks)
-                lifecycleCallbacks.Remove (callback);
-        }
-
         internal static void Dispatch (Action<IActivityLifecycleCallbacks> call)
         {
             if (!(context is Application app))

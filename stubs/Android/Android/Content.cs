@@ -14,7 +14,6 @@ namespace Android.Provider
     [Register ("android/provider/Settings", DoNotGenerateAcw = true)]
     public class Settings : Java.Lang.Object
     {
-        public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
     }
 }
 

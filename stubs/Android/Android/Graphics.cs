@@ -44,8 +44,6 @@ namespace Android.Graphics
 
         public static implicit operator int (Color color) => color.argb;
 
-        public int ToArgb () => argb;
-
         public override string ToString () => "#" + argb.ToString ("x8");
     }
 
@@ -92,7 +90,6 @@ namespace Android.Graphics
         {
             CompressFormat () { }
             public static readonly CompressFormat Png = new CompressFormat ();
-            public static readonly CompressFormat Jpeg = new CompressFormat ();
         }
     }
 

@@ -39,8 +39,6 @@ namespace Android.OS
             }
         }
 
-        public static Looper MyLooper () => main != null && main.IsCurrentThread ? main : null;
-
         public bool IsCurrentThread => Thread.CurrentThread == thread;
 
         static long Now => Environment.TickCount64;
@@ -109,11 +107,6 @@ namespace Android.OS
         {
             looper.Enqueue (action, delayMillis, this);
             return true;
-        }
-
-        public void RemoveCallbacksAndMessages (Java.Lang.Object token)
-        {
-            looper.Remove (this);
         }
     }
 

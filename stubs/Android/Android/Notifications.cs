@@ -65,12 +65,6 @@ namespace Android.App
 
             public Builder SetContentText (Java.Lang.ICharSequence text) => SetContentText (text?.ToString ());
 
-            public Builder SetSmallIcon (int icon)
-            {
-                notification.Icon = icon;
-                return this;
-            }
-
             public Builder SetContentIntent (PendingIntent intent)
             {
                 notification.ContentIntent = intent;

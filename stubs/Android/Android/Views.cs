@@ -218,8 +218,6 @@ namespace Android.Views
         protected ViewGroup (Context context, IAttributeSet attrs, int defStyleAttr) : base (context, attrs, defStyleAttr) { }
         protected ViewGroup (Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base (context, attrs, defStyleAttr, defStyleRes) { }
 
-        public int ChildCount => children.Count;
-
         public View GetChildAt (int index) => index >= 0 && index < children.Count ? children [index] : null;
 
         public void AddView (View child) => AddView (child, -1);
@@ -328,10 +326,6 @@ namespace Android.Views
 
         public float RawY { get; private set; }
 
-        public float GetX () => RawX;
-
-        public float GetY () => RawY;
-
         public long DownTime { get; private set; }
 
         public long EventTime { get; private set; }
@@ -359,9 +353,6 @@ namespace Android.Views
         public WindowManagerFlags Flags { get; private set; }
 
         public int StatusBarColor { get; private set; }
-
-        /// <summary>The activity's content view (what SetContentView put in the content frame).</summary>
-        public View ContentView => content.GetChildAt (0);
 
         public void AddFlags (WindowManagerFlags flags) => Flags |= flags;
 

@@ -106,7 +106,6 @@ namespace Android.Webkit
     [Register ("android/webkit/JsResult", DoNotGenerateAcw = true)]
     public class JsResult : Java.Lang.Object
     {
-        public void Confirm () { }
         public void Cancel () { }
     }
 
@@ -152,9 +151,6 @@ namespace Android.Webkit
 
         /// <summary>The response the client gave for the page shown (null when it left the page to the network).</summary>
         public WebResourceResponse PageResponse { get; private set; }
-
-        /// <summary>The objects the page's script sees, by name.</summary>
-        public IReadOnlyDictionary<string, Java.Lang.Object> JavascriptInterfaces => interfaces;
 
         public static void SetWebContentsDebuggingEnabled (bool enabled) { }
 

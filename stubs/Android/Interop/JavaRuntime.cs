@@ -51,12 +51,6 @@ namespace Java.Interop
         /// <summary>The managed peer (a Java.Lang.Object or Throwable), if one was made.</summary>
         public object Peer { get; internal set; }
 
-        public object GetField (string name)
-        {
-            lock (fields)
-                return fields.TryGetValue (name, out var v) ? v : null;
-        }
-
         public void SetField (string name, object value)
         {
             lock (fields)

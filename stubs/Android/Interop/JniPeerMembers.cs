@@ -15,7 +15,6 @@ namespace Java.Interop
     {
         public JniObjectReference (IntPtr handle) { Handle = handle; }
         public IntPtr Handle { get; }
-        public bool IsValid => Handle != IntPtr.Zero;
     }
 
     /// <summary>One JNI argument: the signature says which member holds the value.</summary>
@@ -124,20 +123,13 @@ namespace Java.Interop
             public bool InvokeVirtualBooleanMethod (string id, IJavaPeerable self, JniArgumentValue* args) => (bool) Virtual (id, self, args);
             public int InvokeVirtualInt32Method (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt32 (Virtual (id, self, args));
             public long InvokeVirtualInt64Method (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt64 (Virtual (id, self, args));
-            public float InvokeVirtualSingleMethod (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToSingle (Virtual (id, self, args));
-            public double InvokeVirtualDoubleMethod (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToDouble (Virtual (id, self, args));
             public JniObjectReference InvokeVirtualObjectMethod (string id, IJavaPeerable self, JniArgumentValue* args) => Ref (Virtual (id, self, args));
 
-            public void InvokeNonvirtualVoidMethod (string id, IJavaPeerable self, JniArgumentValue* args) => Nonvirtual (id, self, args);
-            public bool InvokeNonvirtualBooleanMethod (string id, IJavaPeerable self, JniArgumentValue* args) => (bool) Nonvirtual (id, self, args);
             public int InvokeNonvirtualInt32Method (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt32 (Nonvirtual (id, self, args));
-            public long InvokeNonvirtualInt64Method (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt64 (Nonvirtual (id, self, args));
             public JniObjectReference InvokeNonvirtualObjectMethod (string id, IJavaPeerable self, JniArgumentValue* args) => Ref (Nonvirtual (id, self, args));
 
             public void InvokeAbstractVoidMethod (string id, IJavaPeerable self, JniArgumentValue* args) => Virtual (id, self, args);
             public bool InvokeAbstractBooleanMethod (string id, IJavaPeerable self, JniArgumentValue* args) => (bool) Virtual (id, self, args);
-            public int InvokeAbstractInt32Method (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt32 (Virtual (id, self, args));
-            public long InvokeAbstractInt64Method (string id, IJavaPeerable self, JniArgumentValue* args) => Convert.ToInt64 (Virtual (id, self, args));
             public JniObjectReference InvokeAbstractObjectMethod (string id, IJavaPeerable self, JniArgumentValue* args) => Ref (Virtual (id, self, args));
         }
 
@@ -155,7 +147,6 @@ namespace Java.Interop
             public int InvokeInt32Method (string id, JniArgumentValue* args) => Convert.ToInt32 (Call (id, args));
             public long InvokeInt64Method (string id, JniArgumentValue* args) => Convert.ToInt64 (Call (id, args));
             public float InvokeSingleMethod (string id, JniArgumentValue* args) => Convert.ToSingle (Call (id, args));
-            public double InvokeDoubleMethod (string id, JniArgumentValue* args) => Convert.ToDouble (Call (id, args));
             public JniObjectReference InvokeObjectMethod (string id, JniArgumentValue* args) => Ref (Call (id, args));
         }
 
@@ -171,8 +162,6 @@ namespace Java.Interop
             public bool GetBooleanValue (string id, IJavaPeerable self) => (bool) Get (id, self);
             public int GetInt32Value (string id, IJavaPeerable self) => Convert.ToInt32 (Get (id, self));
             public long GetInt64Value (string id, IJavaPeerable self) => Convert.ToInt64 (Get (id, self));
-            public float GetSingleValue (string id, IJavaPeerable self) => Convert.ToSingle (Get (id, self));
-            public double GetDoubleValue (string id, IJavaPeerable self) => Convert.ToDouble (Get (id, self));
 
             public void SetValue (string id, IJavaPeerable self, JniObjectReference value) => Set (id, self, JavaRuntime.FromHandle (value.Handle));
             public void SetValue (string id, IJavaPeerable self, bool value) => Set (id, self, value);
@@ -191,9 +180,7 @@ namespace Java.Interop
             void Set (string id, object value) => JavaRuntime.SetStaticField (members.JniPeerTypeName, id, value);
 
             public JniObjectReference GetObjectValue (string id) => Ref (Get (id));
-            public bool GetBooleanValue (string id) => (bool) Get (id);
             public int GetInt32Value (string id) => Convert.ToInt32 (Get (id));
-            public long GetInt64Value (string id) => Convert.ToInt64 (Get (id));
 
             public void SetValue (string id, JniObjectReference value) => Set (id, JavaRuntime.FromHandle (value.Handle));
             public void SetValue (string id, bool value) => Set (id, value);

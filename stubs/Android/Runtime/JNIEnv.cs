@@ -22,7 +22,6 @@ namespace Android.Runtime
         public string Signature { get; set; }
         public string Connector { get; set; }
         public bool DoNotGenerateAcw { get; set; }
-        public int ApiSince { get; set; }
     }
 
     /// <summary>The line Xamarin's generator writes in Resource.Designer.cs: it names the app's R class.</summary>
@@ -37,8 +36,6 @@ namespace Android.Runtime
     [AttributeUsage (AttributeTargets.Class | AttributeTargets.Interface | AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Field)]
     public sealed class PreserveAttribute : Attribute
     {
-        public bool AllMembers { get; set; }
-        public bool Conditional { get; set; }
     }
 
     public enum JniHandleOwnership
@@ -142,10 +139,6 @@ namespace Android.Runtime
         public static Array GetArray (IntPtr handle, JniHandleOwnership transfer, Type elementType)
             => JavaRuntime.ArrayFrom (JavaRuntime.Get (handle)?.Value as Array, elementType);
 
-        public static T [] GetArray<T> (IntPtr handle) => (T []) GetArray (handle, JniHandleOwnership.DoNotTransfer, typeof (T));
-
-        public static int GetArrayLength (IntPtr handle) => (JavaRuntime.Get (handle)?.Value as Array)?.Length ?? 0;
-
         public static IntPtr StartCreateInstance (string jniClassName, string signature, params JValue [] args)
             => JavaRuntime.NewObject (jniClassName).Handle;
 
@@ -194,8 +187,6 @@ namespace Android.Runtime
         public static IntPtr GetMethodID (IntPtr klass, string name, string signature)
             => JavaRuntime.Add (new JavaInstance { ClassName = "jmethodID", Value = (name, signature) }).Handle;
 
-        public static IntPtr GetStaticMethodID (IntPtr klass, string name, string signature) => GetMethodID (klass, name, signature);
-
         static unsafe object Call (IntPtr handle, IntPtr methodId, JValue* args)
         {
             var (name, sig) = ((string, string)) JavaRuntime.GetRequired (methodId).Value;
@@ -205,8 +196,6 @@ namespace Android.Runtime
 
         public static unsafe void CallVoidMethod (IntPtr handle, IntPtr methodId, JValue* args) => Call (handle, methodId, args);
         public static unsafe bool CallBooleanMethod (IntPtr handle, IntPtr methodId, JValue* args) => (bool) Call (handle, methodId, args);
-        public static unsafe int CallIntMethod (IntPtr handle, IntPtr methodId, JValue* args) => Convert.ToInt32 (Call (handle, methodId, args));
-        public static unsafe long CallLongMethod (IntPtr handle, IntPtr methodId, JValue* args) => Convert.ToInt64 (Call (handle, methodId, args));
         public static unsafe IntPtr CallObjectMethod (IntPtr handle, IntPtr methodId, JValue* args) => JavaRuntime.ToHandle (Call (handle, methodId, args));
 
         public static unsafe void CallVoidMethod (IntPtr handle, IntPtr methodId) => Call (handle, methodId, null);

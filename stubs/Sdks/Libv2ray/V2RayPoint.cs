@@ -53,14 +53,6 @@ namespace Libv2ray
 
         public bool IsRunning { get; private set; }
 
-        /// <summary>The inbounds' ports, while running.</summary>
-        public IReadOnlyList<int> InboundPorts {
-            get {
-                lock (sync)
-                    return inbounds.Select (l => ((IPEndPoint) l.LocalEndpoint).Port).ToArray ();
-            }
-        }
-
         public void RunLoop ()
         {
             lock (sync) {

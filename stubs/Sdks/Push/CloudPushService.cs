@@ -98,10 +98,6 @@ namespace Com.Ixvonex.Sdk.Android.Push.Noonesdk
 
     public sealed class CloudPushService : ICloudPushService
     {
-        public const int DeviceTarget = 1;
-        public const int AccountTarget = 2;
-        public const int AliasTarget = 3;
-
         readonly object sync = new object ();
         readonly global::Android.Content.Context context;
         readonly HashSet<string> tags = new HashSet<string> ();

@@ -11,7 +11,6 @@ using SuperBrowserCommonShared.Helpers;
 using SuperBrowserCommonShared.Native;
 using SuperBrowserShared;
 using SuperBrowserShared.Model;
-using SuperBrowserShared.Model.NetChannel;
 using SuperBrowserShared.Native;
 using Xamarin.Essentials;
 using Application = Android.App.Application;
@@ -141,7 +140,6 @@ namespace SuperBrowser.App
                 new AutoUpdaterModel(),
                 new StatisticsAnalysisModel(),
                 new CookiesModel());
-            NetChannelFactory.Init(new AppNetChannels());
             // Secondary processes get the native helpers only; the app model, push and foreground
             // service are main-process only.
             if (!isMainProcess)

@@ -17,31 +17,10 @@ namespace SuperBrowser.Model
     /// SSH tunnel (SSHProxyService) and the VPN (TordeRaVpnService), each run by its service from
     /// the settings file it reads; a channel's stop ends its service and drops that file.
     /// </summary>
-    public class AppNetChannels : INetChannelProvider
+    internal static class AppNetChannels
     {
-        public NetChannelBase CreateChannel(NetChannelKind kind, ProxyInfo proxyInfo, string browserId)
-        {
-            switch (kind)
-            {
-                case NetChannelKind.Ssl:
-                    return new SslChannel(proxyInfo, browserId);
-                case NetChannelKind.Ssh:
-                    return new SshChannel(proxyInfo, browserId);
-                case NetChannelKind.Vpn:
-                    return new VpnChannel(proxyInfo, browserId);
-            }
-            return null;
-        }
-
-        public void CleanBGService()
-        {
-            SslChannel.StopService();
-            SshChannel.StopService();
-            TordeRaVpnService.shutDownService();
-        }
-
         /// <summary>The browser's proxy on 127.0.0.1:localPort, carried by a service of the app.</summary>
-        private abstract class LocalChannel : NetChannelBase
+        internal abstract class LocalChannel : NetChannelBase
         {
             private NetModel started;
 
@@ -78,7 +57,7 @@ namespace SuperBrowser.Model
         }
 
         /// <summary>A TLS relay from 127.0.0.1:localPort to the proxy; the browser speaks the proxy's own scheme through it.</summary>
-        private class SslChannel : LocalChannel
+        internal class SslChannel : LocalChannel
         {
             public SslChannel(ProxyInfo proxyInfo, string channelTag) : base(proxyInfo, channelTag)
             {
@@ -112,7 +91,7 @@ namespace SuperBrowser.Model
         }
 
         /// <summary>An SSH connection to the proxy with its user and password; the browser's proxy is the tunnel's SOCKS port.</summary>
-        private class SshChannel : LocalChannel
+        internal class SshChannel : LocalChannel
         {
             public SshChannel(ProxyInfo proxyInfo, string channelTag) : base(proxyInfo, channelTag)
             {
@@ -146,7 +125,7 @@ namespace SuperBrowser.Model
         }
 
         /// <summary>The device VPN to the proxy through the V2Ray core, with the store's v2ray config.</summary>
-        private class VpnChannel : NetChannelBase
+        internal class VpnChannel : NetChannelBase
         {
             private bool started;
 

@@ -77,7 +77,7 @@ namespace SuperBrowserShared.Model
                                             // A failed setup marks the task state as 5.
                                             if (ProxyConfig == null && taskInfo != null)
                                             {
-                                                taskInfo.state = BrowserTaskInfo.State.fail;
+                                                taskInfo.state = 5;
                                             }
                                        }
                                    });

@@ -47,10 +47,7 @@ namespace SuperBrowserShared.Model
                     File.Delete(path);
                     return;
                 }
-                // Written aside and moved over, so a read never sees half a value.
-                var tempPath = path + ".tmp";
-                FileHelpers.SaveStrToFile(value, tempPath);
-                File.Move(tempPath, path, true);
+                FileHelpers.SaveStrToFile(value, path);
             }
         }
 

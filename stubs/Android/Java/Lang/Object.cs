@@ -132,8 +132,6 @@ namespace Java.Lang
         public virtual JniPeerMembers JniPeerMembers => _members;
         protected virtual IntPtr ThresholdClass => _members.JniPeerType.PeerReference.Handle;
         protected virtual Type ThresholdType => _members.ManagedPeerType;
-        public virtual string LocalizedMessage => Message;
-        public Throwable Cause => InnerException as Throwable;
 
         protected void SetHandle (IntPtr value, JniHandleOwnership transfer)
         {
@@ -247,19 +245,16 @@ namespace Java.Lang
     public sealed class Integer : Boxed<int>
     {
         public Integer (int value) : base ("java/lang/Integer", value) { }
-        public int IntValue () => Value;
     }
 
     public sealed class Long : Boxed<long>
     {
         public Long (long value) : base ("java/lang/Long", value) { }
-        public long LongValue () => Value;
     }
 
     public sealed class Boolean : Boxed<bool>
     {
         public Boolean (bool value) : base ("java/lang/Boolean", value) { }
-        public bool BooleanValue () => Value;
     }
 
     public sealed class StringBuilder : Object
