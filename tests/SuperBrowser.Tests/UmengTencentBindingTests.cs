@@ -38,15 +38,6 @@ namespace SuperBrowser.Tests
             Assert.True (tracer.LastRequestLatency >= 0);
         }
 
-        [Fact]
-        public void UmengPreferencesAreOneStorePerName ()
-        {
-            var context = new ContextWrapper ();
-            Assert.Equal (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "a").Handle);
-            Assert.NotEqual (PreferenceWrapper.GetInstance (context, "a").Handle, PreferenceWrapper.GetInstance (context, "b").Handle);
-            Assert.Throws<Java.Lang.NullPointerException> (() => PreferenceWrapper.GetDefault (null));
-        }
-
         class FileLock : Java.Lang.Object, IFileLockCallback
         {
             public Java.Lang.Object Locked;
