@@ -12,8 +12,8 @@ namespace SuperBrowser.App
     /// <summary>
     /// The launcher screen. On the first run it sets the FirstRun preference and runs
     /// AndroidApp.Init (later runs do that in AndroidApp.OnCreate), starts the push service once
-    /// a process, waits for the app's start-up and the jobs it began (the advertisement fetch)
-    /// and goes on: the guide tour until it was shown,
+    /// a process, waits for the app's start-up (and, the first time in a process, the jobs it
+    /// began: the advertisement fetch) and goes on: the guide tour until it was shown,
     /// then the stored advertisement, then sign-in for a guest or the main screen.
     /// </summary>
     [NotCheckLogin]
@@ -34,6 +34,7 @@ namespace SuperBrowser.App
             }
             LocalClientConfig.IsFirstRun = isFirstRun;
 
+            bool isAppStart = !sIsPushInited;
             if (!sIsPushInited)
             {
                 sIsPushInited = true;
@@ -44,7 +45,10 @@ namespace SuperBrowser.App
             Task.Run(() =>
             {
                 AndroidApp.WaitInit();
-                TaskHelpers.WaitRunning();
+                if (isAppStart)
+                {
+                    TaskHelpers.WaitRunning();
+                }
                 AndroidApp.RunOnUiThread(GotoNext);
             });
         }
