@@ -23,16 +23,7 @@ namespace SuperBrowser.Tests
     {
         public ProxyTunnelTests (AppParts app, BackEnd backEnd) { Device.Start (); }
 
-        static int FreePort ()
-        {
-            var l = new TcpListener (IPAddress.Loopback, 0);
-            l.Start ();
-            var port = ((IPEndPoint) l.LocalEndpoint).Port;
-            l.Stop ();
-            return port;
-        }
-
-        static bool Listens (int port)
+        internal static bool Listens (int port)
         {
             try { using (new TcpClient ("127.0.0.1", port)) return true; } catch (SocketException) { return false; }
         }
@@ -41,7 +32,7 @@ namespace SuperBrowser.Tests
         public async Task AStoresSshLineIsATunnelThroughTheSshServerThatCarriesTheBrowsersTraffic ()
         {
             var dir = Directory.CreateTempSubdirectory ().FullName;
-            int port = FreePort ();
+            int port = VpnTests.FreePort ();
             var sshd = Process.Start ("sh", new [] { "-c", "PATH=$PATH:/usr/sbin; (id sbproxy || useradd -M sbproxy) >/dev/null 2>&1; echo sbproxy:secret | chpasswd; mkdir -p /run/sshd; "
                 + "ssh-keygen -q -t ed25519 -N '' -f " + dir + "/key && exec /usr/sbin/sshd -D -o ListenAddress=127.0.0.1 -p " + port + " -h " + dir + "/key -o PidFile=none -o UsePAM=no -o PasswordAuthentication=yes" });
             var shop = new TcpListener (IPAddress.Loopback, 0);

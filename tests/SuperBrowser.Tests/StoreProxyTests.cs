@@ -93,14 +93,13 @@ namespace SuperBrowser.Tests
                 (await proxy.AcceptTcpClientAsync ().WaitAsync (TimeSpan.FromSeconds (10))).Dispose ();
                 Device.Settle (1500);
                 // Closed, the relay stops listening and the app goes on; opened again, it listens again.
-                bool Listens (int port) { try { using (new TcpClient ("127.0.0.1", port)) return true; } catch (SocketException) { return false; } }
                 model.ShutDownProxy ();
-                ServerApiTests.WaitFor (() => !Listens (local));
+                ServerApiTests.WaitFor (() => !ProxyTunnelTests.Listens (local));
                 await model.InitProxyInfo (store.ToString (), store ["proxy"].ToString (), new BrowserTaskInfo (), false, false);
-                ServerApiTests.WaitFor (() => Listens (model.ProxyConfig.Value<int> ("line_port")));
+                ServerApiTests.WaitFor (() => ProxyTunnelTests.Listens (model.ProxyConfig.Value<int> ("line_port")));
                 Device.Settle (2500);
                 Assert.False (SuperBrowserShared.SuperBrowserApp.IsExit);
-                Assert.False (Listens (local));
+                Assert.False (ProxyTunnelTests.Listens (local));
             } finally {
                 model.ShutDownProxy ();
                 UserModel.Logout ("logout", null, false);

@@ -45,7 +45,7 @@ namespace SuperBrowser.Tests
             Device.SignOut ();
         }
 
-        static int FreePort ()
+        internal static int FreePort ()
         {
             var l = new TcpListener (IPAddress.Loopback, 0);
             l.Start ();
