@@ -49,9 +49,6 @@ namespace SuperBrowserShared
             // and shuts the app down.
             AppDomain.CurrentDomain.UnhandledException += HandDomainUnhandledException;
             AppHanderHolder.Init(new AppHander());
-#pragma warning disable CS0618 // 类型或成员已过时
-            BuglyAgentHelper.TestNativeCrash();
-#pragma warning restore CS0618 // 类型或成员已过时
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace SuperBrowserShared
         TcpListener _localSockServer;
         bool _tunneling;
         SslStreamPool _sslStreamPool;
+        Task _acceptLoop;
         public EventHandler<string> OnReviceData;
         
         public ZxSTunnel(ZxSTunnelConfig config)
@@ -27,11 +28,13 @@ namespace SuperBrowserShared
         }
 
         /// <summary>
-        /// Dispose runs first so that start sees _tunneling cleared and binds the listener again.
+        /// Dispose runs first so that start sees _tunneling cleared and binds the listener again;
+        /// the old accept loop is waited for, so it cannot touch the new listener.
         /// </summary>
         public Task reStart()
         {
             Dispose();
+            _acceptLoop?.Wait();
             return start();
         }
 
@@ -48,7 +51,7 @@ namespace SuperBrowserShared
 
             // The loop ends once Dispose clears _tunneling; the returned task also ends if listener
             // setup or a catch block throws.
-            return Task.Factory.StartNew(() =>
+            return _acceptLoop = Task.Factory.StartNew(() =>
             {
                 _localSockServer = new TcpListener(IPAddress.Parse("127.0.0.1"), _config.localPort);
                 _localSockServer.Start();
@@ -57,9 +60,10 @@ namespace SuperBrowserShared
 
                 while (_tunneling)
                 {
+                    TcpClient client = null;
                     try
                     {
-                        var client = _localSockServer.AcceptTcpClient();
+                        client = _localSockServer.AcceptTcpClient();
                         var sockStream = client.GetStream();
                         var sslStream = _sslStreamPool.creatNewSslStream();
                         // One copy per direction runs concurrently, and each ends when its source
@@ -93,10 +97,18 @@ namespace SuperBrowserShared
                     }
                     catch (System.Net.Sockets.SocketException soE)
                     {
-                        // Dispose stopping the listener ends the loop. Any other socket error
-                        // replaces the listener by a new one on the same port, then the loop waits
-                        // half a second.
+                        // Dispose stopping the listener ends the loop. Any other socket error of
+                        // the accept replaces the listener by a new one on the same port, then the
+                        // loop waits half a second.
                         if (!_tunneling) break;
+                        // After the accept the error is the server's: only that browser's
+                        // connection is closed, the listener stays.
+                        if (client != null)
+                        {
+                            client.Close();
+                            LogHelper.Exception(GetType().Name, "creatNewSslStream", soE);
+                            continue;
+                        }
                         _localSockServer.Stop();
                         _localSockServer = null;
                         _localSockServer = new TcpListener(IPAddress.Parse("127.0.0.1"), _config.localPort);
@@ -106,7 +118,9 @@ namespace SuperBrowserShared
                     }
                     catch (Exception E)
                     {
-                        // Any other error is logged and the loop retries after one second.
+                        // Any other error, such as a failed handshake, closes the accepted
+                        // connection and is logged, and the loop retries after one second.
+                        client?.Close();
                         Thread.Sleep(1000);
                         LogHelper.Exception(GetType().Name, "while (true)", E);
                     }

@@ -52,8 +52,8 @@ namespace SuperBrowserShared
         }
 
         /// <summary>
-        /// Never returns null. Fields are read in order, so a missing localPort leaves browserId
-        /// and ip set but both ports at zero.
+        /// Null when the file is missing, unreadable, not JSON or without its ports, so no tunnel
+        /// is started from half a config.
         /// </summary>
         public static ZxSTunnelConfig getConfig()
         {
@@ -72,6 +72,7 @@ namespace SuperBrowserShared
             catch (Exception ex)
             {
                 Console.WriteLine("getConfigByBrowserID Exception :" + ex.Message);
+                return null;
             }
 
             return tunnelConfig;

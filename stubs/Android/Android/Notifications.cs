@@ -47,6 +47,8 @@ namespace Android.App
         {
             readonly Notification notification = new Notification ();
 
+            public Builder (Context context) { }
+
             public Builder (Context context, string channelId) { notification.ChannelId = channelId; }
 
             public Builder SetContentTitle (string title)

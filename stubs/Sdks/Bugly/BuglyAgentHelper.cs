@@ -17,10 +17,6 @@ namespace Com.Chteam.Agent
             }
         }
 
-        /// <summary>The agent's self-test crash; the stand-in does nothing.</summary>
-        [Obsolete ("A test of the native crash report.")]
-        public static void TestNativeCrash () { }
-
         [Obsolete ("Reports go to the crash agent's own server.")]
         public static void PostCatchedException (Java.Lang.Throwable throwable)
         {

@@ -76,13 +76,17 @@ namespace SuperBrowser.App
             var dm = new DisplayMetrics();
             dm = Resources.DisplayMetrics;
 
-            var bitmap = FitTheScreenSizeImage(GetImageBitmapFromUrl(), dm.WidthPixels, dm.HeightPixels);
+            // The image is downloaded off the main thread and shown once it arrives.
+            TaskHelpers.Run(() =>
+            {
+                var bitmap = FitTheScreenSizeImage(GetImageBitmapFromUrl(), dm.WidthPixels, dm.HeightPixels);
+                RunOnUiThread(() => img.SetImageBitmap(bitmap));
+            });
 
             mCountDownTextView = (TextView)FindViewById(Resource.Id.AdvertisementCountDown);
-            img.SetImageBitmap(bitmap);
             img.Click += (s, e) =>
             {
-                var link = mobileHome.link;
+                var link = mobileHome?.link;
                 if (!string.IsNullOrEmpty(link))
                 {
                     OpenScreenPage(true, openScreenClick, "查看详情");
@@ -124,7 +128,7 @@ namespace SuperBrowser.App
             var result = new Newtonsoft.Json.Linq.JObject();
             result["sourceSeat"] = "安卓";//来源
             result["mode_type"] = MobileLoc == 1 ? "设备维度" : "用户维度";//展示方式
-            result["page_name"] = mobileHome.title;//页面名称
+            result["page_name"] = mobileHome?.title;//页面名称
             if (isClick)
                 result["button_name"] = clickName;//点击按钮名称
             AnalysisHelper.RecordCountEvent(key, result);
@@ -185,6 +189,8 @@ namespace SuperBrowser.App
         /// </summary>
         private static Bitmap FitTheScreenSizeImage(Bitmap m, int ScreenWidth, int ScreenHeight)
         {
+            if (m == null)
+                return null;
             float scaleWidth = ((float)ScreenWidth / m.Width);
             float scaleHeight = ((float)ScreenHeight / m.Height);
             Matrix matrix = new Matrix();
@@ -279,6 +285,7 @@ namespace SuperBrowser.App
 
         public override void OnBackPressed()
         {
+            mCountDownTimer.Cancel();
             GotoNext();
         }
 

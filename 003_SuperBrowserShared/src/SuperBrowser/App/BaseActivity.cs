@@ -24,7 +24,7 @@ namespace SuperBrowser.App
 {
     /// <summary>
     /// Base for every screen in the app: registers itself as a user observer on create, sends
-    /// guests to login unless the class carries NotCheckLogin, and unregisters in Finish.
+    /// guests to login unless the class carries NotCheckLogin, and unregisters in Finish or at destroy.
     /// </summary>
     public class BaseActivity : Activity, IUserObserver
     {
@@ -187,6 +187,13 @@ namespace SuperBrowser.App
             base.OnPause();
             
         }
+
+        protected override void OnDestroy()
+        {
+            // Also when the system destroys the screen without Finish, as on a configuration change.
+            UserModel.RemoveUserObserver(this);
+            base.OnDestroy();
+        }
         public class ActivityResultArg
         {
             public int reqCode { get; set; }
@@ -233,6 +240,7 @@ namespace SuperBrowser.App
             {
                 LocalStorageModel.SetLocalStorage("GrantedPermission",String.Join(",",_grandtedList.ToArray()));
             }
+            onRequestPermissionsResultEvent?.Invoke(this, arg);
         }
         public void OpenPermisionDialog(Action<bool> callback,string content)
         {

@@ -47,6 +47,17 @@ namespace SuperBrowser.App
             commonWebView.LoadUrl(url);
         }
 
+        /// <summary>
+        /// The single instance screen opened again shows the link it is opened with.
+        /// </summary>
+        protected override void OnNewIntent(Android.Content.Intent intent)
+        {
+            base.OnNewIntent(intent);
+            Intent = intent;
+            commonWebView.SetNotCheckLogin(intent.GetBooleanExtra("notCheckLogin", false));
+            commonWebView.LoadUrl(intent.GetStringExtra("url"));
+        }
+
         protected override void OnResume()
         {
             base.OnResume();

@@ -86,8 +86,8 @@ namespace SuperBrowser.App
         static Android.App.Notification GetNotification(string title, string text)
         {
             // The "channel" id must match the channel created in StartServiceForeground on O and
-            // later.
-            var notification = new Notification.Builder(AndroidApp.This, "channel")
+            // later; before O the builder takes no channel.
+            var notification = (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.O ? new Notification.Builder(AndroidApp.This, "channel") : new Notification.Builder(AndroidApp.This))
                        .SetContentTitle(title)
                        .SetContentText(text)                       
                        .Build();
@@ -99,8 +99,9 @@ namespace SuperBrowser.App
             Intent resultIntent = new Intent(AndroidApp.This, typeof(KeepAliveActivity));
             resultIntent.PutExtra("From", "KeepAliveService");
             resultIntent.SetFlags(ActivityFlags.NewTask);
-            // Request code 0 and no flags, so repeated calls reuse the same pending intent.
-            var resultPendingIntent = PendingIntent.GetActivity(AndroidApp.This, 0, resultIntent, 0);
+            // Request code 0 and the same flags, so repeated calls reuse the same pending intent;
+            // from Android 12 the intent must say whether it is mutable.
+            var resultPendingIntent = PendingIntent.GetActivity(AndroidApp.This, 0, resultIntent, PendingIntentFlags.Immutable);
             notification.ContentIntent = resultPendingIntent;
             return notification;
         }

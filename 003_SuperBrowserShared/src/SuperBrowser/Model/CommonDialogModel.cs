@@ -33,8 +33,8 @@ namespace SuperBrowser.Model
         }
 
         /// <summary>
-        /// The id is matched and cleared before invoking, so a repeated finish for the same request
-        /// does nothing.
+        /// The id and the callback are cleared before invoking, so a repeated finish for the same
+        /// request does nothing and a dialog the callback opens keeps its own callback.
         /// </summary>
         internal static void OnFinish(string requestId,bool isConfirm)
         {
@@ -43,8 +43,9 @@ namespace SuperBrowser.Model
                 if (sRequestId == requestId)
                 {
                     sRequestId = null;
-                    sCallback?.Invoke(isConfirm);
+                    var callback = sCallback;
                     sCallback = null;
+                    callback?.Invoke(isConfirm);
                 }
             });
         }

@@ -111,8 +111,10 @@ namespace SuperBrowser.Model
                             return 3;
                         }
                     }
-                    // Ordinal string comparison, so "10.0" sorts before "9.0".
-                    if(aimVersionNameObj.ToString().CompareTo(selfVersionNameObj.ToString()) >= 0)
+                    // Numeric versions are compared part by part, so "10.0" is newer than "9.0";
+                    // other names fall back to the ordinal string comparison.
+                    if(Version.TryParse(aimVersionNameObj.ToString(), out var aimVersion) && Version.TryParse(selfVersionNameObj.ToString(), out var selfVersion)
+                        ? aimVersion >= selfVersion : aimVersionNameObj.ToString().CompareTo(selfVersionNameObj.ToString()) >= 0)
                     {
                         return 0;//兼容
                     }

@@ -29,7 +29,7 @@ namespace SuperBrowser.Model
 		{
 			get
 			{
-				return !(Permissions.CheckStatusAsync<MobilePermissions>().Result == Xamarin.Essentials.PermissionStatus.Granted);
+				return Permissions.CheckStatusAsync<MobilePermissions>().Result == Xamarin.Essentials.PermissionStatus.Granted;
 			}
 		}
 

@@ -228,13 +228,13 @@ namespace SuperBrowser.VPNService
         }
         private static Android.App.Notification GetNotification(String title, String text)
         {
-            Android.App.Notification a = new Android.App.Notification.Builder(AndroidApp.This, "channel").SetContentTitle(new Java.Lang.String(title)).SetContentText(new Java.Lang.String(text)).Build();
+            Android.App.Notification a = (Build.VERSION.SdkInt >= BuildVersionCodes.O ? new Android.App.Notification.Builder(AndroidApp.This, "channel") : new Android.App.Notification.Builder(AndroidApp.This)).SetContentTitle(new Java.Lang.String(title)).SetContentText(new Java.Lang.String(text)).Build();
             a.Icon = Resource.Mipmap.ic_launcher;
             a.Flags = Android.App.NotificationFlags.OngoingEvent;
             Intent intent = new Intent(AndroidApp.This, typeof(KeepAliveActivity));
             intent.PutExtra("From", "KeepAliveService");
             intent.SetFlags(ActivityFlags.NewTask);
-            a.ContentIntent = Android.App.PendingIntent.GetActivity(AndroidApp.This, 0, intent, 0);
+            a.ContentIntent = Android.App.PendingIntent.GetActivity(AndroidApp.This, 0, intent, Android.App.PendingIntentFlags.Immutable);
             return a;
         }
         public static void StartServiceForeground(Android.App.Service service)
@@ -445,8 +445,9 @@ namespace SuperBrowser.VPNService
                 // setup replaces the tunnel rather than keeping both open.
                 vpnInterface?.Close();
                 // From Android P on, the network callback reports the current physical network as
-                // the tunnel's underlying network.
-                if (Build.VERSION.SdkInt >= BuildVersionCodes.P)
+                // the tunnel's underlying network; it is requested once, as Android refuses a
+                // callback that is already registered.
+                if (Build.VERSION.SdkInt >= BuildVersionCodes.P && _defaultNetworkCallback == null)
                 {
                     connectivity.RequestNetwork(defaultNetworkRequest, defaultNetworkCallback);
                 }
@@ -455,10 +456,13 @@ namespace SuperBrowser.VPNService
             catch (Exception e)
             {
                 stopV2Ray(true);
+                return;
             }
-            // Still runs when Establish failed, so vpnInterface may be null or closed at this
-            // point.
-            sendFd();
+            // Establish returns null when the VPN is not prepared; there is no tunnel to hand on.
+            if (vpnInterface != null)
+            {
+                sendFd();
+            }
         }
 
         // Hands the tunnel file descriptor to the core through a filesystem Unix socket. The first

@@ -265,6 +265,7 @@ namespace SuperBrowserCommonShared.Helpers
 					}
 					break;
 				case "JToken":
+				case "JValue":
 					{
 						return (JToken)Convert.ChangeType(Value, Value.GetType());
 					}

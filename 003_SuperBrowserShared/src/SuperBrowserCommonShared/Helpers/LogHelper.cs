@@ -145,8 +145,7 @@ namespace SuperBrowserCommonShared.Helpers
                                 lock (GetFlieLock(absolutePath))
                                 {
                                     zip.AddEntry(relativePath,
-                                        new FileStream(absolutePath, FileMode.Open,
-                                            FileAccess.Read));
+                                        File.ReadAllBytes(absolutePath));
                                 }
                             }
 

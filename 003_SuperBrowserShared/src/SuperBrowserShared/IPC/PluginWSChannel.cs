@@ -461,7 +461,7 @@ namespace SuperBrowserShared.IPC
                         SendMessageToClient(socket, new JObject { ["ret"] = ret, ["returnObj"] = data }, msgInfo);
                     }))
                     {
-                        if (!bgObserver.OnWebIPCMessage(msgInfo, (ret, data) =>
+                        if (bgObserver == null || !bgObserver.OnWebIPCMessage(msgInfo, (ret, data) =>
                         {
                             if (!socket.IsAvailable)
                             {
@@ -491,17 +491,15 @@ namespace SuperBrowserShared.IPC
         {
             lock (sClientMap)
             {
-                if (sClientMap.ContainsKey(browserId))
+                // A browser whose clients all left, or none of them with the tag, gets it later too.
+                List<Client> list = GetClientInMap(browserId, tag);
+                if (list.Count > 0)
                 {
-                    List<Client> list = GetClientInMap(browserId, tag);
-                    if (list != null)
+                    foreach (var client in list)
                     {
-                        foreach (var client in list)
-                        {
-                            SendMessageToClient(client.socket, msgInfo);
-                        }
-                        return true;
+                        SendMessageToClient(client.socket, msgInfo);
                     }
+                    return true;
                 }
                 else
                 {

@@ -563,12 +563,9 @@ namespace SuperBrowserShared.Model
                 LogHelper.Exception(TAG, "OpenWebBrowser", ex, browserId);
                 sInteriorBrowserObserver.OnOpenFailureBrowser(browserId, -2, null);
             }
-            // The launch slot is released only when a progress object exists. It is null when the
-            // lookup found nothing and creation never ran or threw.
-            if (browserProgress != null)
-            {
-                PostBrowserWaitQueue(browserId);
-            }
+            // The launch slot is released on every path, also when creating the progress threw;
+            // PostBrowserWaitQueue does nothing when this id holds no slot.
+            PostBrowserWaitQueue(browserId);
             // Reset on every path that got past the busy check, including the exception path, so
             // later launches are not locked out.
             isOpenWebBrowser = false;
@@ -705,13 +702,19 @@ namespace SuperBrowserShared.Model
                 }
             }
 
-            // Blocks until every close finishes. An exception from a close task surfaces here and
-            // skips the flag reset below.
-            foreach (Task item in closeTaskList)
+            // Blocks until every close finishes. An exception from a close task surfaces here; the
+            // flag is reset all the same, so later close-alls still run.
+            try
             {
-                item.Wait();
+                foreach (Task item in closeTaskList)
+                {
+                    item.Wait();
+                }
             }
-            sIsCloseAllWebBrowser = false;
+            finally
+            {
+                sIsCloseAllWebBrowser = false;
+            }
         }
 
 

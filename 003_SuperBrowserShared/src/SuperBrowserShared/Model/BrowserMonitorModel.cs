@@ -19,6 +19,8 @@ namespace SuperBrowserShared.Model
         private bool isBrowserStart = false;
         private string originalIp;
         private readonly List<string> uploadBrowsingHistoryList = new List<string>();
+        [NonSerialized]
+        private bool isUploading = false;
 
         public BrowserMonitorModel(SerializationInfo info, StreamingContext context) : base(info, context)
         {
@@ -49,12 +51,13 @@ namespace SuperBrowserShared.Model
                 {
                     uploadBrowsingHistoryList.Add(url);
 
-                    // Only the call that makes the queue non-empty starts the upload loop; later
-                    // calls just enqueue.
-                    if (uploadBrowsingHistoryList.Count > 1)
+                    // Only a call made while no upload loop runs starts one; later calls just
+                    // enqueue.
+                    if (isUploading)
                     {
                         return;
                     } 
+                    isUploading = true;
                 }
 
                 TaskHelpers.Run(() =>
@@ -71,6 +74,11 @@ namespace SuperBrowserShared.Model
 
                             if (offlineCount > 5)
                             {
+                                // What is still queued goes with the batch of the next loop.
+                                lock (uploadBrowsingHistoryList)
+                                {
+                                    isUploading = false;
+                                }
                                 return;
                             }
                         }
@@ -105,6 +113,7 @@ namespace SuperBrowserShared.Model
 
                                 // Leaving here lets the next OnPageStarted start a fresh loop.
                                 if(uploadBrowsingHistoryList.Count == 0){
+                                    isUploading = false;
                                     break;
                                 }
                             }
@@ -128,9 +137,16 @@ namespace SuperBrowserShared.Model
             }
 
             var json = COMMServerAPI.BrowsingHistory(userId, browserID, originalIp, uploadList);
-            // A null reply or anything but ret "0" counts as failure and keeps the batch for the
-            // next round.
-            return (json != null ? JsonConvert.DeserializeObject(json) as JObject : null)?.Value<string>("ret") == "0";
+            // A null reply, one that is not JSON or anything but ret "0" counts as failure and
+            // keeps the batch for the next round.
+            try
+            {
+                return (json != null ? JsonConvert.DeserializeObject(json) as JObject : null)?.Value<string>("ret") == "0";
+            }
+            catch (JsonException)
+            {
+                return false;
+            }
         }
     }
 }

@@ -149,7 +149,7 @@ namespace SuperBrowserShared.Model
                                 continue;
                             }
                             //docker上发现文件有变动， 文件写入是异步进行的， 打包完文件更改了导致打包文件reader读取时失败
-                            zip.AddEntry(entryName, new FileStream(filePath, FileMode.Open, FileAccess.Read));
+                            zip.AddEntry(entryName, File.ReadAllBytes(filePath));
                         }
                         catch (Exception e)
                         {

@@ -141,10 +141,17 @@ namespace SuperBrowserShared.Model
                         }
                         if (uploadLog.Count > 0)
                         {
-                            var response = JsonConvert.DeserializeObject(SuperBrowserShared.Network.COMMServerAPI.SecurityAccessLog(uploadLog)) as JObject;
+                            JObject response = null;
+                            try
+                            {
+                                response = JsonConvert.DeserializeObject(SuperBrowserShared.Network.COMMServerAPI.SecurityAccessLog(uploadLog)) as JObject;
+                            }
+                            catch (Exception)
+                            {
+                            }
                             // Success is only a "ret" of the string "0"; any other reply,
-                            // including one that fails to parse as an object, re-queues the whole
-                            // group and so retries it with no limit.
+                            // including none or one that fails to parse as an object, re-queues
+                            // the whole group and so retries it, five seconds later, with no limit.
                             if (response != null && "0".Equals(response?.Value<string>("ret")))
                             {
                                 foreach (var data in item.Value)
@@ -161,6 +168,7 @@ namespace SuperBrowserShared.Model
                                 {
                                     sQueue.Enqueue(data);
                                 }
+                                System.Threading.Thread.Sleep(5000);
                             }
                         }
                     }

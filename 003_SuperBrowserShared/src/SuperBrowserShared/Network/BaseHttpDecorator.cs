@@ -144,9 +144,9 @@ namespace SuperBrowserShared.Network
             try
             {
                 int getLocalCacheControl = HttpRequestHelpers.GetLocalCacheControl(requestHeaders);
-                // A cache-control value of 0 turns caching off; any other value stores the
-                // response under a key built from method, URL, body and headers.
-                if (getLocalCacheControl != 0)
+                // A cache-control value of 0 turns caching off; any other value stores a
+                // successful response under a key built from method, URL, body and headers.
+                if (getLocalCacheControl != 0 && responseStatusCode == "200")
                 {
                     string requestKey = HttpRequestHelpers.CreateKey("" + (method), url, requestBody, requestHeaders);
 

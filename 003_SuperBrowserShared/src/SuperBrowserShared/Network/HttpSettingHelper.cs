@@ -65,9 +65,9 @@ namespace SuperBrowserShared.Network
             if (headers == null) return;
             foreach (var pairs in headers)
             {
-                // Host, Content-Type and Accept are restricted headers that Headers.Add rejects,
-                // so they must be set through their properties, and only their first value is
-                // used.
+                // Host, Content-Type, Accept, User-Agent, Referer and Connection are restricted
+                // headers that Headers.Add rejects, so they must be set through their properties,
+                // and only their first value is used.
                 if ("host" == pairs[0]?.ToLower() && pairs.Length > 1)
                 {
                     request.Host = pairs[1];
@@ -79,6 +79,19 @@ namespace SuperBrowserShared.Network
                 else if ("accept" == pairs[0]?.ToLower() && pairs.Length > 1)
                 {
                     request.Accept = pairs[1];
+                }
+                else if ("user-agent" == pairs[0]?.ToLower() && pairs.Length > 1)
+                {
+                    request.UserAgent = pairs[1];
+                }
+                else if ("referer" == pairs[0]?.ToLower() && pairs.Length > 1)
+                {
+                    request.Referer = pairs[1];
+                }
+                else if ("connection" == pairs[0]?.ToLower() && pairs.Length > 1)
+                {
+                    // Keep-Alive and Close are only taken through KeepAlive.
+                    request.KeepAlive = !"close".Equals(pairs[1], StringComparison.OrdinalIgnoreCase);
                 }
                 else
                 {
