@@ -5,6 +5,7 @@ using SuperBrowserCommonShared.Helpers;
 using System;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using Xamarin.Essentials;
 
 namespace SuperBrowser.Model
@@ -40,6 +41,7 @@ namespace SuperBrowser.Model
 
         internal static bool AliPay(Activity activity, string requestId)
         {
+            var args = sArgs;
             AndroidApp.RunOnUiThread(() =>
             {
                 if (activity == null)
@@ -51,7 +53,7 @@ namespace SuperBrowser.Model
                 TaskHelpers.Run(() =>
                 {
                     // PayV2 blocks until the payment finishes, so it runs off the UI thread.
-                    var result = alipay.PayV2(sArgs, true);
+                    var result = alipay.PayV2(args, true);
                     StringBuilder sb = new StringBuilder();
                     string resultStatus = null;
                     foreach (var item in result)
@@ -92,9 +94,8 @@ namespace SuperBrowser.Model
         {
             TaskHelpers.Run(() =>
             {
-                if (sRequestId == requestId)
+                if (Interlocked.CompareExchange(ref sRequestId, null, requestId) == requestId)
                 {
-                    sRequestId = null;
                     sCallback?.Invoke(isConfirm ? 0 : -1,msg);
                     sCallback = null;
                 }
