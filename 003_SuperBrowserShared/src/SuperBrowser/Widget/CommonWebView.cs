@@ -38,7 +38,7 @@ namespace SuperBrowser.Widget
             Init();
         }
 
-        public CommonWebView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleAttr)
+        public CommonWebView(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
         {
             Init();
         }
@@ -178,10 +178,11 @@ namespace SuperBrowser.Widget
                     }else if (url.EndsWith(".gif")) {
                         return new WebResourceResponse("image/gif", "utf-8", stream);
                     }else if (url.EndsWith(".svg")) {
-                        return new WebResourceResponse("text/xml", "utf-8", stream);
+                        return new WebResourceResponse("image/svg+xml", "utf-8", stream);
                     }else if (url.EndsWith(".css")) {
                         return new WebResourceResponse("text/css", "utf-8", stream);
                     }
+                    stream.Close();
                 }
 
                 return base.ShouldInterceptRequest(view, url);
