@@ -279,7 +279,7 @@ namespace SuperBrowserCommonShared.Helpers
                 lock (GetFlieLock(logPath))
                 {
                     AddMachineInfo(saveLogList, !File.Exists(logPath));
-                    FileStream stream = new FileStream(logPath, FileMode.Append,
+                    using FileStream stream = new FileStream(logPath, FileMode.Append,
                         FileAccess.Write);
                     foreach (var logInfo in saveLogList)
                     {

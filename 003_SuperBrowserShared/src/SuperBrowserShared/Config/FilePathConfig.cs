@@ -360,7 +360,7 @@ namespace SuperBrowserShared.Config
                             foreach (var f in files)
                             {
                                 //判断文件和所传不大小写相同
-                                if (f.Attributes == FileAttributes.Directory && f.Name.ToLower() == Dir.Name.ToLower() && f.Name != Dir.Name)
+                                if (f.Attributes.HasFlag(FileAttributes.Directory) && f.Name.ToLower() == Dir.Name.ToLower() && f.Name != Dir.Name)
                                 {
                                     var oldDirPath = f.FullName + "_temp_" + TimeHelper.GetMillisecondTime();
                                     //重命名

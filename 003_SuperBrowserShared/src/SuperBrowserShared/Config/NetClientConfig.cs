@@ -93,7 +93,14 @@ namespace SuperBrowserShared.Config
 							// handler that calls GetStringValue or RegisterConfigChange on the
 							// same thread re-enters the lock and proceeds. Another thread doing
 							// the same waits until every handler has returned.
-							ConfigChangeEvent.Invoke();
+							try
+							{
+								ConfigChangeEvent?.Invoke();
+							}
+							catch (Exception ex)
+							{
+								LogHelper.Warn(TAG, "ConfigChangeEvent", ex);
+							}
 						}
 					}
 				}

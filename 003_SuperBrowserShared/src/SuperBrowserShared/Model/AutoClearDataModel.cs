@@ -103,6 +103,10 @@ namespace SuperBrowserShared.Model
             {
                 lock (sAutoClearBrowserUserDataLock)
                 {
+                    if (IsDoAutoClearBrowserUserData)
+                    {
+                        return;
+                    }
                     IsDoAutoClearBrowserUserData = true;
                     AutoClearDataModel.AutoClearCacheData(FilePathConfig.BaseUserDataPath, 256L * 1024 * 1024, curBrowserId, (String fileName, String filePath) =>
                     {

@@ -758,9 +758,14 @@ namespace SuperBrowserShared.Model
                 {
                     sBrowserStateMap[browserId] = new BrowserState() { browserId = browserId, status = 3 };
                 }
-                // Observers are notified outside the sBrowserObserverList lock. Adding or removing
-                // an observer during a callback can modify the list while it is being enumerated.
-                foreach (var item in sBrowserObserverList)
+                // Observers are notified outside the sBrowserObserverList lock, from a copy taken
+                // under it, so adding or removing an observer meanwhile does not break the loop.
+                IBrowserObserver[] observers;
+                lock (sBrowserObserverList)
+                {
+                    observers = sBrowserObserverList.ToArray();
+                }
+                foreach (var item in observers)
                 {
                     item.OnOpenSucceedBrowser(browserId);
                 }

@@ -164,6 +164,10 @@ namespace SuperBrowserShared.Model
                         return null;
                     }
                 }
+                else
+                {
+                    return null;
+                }
             }
 
             startUpProxyUrl = NetChannelManager.GetStartUpProxyUrl(browserID);

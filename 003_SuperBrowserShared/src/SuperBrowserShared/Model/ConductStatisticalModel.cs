@@ -59,13 +59,15 @@ namespace SuperBrowserShared.Model
                 {
                     while (true)
                     {
-                        // The count is checked before Reset, so an item enqueued between the check
-                        // and Reset can leave the loop waiting until the next RecordSecurityLog
-                        // sets the event.
+                        // The count is checked again after Reset, so an item enqueued before Reset
+                        // is not left waiting for the next RecordSecurityLog to set the event.
                         if (sQueue.Count == 0)
                         {
                             sSaveResetEvent.Reset();
-                            sSaveResetEvent.WaitOne();
+                            if (sQueue.Count == 0)
+                            {
+                                sSaveResetEvent.WaitOne();
+                            }
                         }
 
                         List<DBItem> uploadData = new List<DBItem>();

@@ -155,9 +155,9 @@ namespace SuperBrowserShared.Network
                 $"requestBody={requestBody}\nresponseBody={responseBody}\n" +
                 $"jsData={jsData}");
 
-            // The message is inserted without JSON escaping, so a quote or backslash in it yields
-            // invalid JSON.
-            return "{\"status\": \"failed\", \"ret\": " + ret + ", \"msg\":\"" + message + "\"}";
+            // The message is inserted as an escaped JSON string, so a quote or backslash in it
+            // keeps the JSON valid.
+            return "{\"status\": \"failed\", \"ret\": " + ret + ", \"msg\":" + JsonConvert.ToString(message) + "}";
         }
 
         public override void OnRequestError(string url, string method, string requestBody, string message, bool timeout, bool isConnectInternet)
