@@ -326,6 +326,9 @@ namespace Android.Views
 
         public float RawY { get; private set; }
 
+        /// <summary>Views have no place on a screen here, so the view's own coordinate is the screen's.</summary>
+        public float GetY () => RawY;
+
         public long DownTime { get; private set; }
 
         public long EventTime { get; private set; }

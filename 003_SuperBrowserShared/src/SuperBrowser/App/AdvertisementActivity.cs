@@ -24,6 +24,7 @@ namespace SuperBrowser.App
     public class AdvertisementActivity : BaseActivity
     {
         private TextView mCountDownTextView;
+        private bool mCountDownFinished;
         private static MyCountDownTimer mCountDownTimer;
 
         public static string imgUrl
@@ -166,6 +167,7 @@ namespace SuperBrowser.App
             public override void OnFinish()
             {
                 mCountDownTextView.Text = "跳过 0S";
+                ((AdvertisementActivity)context).mCountDownFinished = true;
                 mCountDownTextView.CallOnClick();
             }
 
@@ -268,7 +270,8 @@ namespace SuperBrowser.App
         // 跳过 按钮监听
         private void OnClickSkip(object sender, EventArgs e)
         {
-            OpenScreenPage(true, openScreenClick, "跳过");
+            if (!mCountDownFinished)
+                OpenScreenPage(true, openScreenClick, "跳过");
             mCountDownTimer.Cancel();
             if (UserModel.IsLogin)
                 MainActivity.OpenActivity(this);

@@ -185,7 +185,7 @@ namespace SuperBrowser.App
         {
             LogHelper.Error("UnhandledException", "Error", e.Exception, false);
 
-            Toast.MakeText(this, e.Exception.ToString(), ToastLength.Long).Show();
+            RunOnUiThread(() => Toast.MakeText(this, e.Exception.ToString(), ToastLength.Long).Show());
             // Marking it handled keeps the process alive after showing the error as a toast.
             e.Handled = true;
         }

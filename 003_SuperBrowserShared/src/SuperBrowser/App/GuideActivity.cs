@@ -115,6 +115,12 @@ namespace SuperBrowser.App
         {
             GotoNext();
         }
+
+        protected override void OnDestroy()
+        {
+            viewList = null;
+            base.OnDestroy();
+        }
         private void OnTouch(object sender, View.TouchEventArgs e)
         {
             // Not consumed, so the pager still scrolls normally while this handler watches.

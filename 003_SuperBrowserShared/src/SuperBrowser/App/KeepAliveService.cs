@@ -20,6 +20,8 @@ namespace SuperBrowser.App
     [Service(Label = "@string/app_name", Name = "com.welvozo.smanager.KeepAliveService", Process = "com.welvozo.superbrowser", Exported = true)]
     public class KeepAliveService : Service
     {
+        private volatile bool isDestroyed;
+
         /// <summary>
         /// 绑定当前服务
         /// </summary>
@@ -40,7 +42,7 @@ namespace SuperBrowser.App
             ForegroundService.StartServiceForeground(this);
             Task.Run(() =>
             {
-                while (true)
+                while (!isDestroyed)
                 {
                     KeepAliveProxyService();
                     Thread.Sleep(8000);
@@ -50,6 +52,11 @@ namespace SuperBrowser.App
             return;
         }
 
+        public override void OnDestroy()
+        {
+            isDestroyed = true;
+            base.OnDestroy();
+        }
 
         [Obsolete]
         public override void OnStart(Intent intent, int startId)

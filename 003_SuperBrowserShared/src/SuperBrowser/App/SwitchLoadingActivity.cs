@@ -41,7 +41,7 @@ namespace SuperBrowser.App
             var companyId = intent.GetStringExtra("companyId");
             var companyName = intent.GetStringExtra("companyName");
             var token = intent.GetStringExtra("token");
-            webview.LoadUrl(ServerApiConfig.GetAdminUrl("index.html#/switch/await?user_id_switch=" + userId + "&company_id_switch=" + companyId + "&company_name=" + companyName + "&token=" + token));
+            webview.LoadUrl(ServerApiConfig.GetAdminUrl("index.html#/switch/await?user_id_switch=" + Uri.EscapeDataString(userId ?? "") + "&company_id_switch=" + Uri.EscapeDataString(companyId ?? "") + "&company_name=" + Uri.EscapeDataString(companyName ?? "") + "&token=" + Uri.EscapeDataString(token ?? "")));
         }
 
         protected override void OnRestoreInstanceState(Bundle savedInstanceState)

@@ -31,7 +31,13 @@ namespace SuperBrowser.Helpers
                 Title = "LOG",
                 File = new ShareFile(path)
             };
-            Share.RequestAsync(request);
+            Share.RequestAsync(request).ContinueWith(t =>
+            {
+                if (t.IsFaulted)
+                    Reject(t.Exception.GetBaseException());
+                else
+                    Resolve();
+            });
         }
 
 

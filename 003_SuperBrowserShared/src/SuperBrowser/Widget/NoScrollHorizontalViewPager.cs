@@ -23,7 +23,7 @@ namespace SuperBrowser.Widget
             if (e.Action == MotionEventActions.Down)
             {
                 float scroll_from_top = this.Height * 0.4f;
-                if (e.RawY < scroll_from_top)
+                if (e.GetY() < scroll_from_top)
                 {
                     isIntercept = true;
                 }
