@@ -33,6 +33,11 @@ namespace SuperBrowserShared
                 {
                     sslStreamOccList.Add(stream);
                 }
+                else
+                {
+                    stream = creatNewSslStream();
+                    sslStreamOccList.Add(stream);
+                }
 
             }
             else

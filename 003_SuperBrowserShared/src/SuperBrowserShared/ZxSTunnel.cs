@@ -67,9 +67,9 @@ namespace SuperBrowserShared
                         var task1 = sockStream.CopyToAsync(sslStream);
                         var task2 = sslStream.CopyToAsync(sockStream);
 
-                        // Both streams are disposed only after both directions finish, and this
-                        // runs even if a copy faulted.
-                        Task.WhenAll(task1, task2).ContinueWith((t) =>
+                        // Both streams are disposed as soon as either direction finishes, which also
+                        // ends the other copy, and this runs even if a copy faulted.
+                        Task.WhenAny(task1, task2).ContinueWith((t) =>
                         {
                             try
                             {
@@ -87,7 +87,7 @@ namespace SuperBrowserShared
                             }
                             catch (Exception E)
                             {
-                                LogHelper.Exception(GetType().Name, "Task.WhenAll(task1, task2).ContinueWith", E);
+                                LogHelper.Exception(GetType().Name, "Task.WhenAny(task1, task2).ContinueWith", E);
                             }
                         });
                     }

@@ -242,6 +242,11 @@ namespace Android.Net
                 Looper.MainLooper.Enqueue (() => networkCallback.OnAvailable (new Network ()), 0, null);
         }
 
+        /// <summary>RequestNetwork answers at once and keeps no registration, so there is nothing to drop.</summary>
+        public void UnregisterNetworkCallback (NetworkCallback networkCallback)
+        {
+        }
+
         [Register ("android/net/ConnectivityManager$NetworkCallback", DoNotGenerateAcw = true)]
         public class NetworkCallback : Java.Lang.Object
         {

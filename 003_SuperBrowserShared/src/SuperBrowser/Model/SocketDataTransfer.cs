@@ -45,15 +45,24 @@ namespace SuperBrowser.Model
                         }
 
                         TcpClient tunnel = new TcpClient();
-                        tunnel.Connect("127.0.0.1", _newPort);
+                        try
+                        {
+                            tunnel.Connect("127.0.0.1", _newPort);
+                        }
+                        catch (SocketException)
+                        {
+                            tunnel.Dispose();
+                            client.Dispose();
+                            return;
+                        }
                         NetworkStream clientStream = tunnel.GetStream();
 
 
                         Task t2 = sockStream.CopyToAsync(clientStream);
                         Task t1 = clientStream.CopyToAsync(sockStream);
-                        // Both streams are closed only after both directions finish, so one side
-                        // closing alone leaves the other copy open.
-                        Task.WhenAll(t1, t2).ContinueWith(t =>
+                        // Both streams are closed as soon as either direction finishes, which also
+                        // ends the other copy.
+                        Task.WhenAny(t1, t2).ContinueWith(t =>
                         {
                             if (sockStream != null)
                             {

@@ -136,10 +136,13 @@ namespace SuperBrowser.VPNService
         public static void registServiceToActivityForResult(Action action)
         {
             var activity = BaseActivity.currentActivity == null ? MainActivity.Instance : BaseActivity.currentActivity;
-            // The handler is added on every call and never removed, so repeated calls leave
-            // several handlers that all fire on a later OK result with this request code.
-            activity.onActivityResultEvent += (obj, arg) =>
+            // The handler removes itself on the result with this request code, or at once when no
+            // consent is asked, so a later OK result runs only the action of its own call.
+            EventHandler<BaseActivity.ActivityResultArg> onResult = null;
+            activity.onActivityResultEvent += onResult = (obj, arg) =>
             {
+                if (arg.reqCode == StartZxVpnServiceRuestCode)
+                    activity.onActivityResultEvent -= onResult;
                 if (arg.result == Result.Ok && arg.reqCode == StartZxVpnServiceRuestCode)
                     action?.Invoke();
             };
@@ -150,6 +153,7 @@ namespace SuperBrowser.VPNService
             }
             else
             {
+                activity.onActivityResultEvent -= onResult;
                 action?.Invoke();
             }
         }
@@ -473,10 +477,11 @@ namespace SuperBrowser.VPNService
                 var times = 0;
                 while (true)
                 {
+                    LocalSocket socket = null;
                     try
                     {
                         Thread.Sleep(2000);
-                        LocalSocket socket = new LocalSocket();
+                        socket = new LocalSocket();
                         LocalSocketAddress address = new LocalSocketAddress(path, LocalSocketAddress.Namespace.Filesystem);
                         socket.Connect(address);
                         socket.SetFileDescriptorsForSend(new Java.IO.FileDescriptor[] { fd });
@@ -494,6 +499,10 @@ namespace SuperBrowser.VPNService
                         ++times;
                         continue;
                     }
+                    finally
+                    {
+                        socket?.Close();
+                    }
                     break;
                 }
             });
@@ -509,6 +518,7 @@ namespace SuperBrowser.VPNService
                 try
                 {
                     vpnInterface?.Close();
+                    connectivity.UnregisterNetworkCallback(defaultNetworkCallback);
                 }
                 catch (Exception e)
                 {

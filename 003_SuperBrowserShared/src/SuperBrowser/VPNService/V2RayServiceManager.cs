@@ -124,7 +124,10 @@ namespace SuperBrowser.VPNService
 
             try
             {
-                service.UnregisterReceiver(mMsgReceive);
+                if (mMsgReceive != null)
+                {
+                    service.UnregisterReceiver(mMsgReceive);
+                }
             }catch(Exception e)
             {
                 LogHelper.Exception("V2RayServiceManager", "stopV2rayPoint 2", e.Message);

@@ -15,7 +15,7 @@ namespace SuperBrowser.VPNService
         public static string getRandomStr(int length = 6)
         {
             Random random = new Random();
-            return new string(Enumerable.Repeat("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghizklmnopqrstuvwxyz0123456789", length)
+            return new string(Enumerable.Repeat("ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz0123456789", length)
                                         .Select(s => s[random.Next(s.Length)]).ToArray());
         }
     }
