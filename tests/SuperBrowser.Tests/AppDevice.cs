@@ -92,6 +92,15 @@ namespace SuperBrowser.Tests
             return path;
         }
 
+        /// <summary>Whether this process holds a file under the folder open (its links in /proc/self/fd).</summary>
+        public static bool HoldsOpen (string folder) => System.IO.Directory.GetFiles ("/proc/self/fd").Any (fd => {
+            try {
+                return new System.IO.FileInfo (fd).LinkTarget?.StartsWith (folder) == true;
+            } catch (Exception) {
+                return false;
+            }
+        });
+
         /// <summary>Waits a moment for the app's background work.</summary>
         public static void Settle (int millis = 300)
         {

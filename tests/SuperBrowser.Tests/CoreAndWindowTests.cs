@@ -68,6 +68,17 @@ namespace SuperBrowser.Tests
             Device.Tap (Resource.Id.PermissionActivity_LeftBtn);
             Device.Settle ();
             Assert.Equal (2, CoreInstallModel.CheckInstalled ());
+
+            // Versions compare part by part as numbers: 10.0.0 installed is newer than 9.0.0 bundled.
+            var bundled = Path.Combine (AndroidApp.This.DataDir.AbsolutePath, AndroidApp.This.VersionString + "_core.apk");
+            File.Copy (bundled, bundled + ".kept", true);
+            try {
+                File.Copy (Device.Apk (Core, "9.0.0", "1"), bundled, true);
+                AppInstallHelper.Install (Device.Apk (Core, "10.0.0", "1"));
+                Assert.Equal (0, CoreInstallModel.CheckInstalled ());
+            } finally {
+                File.Move (bundled + ".kept", bundled, true);
+            }
         }
 
         [Fact]

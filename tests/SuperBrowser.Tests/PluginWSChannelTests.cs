@@ -104,6 +104,13 @@ namespace SuperBrowser.Tests
                     Assert.Equal ("-1", reply ["returnObj"].Value<string> ("code"));
                     Assert.False (string.IsNullOrEmpty (reply ["returnObj"].Value<string> ("message")));
                 }
+                // So it is while no module takes messages yet (before NativeModuleManager's Init).
+                NativeModuleManager.Dispose ();
+                try {
+                    Assert.Equal ("-1", (await page.Ask ("B-unknown", "LogModule", "Anything")) ["returnObj"].Value<string> ("code"));
+                } finally {
+                    NativeModuleManager.Init ();
+                }
             }
         }
 
@@ -115,6 +122,13 @@ namespace SuperBrowser.Tests
                 await page.Ask ("B-later", "WsAuthoModule", "ClientConnected");
                 var delivered = await page.Receive ();
                 Assert.Equal ("later", delivered.Value<string> ("hello"));
+            }
+            // Once the browser's pages have all gone, a message waits for the next one too.
+            ServerApiTests.WaitFor (() => !PluginWSChannel.HasTagPre ("B-later", "test"));
+            Assert.False (PluginWSChannel.SendMessage ("B-later", new JObject { ["module"] = "Tests", ["hello"] = "again" }));
+            using (var page = await Page.Open ()) {
+                await page.Ask ("B-later", "WsAuthoModule", "ClientConnected");
+                Assert.Equal ("again", (await page.Receive ()).Value<string> ("hello"));
             }
         }
 

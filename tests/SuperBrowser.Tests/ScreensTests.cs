@@ -100,6 +100,8 @@ namespace SuperBrowser.Tests
             MainActivity.OpenActivity (AndroidApp.This);
 
             Device.WaitFor<PermissionActivity> ();
+            var results = new ConcurrentQueue<BaseActivity.ActivityResultArg> ();
+            ActivityThread.Activities.OfType<MainActivity> ().Single ().onRequestPermissionsResultEvent += (sender, result) => results.Enqueue (result);
             Assert.Equal (AndroidApp.This.GetString (Resource.String.permission_default_tip), Device.View<TextView> (Resource.Id.PermissionActivity_Content).Text);
             Assert.Equal ("同意", Device.View<TextView> (Resource.Id.PermissionActivity_RightBtn).Text);
             Device.Tap (Resource.Id.PermissionActivity_RightBtn);
@@ -108,6 +110,11 @@ namespace SuperBrowser.Tests
             Assert.Contains ("android.permission.WRITE_EXTERNAL_STORAGE", LocalStorageModel.GetLocalStorage ("GrantedPermission"));
             Assert.Equal ("1", LocalStorageModel.GetLocalStorage ("RequestPermissiones"));
             Assert.True (PermissionsModel.CheckNeedPermission ("android.permission.WRITE_EXTERNAL_STORAGE"));
+            // The screen tells who listens how the request was answered.
+            ServerApiTests.WaitFor (() => results.Count == 1);
+            Assert.Equal (Result.Ok, results.Single ().result);
+            Assert.Equal (BaseActivity.needPermissions.Count, results.Single ().count);
+            Assert.True (PermissionsModel.IsGranted);
         }
 
         [Fact]
@@ -208,6 +215,20 @@ namespace SuperBrowser.Tests
             Assert.Empty (ActivityThread.Activities);
         }
 
+        [Fact]
+        public void TheLinkScreenOpenedAgainFromBehindAnotherScreenShowsTheNewLink ()
+        {
+            Device.SignIn ();
+            CommonShowUrlActivity.OpenActivity (AndroidApp.This, 0, "https://portal.example/first", true);
+            Device.WaitFor<CommonShowUrlActivity> ();
+            MainActivity.OpenActivity (AndroidApp.This);
+            Device.WaitFor<MainActivity> ();
+
+            CommonShowUrlActivity.OpenActivity (AndroidApp.This, 0, "https://portal.example/second", true);
+            Device.WaitFor<CommonShowUrlActivity> ();
+            Assert.Equal ("https://portal.example/second", PageOf (Resource.Id.CommonShowUrlView_webview));
+        }
+
         // ---- J7 account switch ----
 
         [Fact]
@@ -248,7 +269,7 @@ namespace SuperBrowser.Tests
             StoreTheAd ();
             AdvertisementActivity.OpenActivity (AndroidApp.This);
             Device.WaitFor<AdvertisementActivity> ();
-            Assert.Equal (1080, Device.View<ImageView> (Resource.Id.AdvertisementImage).ImageBitmap.Width);
+            ServerApiTests.WaitFor (() => Device.View<ImageView> (Resource.Id.AdvertisementImage).ImageBitmap?.Width == 1080);
             Assert.StartsWith ("跳过 ", Device.View<TextView> (Resource.Id.AdvertisementCountDown).Text);
 
             Device.Tap (Resource.Id.AdvertisementCountDown);
@@ -277,6 +298,31 @@ namespace SuperBrowser.Tests
             Device.WaitFor<MainActivity> ();
         }
 
+        [Fact]
+        public void AnAdWithoutAnImageOrWhoseImageIsSlowShowsItsCountdownAndBackGoesOnOnce ()
+        {
+            var slowServer = new System.Net.Sockets.TcpListener (System.Net.IPAddress.Loopback, 0);
+            slowServer.Start ();
+            try {
+                foreach (var img in new [] { "", "http://127.0.0.1:" + ((System.Net.IPEndPoint) slowServer.LocalEndpoint).Port + "/ad.png" }) {
+                    LocalStorageModel.SetLocalStorage ("AdvertisementPage", new JArray (new JObject { ["id"] = 7, ["title"] = "Ad", ["img"] = img }).ToString (), true);
+                    AdvertisementActivity.OpenActivity (AndroidApp.This);
+                    Device.WaitFor<AdvertisementActivity> ();
+                    Assert.StartsWith ("跳过 ", Device.View<TextView> (Resource.Id.AdvertisementCountDown).Text);
+                    Assert.Null (Device.View<ImageView> (Resource.Id.AdvertisementImage).ImageBitmap);
+                    // Back during the countdown goes on to sign-in, and the countdown's end does not again.
+                    ActivityThread.PressBack ();
+                    Device.WaitFor<LoginActivity> ();
+                    Device.Clear ();
+                }
+                Device.Settle (5500);
+                Assert.Empty (ActivityThread.Activities);
+            } finally {
+                slowServer.Stop ();
+                LocalStorageModel.SetLocalStorage ("AdvertisementPage", "", true);
+            }
+        }
+
         // ---- J9 dialogs and the store's long-press menu ----
 
         [Fact]
@@ -294,6 +340,20 @@ namespace SuperBrowser.Tests
             ServerApiTests.WaitFor (() => answers.Count == 2);
             Assert.Equal (new [] { "first False", "second True" }, answers);
             ServerApiTests.WaitFor (() => !ActivityThread.Activities.Any (a => a is CommonDialogActivity));
+
+            // A dialog that the answer of another opens gets its own answer, and that one only one.
+            CommonDialogModel.ShowDialog ("third?", "no", "yes", ok => {
+                answers.Enqueue ("third " + ok);
+                if (ok)
+                    CommonDialogModel.ShowDialog ("fourth?", "no", "yes", ok4 => answers.Enqueue ("fourth " + ok4));
+            });
+            Device.WaitFor<CommonDialogActivity> ();
+            Device.Tap (Resource.Id.PermissionActivity_RightBtn);
+            ServerApiTests.WaitFor (() => (Device.Top ()?.FindViewById (Resource.Id.PermissionActivity_Content) as TextView)?.Text == "fourth?");
+            Device.Tap (Resource.Id.PermissionActivity_LeftBtn);
+            ServerApiTests.WaitFor (() => answers.Count == 4);
+            Device.Settle ();
+            Assert.Equal (new [] { "first False", "second True", "third True", "fourth False" }, answers);
         }
 
         [Fact]

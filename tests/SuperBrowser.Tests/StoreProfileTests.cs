@@ -43,6 +43,8 @@ namespace SuperBrowser.Tests
                 Write ("101", "Default/Notes.txt", "not a synced file");
                 Write ("101", "Local State", "outside Default");
                 Assert.False (new BrowserProfileModel ("101").ProfilePut (5, "env"));
+                // The packed files are not held open for the browser.
+                Assert.False (Device.HoldsOpen (ProfileDir ("101")));
                 Directory.Delete (ProfileDir ("101"), true);
 
                 var model = new BrowserProfileModel ("101");

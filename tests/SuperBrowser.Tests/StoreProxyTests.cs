@@ -87,10 +87,12 @@ namespace SuperBrowser.Tests
                     for (int read = 0; read < 2;)
                         read += await relayed.GetStream ().ReadAsync (hello, read, 2 - read).WaitAsync (TimeSpan.FromSeconds (10));
                     Assert.Equal (new byte [] { 0x16, 0x03 }, hello);
+                    // The proxy ends the relayed connections before their handshakes (the first is
+                    // the probe's), and the relay ends the browser's connection too.
+                    relayed.Dispose ();
+                    (await proxy.AcceptTcpClientAsync ().WaitAsync (TimeSpan.FromSeconds (10))).Dispose ();
+                    Assert.Equal (0, await browser.GetStream ().ReadAsync (new byte [1]).AsTask ().WaitAsync (TimeSpan.FromSeconds (10)));
                 }
-
-                // The proxy ends the other relayed connection, and the relay waits for the browser again.
-                (await proxy.AcceptTcpClientAsync ().WaitAsync (TimeSpan.FromSeconds (10))).Dispose ();
                 Device.Settle (1500);
                 // Closed, the relay stops listening and the app goes on; opened again, it listens again.
                 model.ShutDownProxy ();

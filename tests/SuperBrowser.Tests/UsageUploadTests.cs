@@ -54,5 +54,50 @@ namespace SuperBrowser.Tests
                 && (string) h ["user_id"] == SuperBrowserShared.Network.BaseServerAPI.MachineString));
             monitor.OnBrowserDispose ();
         }
+
+        /// <summary>Something on the server's port that answers every request with a web page, as a captive portal does.</summary>
+        static IDisposable ErrorPage (int port)
+        {
+            var listener = new System.Net.Sockets.TcpListener (System.Net.IPAddress.Loopback, port);
+            listener.Start ();
+            System.Threading.Tasks.Task.Run (async () => {
+                while (true) {
+                    using (var client = await listener.AcceptTcpClientAsync ()) {
+                        var stream = client.GetStream ();
+                        await stream.ReadAsync (new byte [64 * 1024]);
+                        var page = "<html>sign in to the network</html>";
+                        await stream.WriteAsync (System.Text.Encoding.ASCII.GetBytes ("HTTP/1.1 200 OK\r\nContent-Type: text/html\r\nContent-Length: " + page.Length + "\r\nConnection: close\r\n\r\n" + page));
+                    }
+                }
+            });
+            return listener.Server;
+        }
+
+        [Fact]
+        public void PagesAndLogsThatGotAWebPageForAnAnswerGoLaterAlsoAfterTheBrowserStopped ()
+        {
+            Device.SignIn ();
+            var monitor = new BrowserMonitorModel ("101");
+            var first = "https://shop.example/portal/" + Guid.NewGuid ().ToString ("N");
+            var next = "https://shop.example/next/" + Guid.NewGuid ().ToString ("N");
+            var name = "portal-" + Guid.NewGuid ().ToString ("N");
+            backEnd.Stop ();
+            try {
+                using (ErrorPage (backEnd.Port)) {
+                    monitor.OnPageStarted (first);
+                    ConductStatisticalModel.RecordSecurityLog (new JObject { ["name"] = name });
+                    // The upload loop gives up after 30 s of a stopped browser.
+                    System.Threading.Thread.Sleep (28000);
+                }
+            } finally {
+                backEnd.Start ();
+            }
+            monitor.OnBrowserStart ("127.0.0.3");
+            monitor.OnPageStarted (next);
+            ServerApiTests.WaitFor (() => backEnd.Data () ["browsing_history"].Any (h => h ["url"].Values<string> ().SequenceEqual (new [] { first, next })));
+            ServerApiTests.WaitFor (() => backEnd.Data () ["access_logs"].Any (l => (string) l ["log"] ["name"] == name));
+            monitor.OnBrowserDispose ();
+            Device.SignOut ();
+        }
     }
 }

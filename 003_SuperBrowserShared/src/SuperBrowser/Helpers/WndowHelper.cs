@@ -34,9 +34,9 @@ namespace SuperBrowser.Helpers
             Share.RequestAsync(request).ContinueWith(t =>
             {
                 if (t.IsFaulted)
-                    Reject(t.Exception.GetBaseException());
+                    Reject?.Invoke(t.Exception.GetBaseException());
                 else
-                    Resolve();
+                    Resolve?.Invoke();
             });
         }
 

@@ -522,7 +522,11 @@ namespace SuperBrowser.VPNService
                 try
                 {
                     vpnInterface?.Close();
-                    connectivity.UnregisterNetworkCallback(defaultNetworkCallback);
+                    if (_defaultNetworkCallback != null)
+                    {
+                        connectivity.UnregisterNetworkCallback(_defaultNetworkCallback);
+                        _defaultNetworkCallback = null;
+                    }
                 }
                 catch (Exception e)
                 {
