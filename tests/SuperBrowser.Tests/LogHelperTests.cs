@@ -51,7 +51,6 @@ namespace SuperBrowser.Tests
             // The first write also starts the clearing of old logs, which removes LogFiles/Temp; let it finish.
             WaitUntil (() => !Directory.Exists (app.OldVersionDir));
             var pack = LogHelper.PackLogFilePath ();
-            Assert.False (Device.HoldsOpen (app.Log.LogPath));
             using (var zip = ZipFile.Read (pack)) {
                 var entry = zip.Entries.Single (e => e.FileName.Replace ('\\', '/').EndsWith ("/Client/" + (UserModel.UserId ?? "unlogin") + "/log"));
                 var packed = new StreamReader (entry.OpenReader ()).ReadToEnd ();

@@ -42,9 +42,15 @@ namespace SuperBrowser.Tests
                 Write ("101", "Default/Bookmarks", "bookmarks of 101");
                 Write ("101", "Default/Notes.txt", "not a synced file");
                 Write ("101", "Local State", "outside Default");
-                Assert.False (new BrowserProfileModel ("101").ProfilePut (5, "env"));
-                // The packed files are not held open for the browser.
+                // While the browser holds a file of its session, no pack is made and the files read
+                // before it are not left open.
+                Write ("101", "Default/Sessions/Session_1", "in use");
+                using (new FileStream (Path.Combine (ProfileDir ("101"), "Default/Sessions/Session_1"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                    Assert.False (new BrowserProfileModel ("101").ProfilePut (5, "env"));
                 Assert.False (Device.HoldsOpen (ProfileDir ("101")));
+                Directory.Delete (Path.Combine (ProfileDir ("101"), "Default/Sessions"), true);
+
+                Assert.False (new BrowserProfileModel ("101").ProfilePut (5, "env"));
                 Directory.Delete (ProfileDir ("101"), true);
 
                 var model = new BrowserProfileModel ("101");
