@@ -27,18 +27,11 @@ namespace SuperBrowserShared
         public SslStream getStream()
         {
             SslStream stream;
-            if (sslStreamIdlList.Count > 0)
+            // An idle stream another thread took meanwhile leaves TryTake empty, and a new one is
+            // opened as when there was none.
+            if (sslStreamIdlList.Count > 0 && sslStreamIdlList.TryTake(out stream))
             {
-                if (sslStreamIdlList.TryTake(out stream))
-                {
-                    sslStreamOccList.Add(stream);
-                }
-                else
-                {
-                    stream = creatNewSslStream();
-                    sslStreamOccList.Add(stream);
-                }
-
+                sslStreamOccList.Add(stream);
             }
             else
             {
