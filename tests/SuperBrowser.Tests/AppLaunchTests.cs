@@ -105,7 +105,7 @@ namespace SuperBrowser.Tests
 
             notification.ContentIntent.Send ();
 
-            ServerApiTests.WaitFor (() => ActivityThread.Services.Any (s => s is KeepAliveService) && ((Service) ActivityThread.Services.First (s => s is KeepAliveService)).IsForeground);
+            ServerApiTests.WaitFor (() => ActivityThread.Services.Any (s => s is KeepAliveService) && ActivityThread.Services.First (s => s is KeepAliveService).IsForeground);
             Device.WaitFor<LoginActivity> ();
             Assert.Contains (Context.StartedActivities.ToArray (), i => i.ComponentType == typeof (SplashActivity));
 

@@ -13,7 +13,7 @@ using Xunit;
 namespace SuperBrowser.Tests
 {
     /// <summary>
-    /// A store's SSH line (J14): the store asks for TLS and its proxy is an SSH server, so the
+    /// A store's SSH line: the store asks for TLS and its proxy is an SSH server, so the
     /// app's SSHProxyService connects to it as an SSH client and the browser's proxy is the
     /// tunnel's SOCKS port. The server is Debian's openssh-server (.ci/run installs it), started
     /// here on a loopback port with a host key and a user of its own.

@@ -43,7 +43,7 @@ namespace SuperBrowser.Tests
 
         static string PageOf (int webViewId) => Device.View<CommonWebView> (webViewId).Url;
 
-        // ---- J2 guide ----
+        // ---- guide ----
 
         [Fact]
         public void TheGuideShowsFourPagesAndTheLastPagesButtonTakesAGuestToSignIn ()
@@ -87,7 +87,7 @@ namespace SuperBrowser.Tests
             Device.WaitFor<MainActivity> ();
         }
 
-        // ---- J3 permissions ----
+        // ---- permissions ----
 
         [Fact]
         public void OnTheFirstRunTheMainScreenAsksConsentThenThePermissionsAndKeepsThoseGranted ()
@@ -140,7 +140,7 @@ namespace SuperBrowser.Tests
             Assert.Equal ("package:com.welvozo.smanager", ActivityThread.OutsideIntents.Last ().Data.ToString ());
         }
 
-        // ---- J4 sign-in and sign-out, J5 main screen ----
+        // ---- sign-in and sign-out, main screen ----
 
         [Fact]
         public void SigningInOnTheLoginPageOpensTheMainScreenAndALogoutToSignInShowsItsMessage ()
@@ -170,7 +170,7 @@ namespace SuperBrowser.Tests
             Assert.DoesNotContain (ActivityThread.Activities, a => a is MainActivity);
         }
 
-        // ---- J6 web pages ----
+        // ---- web pages ----
 
         [Fact]
         public void TheWebViewGivesThePageItsInitDataAndOpensItsWindows ()
@@ -229,7 +229,7 @@ namespace SuperBrowser.Tests
             Assert.Equal ("https://portal.example/second", PageOf (Resource.Id.CommonShowUrlView_webview));
         }
 
-        // ---- J7 account switch ----
+        // ---- account switch ----
 
         [Fact]
         public async Task ThePagesShowSwitchOpensTheSwitchPageWhichASignInOrTheCloseSwitchEnds ()
@@ -254,7 +254,7 @@ namespace SuperBrowser.Tests
             }
         }
 
-        // ---- J8 advertisement ----
+        // ---- advertisement ----
 
         static void StoreTheAd ()
         {
@@ -323,7 +323,7 @@ namespace SuperBrowser.Tests
             }
         }
 
-        // ---- J9 dialogs and the store's long-press menu ----
+        // ---- dialogs and the store's long-press menu ----
 
         [Fact]
         public void ADialogAnswersItsCallerAndANewOneAnswersThePendingOneNoAndClosesIt ()

@@ -47,10 +47,10 @@ namespace SuperBrowser.Tests
 
         internal static int FreePort ()
         {
-            var l = new TcpListener (IPAddress.Loopback, 0);
-            l.Start ();
-            var port = ((IPEndPoint) l.LocalEndpoint).Port;
-            l.Stop ();
+            var listener = new TcpListener (IPAddress.Loopback, 0);
+            listener.Start ();
+            var port = ((IPEndPoint) listener.LocalEndpoint).Port;
+            listener.Stop ();
             return port;
         }
 

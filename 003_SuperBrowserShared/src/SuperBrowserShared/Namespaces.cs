@@ -1,4 +1,4 @@
-// Namespaces that the first commit's using lines name and that hold no type yet.
+// Namespaces that using lines name but that hold no type.
 namespace SuperBrowserMobileApp.Config
 {
 }

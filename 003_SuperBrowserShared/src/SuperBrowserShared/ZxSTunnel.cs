@@ -68,12 +68,12 @@ namespace SuperBrowserShared
                         var sslStream = _sslStreamPool.creatNewSslStream();
                         // One copy per direction runs concurrently, and each ends when its source
                         // reports end of stream.
-                        var task1 = sockStream.CopyToAsync(sslStream);
-                        var task2 = sslStream.CopyToAsync(sockStream);
+                        var toServer = sockStream.CopyToAsync(sslStream);
+                        var toBrowser = sslStream.CopyToAsync(sockStream);
 
                         // Both streams are disposed as soon as either direction finishes, which also
                         // ends the other copy, and this runs even if a copy faulted.
-                        Task.WhenAny(task1, task2).ContinueWith((t) =>
+                        Task.WhenAny(toServer, toBrowser).ContinueWith((t) =>
                         {
                             try
                             {
@@ -91,7 +91,7 @@ namespace SuperBrowserShared
                             }
                             catch (Exception E)
                             {
-                                LogHelper.Exception(GetType().Name, "Task.WhenAny(task1, task2).ContinueWith", E);
+                                LogHelper.Exception(GetType().Name, "Task.WhenAny(toServer, toBrowser).ContinueWith", E);
                             }
                         });
                     }

@@ -287,7 +287,7 @@ namespace Android.App
                             granted.Add (permissions [i]);
                     results [i] = IsGranted (permissions [i]) ? Android.Content.PM.Permission.Granted : Android.Content.PM.Permission.Denied;
                 }
-                Console.WriteLine ("[system] permission dialog: " + string.Join (", ", permissions.Select ((p, i) => p + (results [i] == 0 ? " allowed" : " refused"))));
+                Console.WriteLine ("[system] permission dialog: " + string.Join (", ", permissions.Select ((p, i) => p + (results [i] == Android.Content.PM.Permission.Granted ? " allowed" : " refused"))));
                 activity.OnRequestPermissionsResult (requestCode, permissions, results);
             }, 0, null);
         }

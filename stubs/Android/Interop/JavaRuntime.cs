@@ -222,9 +222,9 @@ namespace Java.Interop
 
         internal static void SplitId (string id, out string name, out string sig)
         {
-            int dot = id.IndexOf ('(');
-            name = id.Substring (0, dot - 1);
-            sig = id.Substring (dot);
+            int paren = id.IndexOf ('(');
+            name = id.Substring (0, paren - 1);
+            sig = id.Substring (paren);
         }
 
         /// <summary>A call from a binding into Java. target is null for a static method;
@@ -243,12 +243,12 @@ namespace Java.Interop
 
         static object Invoke (MethodInfo m, object target, object [] naturals)
         {
-            var ps = m.GetParameters ();
-            var call = new object [ps.Length];
-            for (int i = 0; i < ps.Length; i++)
-                call [i] = FromNatural (i < naturals.Length ? naturals [i] : null, ps [i].ParameterType);
+            var parameters = m.GetParameters ();
+            var arguments = new object [parameters.Length];
+            for (int i = 0; i < parameters.Length; i++)
+                arguments [i] = FromNatural (i < naturals.Length ? naturals [i] : null, parameters [i].ParameterType);
             try {
-                return m.Invoke (m.IsStatic ? null : target, call);
+                return m.Invoke (m.IsStatic ? null : target, arguments);
             } catch (TargetInvocationException e) when (e.InnerException != null) {
                 System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture (e.InnerException).Throw ();
                 throw;
@@ -457,13 +457,13 @@ namespace Java.Interop
 
         internal static JavaInstance NewArrayInstance (Array a)
         {
-            var et = a.GetType ().GetElementType ();
+            var elementType = a.GetType ().GetElementType ();
             Array stored;
             string code;
-            if (et.IsPrimitive) {
+            if (elementType.IsPrimitive) {
                 stored = (Array) a.Clone ();
-                code = "[" + PrimitiveCode (et);
-            } else if (et == typeof (string)) {
+                code = "[" + PrimitiveCode (elementType);
+            } else if (elementType == typeof (string)) {
                 stored = (Array) a.Clone ();
                 code = "[Ljava/lang/String;";
             } else {

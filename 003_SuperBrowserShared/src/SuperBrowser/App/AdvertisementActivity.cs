@@ -44,9 +44,9 @@ namespace SuperBrowser.App
                 var locaJS = SuperBrowserShared.Model.LocalStorageModel.GetLocalStorage("AdvertisementPage", true);
                 if (!string.IsNullOrEmpty(locaJS))
                 {
-                    var jr = JsonConvert.DeserializeObject<List<MobileHomePage>>(locaJS);
-                    if (jr != null && jr.Count > 0)
-                        return jr[0];
+                    var pages = JsonConvert.DeserializeObject<List<MobileHomePage>>(locaJS);
+                    if (pages != null && pages.Count > 0)
+                        return pages[0];
                 }
                 return null;
             }
@@ -74,8 +74,7 @@ namespace SuperBrowser.App
             SetContentView(Resource.Layout.AdvertisementView);
             var img = (ImageView)FindViewById(Resource.Id.AdvertisementImage);
 
-            var dm = new DisplayMetrics();
-            dm = Resources.DisplayMetrics;
+            var dm = Resources.DisplayMetrics;
 
             // The image is downloaded off the main thread and shown once it arrives.
             TaskHelpers.Run(() =>
@@ -189,16 +188,15 @@ namespace SuperBrowser.App
         /// <summary>
         /// 拉伸图片
         /// </summary>
-        private static Bitmap FitTheScreenSizeImage(Bitmap m, int ScreenWidth, int ScreenHeight)
+        private static Bitmap FitTheScreenSizeImage(Bitmap bitmap, int ScreenWidth, int ScreenHeight)
         {
-            if (m == null)
+            if (bitmap == null)
                 return null;
-            float scaleWidth = ((float)ScreenWidth / m.Width);
-            float scaleHeight = ((float)ScreenHeight / m.Height);
+            float scaleWidth = ((float)ScreenWidth / bitmap.Width);
+            float scaleHeight = ((float)ScreenHeight / bitmap.Height);
             Matrix matrix = new Matrix();
             matrix.PostScale(scaleWidth, scaleHeight);
-            Bitmap resizeBmp = Bitmap.CreateBitmap(m, 0, 0, m.Width, m.Height, matrix, true);
-            return resizeBmp;
+            return Bitmap.CreateBitmap(bitmap, 0, 0, bitmap.Width, bitmap.Height, matrix, true);
         }
 
         public static Bitmap GetImageBitmapFromUrl()
@@ -227,8 +225,7 @@ namespace SuperBrowser.App
                 var javaFile = new Java.IO.File(localPath);
                 if (javaFile.Exists())
                 {
-                    FileStream fs = null;
-                    fs = new FileStream(localPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
+                    FileStream fs = new FileStream(localPath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     var bitmap = BitmapFactory.DecodeStream(fs);
                     fs.Close();
                     fs.Dispose();

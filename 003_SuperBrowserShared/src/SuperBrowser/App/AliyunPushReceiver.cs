@@ -465,7 +465,7 @@ namespace SuperBrowser.App
         {
             sNotificationManager = (NotificationManager)app.GetSystemService(Context.NotificationService);
             // Notification channels exist only from Android O, API 26; older versions skip this.
-            if ((int)Build.VERSION.SdkInt >= (int)BuildVersionCodes.O)
+            if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
             {
                 string ChannelID = "sb_push_channel";
                 Java.Lang.String CharSequenceName = new Java.Lang.String("消息提醒");

@@ -43,13 +43,13 @@ namespace SuperBrowser.App
         /// </summary>
         public static Intent Createintent(Context context, Type type)
         {
-            Intent newVar = new Intent(context, type);
+            Intent intent = new Intent(context, type);
             if (!(context is Activity))
             {
-                newVar.SetFlags(
+                intent.SetFlags(
                 ActivityFlags.NewTask);
             }
-            return newVar;
+            return intent;
         }
         private string[] GrantedPermission
         {

@@ -33,11 +33,11 @@ namespace SuperBrowser.App
 
                 // Launched like the home-screen icon (main action, launcher category, new task) so
                 // the app starts from its splash screen.
-                Intent lu_intent = new Intent(this, typeof(SplashActivity));
-                lu_intent.SetFlags(ActivityFlags.NewTask);
-                lu_intent.AddCategory(Intent.CategoryLauncher);
-                lu_intent.SetAction(Intent.ActionMain);
-                StartActivity(lu_intent);
+                Intent launchIntent = new Intent(this, typeof(SplashActivity));
+                launchIntent.SetFlags(ActivityFlags.NewTask);
+                launchIntent.AddCategory(Intent.CategoryLauncher);
+                launchIntent.SetAction(Intent.ActionMain);
+                StartActivity(launchIntent);
             }
             // Always closes; this screen never stays visible.
             Finish();

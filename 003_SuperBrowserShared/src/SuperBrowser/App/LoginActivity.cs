@@ -72,14 +72,14 @@ namespace SuperBrowser.App
         }
         void ContructAgreement(SpannableStringBuilder spannableStringBuilder, TextView textView)
         {
-            string welcome, content, tips, privacy, _1;
+            string welcome, content, tips, privacy, permission;
             welcome = GetString(SuperBrowser.Resource.String.welcome_tips);
             content = GetString(SuperBrowser.Resource.String.agreement_tips);
             tips = GetString(SuperBrowser.Resource.String.agreement_tips_1);
             privacy = GetString(SuperBrowser.Resource.String.encryption_tips_1);
-            _1 = GetString(SuperBrowser.Resource.String.permission);
+            permission = GetString(SuperBrowser.Resource.String.permission);
             var fullstr = "";
-            SpannableHelper.Append(spannableStringBuilder, _1);
+            SpannableHelper.Append(spannableStringBuilder, permission);
             spannableStringBuilder.Append("\n\n");
 
             SpannableHelper.Append(spannableStringBuilder, welcome);
@@ -97,20 +97,20 @@ namespace SuperBrowser.App
 
             spannableStringBuilder.Append("\n\n");
             SpannableHelper.Append(spannableStringBuilder, "如您同意");
-            // tag1 and tag2 bracket the agreement title so the colour and tap target cover just
-            // that span.
-            int tag1 = spannableStringBuilder.Length();
+            // spanStart and spanEnd bracket the agreement title so the colour and tap target cover
+            // just that span.
+            int spanStart = spannableStringBuilder.Length();
             SpannableHelper.Append(spannableStringBuilder, "《超级浏览器用户服务协议》");
-            int tag2 = spannableStringBuilder.Length();
-            SpannableHelper.Append(spannableStringBuilder, tag1, new Color(2, 167, 240));
-            SpannableHelper.Append(spannableStringBuilder, tag1, tag2, GoToServiceAgreement, ServerApiConfig.protocol);
+            int spanEnd = spannableStringBuilder.Length();
+            SpannableHelper.Append(spannableStringBuilder, spanStart, new Color(2, 167, 240));
+            SpannableHelper.Append(spannableStringBuilder, spanStart, spanEnd, GoToServiceAgreement, ServerApiConfig.protocol);
 
             // Positions are taken again for the privacy link because the builder has grown.
-            tag1 = spannableStringBuilder.Length();
+            spanStart = spannableStringBuilder.Length();
             SpannableHelper.Append(spannableStringBuilder, privacy);
-            tag2 = spannableStringBuilder.Length();
-            SpannableHelper.Append(spannableStringBuilder, tag1, new Color(2, 167, 240));
-            SpannableHelper.Append(spannableStringBuilder, tag1, tag2, GoToServiceAgreement, ServerApiConfig.privacyservice);
+            spanEnd = spannableStringBuilder.Length();
+            SpannableHelper.Append(spannableStringBuilder, spanStart, new Color(2, 167, 240));
+            SpannableHelper.Append(spannableStringBuilder, spanStart, spanEnd, GoToServiceAgreement, ServerApiConfig.privacyservice);
 
 
             spannableStringBuilder.Append("，请点击\"同意\"开始使用我们的产品和服务。");

@@ -52,8 +52,8 @@ namespace SuperBrowser.App
             {
                 if (intent.Action.Equals("android.net.conn.CONNECTIVITY_CHANGE"))
                 {
-                    var networkInfo = (Android.Net.ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
-                    var info = networkInfo.ActiveNetworkInfo;
+                    var connectivityManager = (Android.Net.ConnectivityManager)context.GetSystemService(Context.ConnectivityService);
+                    var info = connectivityManager.ActiveNetworkInfo;
                     if (info != null && info.IsAvailable)
                     {
                         if (hasDisConnect)

@@ -124,14 +124,14 @@ namespace SuperBrowser.Helpers
                 if (resolveinfoList != null)
                 {
                     // 这个就是我们要找的该APP的LAUNCHER的Activity[组织form:packagename.mainActivityname]
-                    string packageName1 = resolveinfo.ActivityInfo.PackageName;
+                    string activityPackageName = resolveinfo.ActivityInfo.PackageName;
                     string className = resolveinfo.ActivityInfo.Name;
                     // LAUNCHER Intent
                     Intent intent = new Intent(Intent.ActionMain);
                     intent.AddCategory(Intent.CategoryLauncher);
 
                     // 设置ComponentName参数1:packagename参数2:MainActivity路径
-                    ComponentName cn = new ComponentName(packageName1, className);
+                    ComponentName cn = new ComponentName(activityPackageName, className);
 
                     intent.SetComponent(cn);
 

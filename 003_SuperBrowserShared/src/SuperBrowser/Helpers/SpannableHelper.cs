@@ -31,8 +31,8 @@ namespace SuperBrowser.Helpers
         {
             if (text.Contains(keyword))
             {
-                int s = (start + keyword.Length);
-                spannableStringBuilder.SetSpan(new StyleSpan(TypefaceStyle.Bold), start, s, SpanTypes.InclusiveExclusive);
+                int end = (start + keyword.Length);
+                spannableStringBuilder.SetSpan(new StyleSpan(TypefaceStyle.Bold), start, end, SpanTypes.InclusiveExclusive);
             }
         }
 

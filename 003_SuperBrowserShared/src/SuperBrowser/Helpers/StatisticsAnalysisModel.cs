@@ -23,7 +23,7 @@ namespace SuperBrowser.Helpers
 
         public StatisticsAnalysisModel()
         {
-            var sensorsHelper = new SensorsAnalysisModel();
+            new SensorsAnalysisModel();
         }
 
         public string GetDeviceId()

@@ -143,11 +143,11 @@ namespace SuperBrowser.Model
 			}
 		}
 
-		private static int MY_PERMISSIONS_REQUEST_READ_CONTACTS = 1;
+		private static int PERMISSIONS_REQUEST_CODE = 1;
 		public static string packgeName = "com.welvozo.smanager";
 		public static void RequestPermissiones(Activity context, string[] permissions)
 		{
-			ActivityCompat.RequestPermissions(context, permissions, MY_PERMISSIONS_REQUEST_READ_CONTACTS);
+			ActivityCompat.RequestPermissions(context, permissions, PERMISSIONS_REQUEST_CODE);
 		}
 
 		static List<string> permissionList = new List<string>();

@@ -55,11 +55,11 @@ namespace SuperBrowser.Model
                             client.Dispose();
                             return;
                         }
-                        NetworkStream clientStream = tunnel.GetStream();
+                        NetworkStream tunnelStream = tunnel.GetStream();
 
 
-                        Task t2 = sockStream.CopyToAsync(clientStream);
-                        Task t1 = clientStream.CopyToAsync(sockStream);
+                        Task t2 = sockStream.CopyToAsync(tunnelStream);
+                        Task t1 = tunnelStream.CopyToAsync(sockStream);
                         // Both streams are closed as soon as either direction finishes, which also
                         // ends the other copy.
                         Task.WhenAny(t1, t2).ContinueWith(t =>
@@ -69,10 +69,10 @@ namespace SuperBrowser.Model
                                 sockStream.Dispose();
                                 sockStream = null;
                             }
-                            if (clientStream != null)
+                            if (tunnelStream != null)
                             {
-                                clientStream.Dispose();
-                                clientStream = null;
+                                tunnelStream.Dispose();
+                                tunnelStream = null;
                             }
                         });
                     });

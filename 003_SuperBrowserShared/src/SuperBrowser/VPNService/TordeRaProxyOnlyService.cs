@@ -88,7 +88,7 @@ namespace SuperBrowser.VPNService
 
         public Service getService()
         {
-            return this as Service;
+            return this;
         }
 
         public void startService(string param)

@@ -198,8 +198,8 @@ namespace SuperBrowser.VPNService
             // interface closes; files are deleted last so startService cannot bring the tunnel
             // back.
             V2RayServiceManager.Instance.stopV2rayPoint();
-            Intent initService = new Intent(AndroidApp.This, typeof(TordeRaVpnService));
-            AndroidApp.This.StopService(initService);
+            Intent intent = new Intent(AndroidApp.This, typeof(TordeRaVpnService));
+            AndroidApp.This.StopService(intent);
             cleanFile();
         }
 
@@ -232,14 +232,14 @@ namespace SuperBrowser.VPNService
         }
         private static Android.App.Notification GetNotification(String title, String text)
         {
-            Android.App.Notification a = (Build.VERSION.SdkInt >= BuildVersionCodes.O ? new Android.App.Notification.Builder(AndroidApp.This, "channel") : new Android.App.Notification.Builder(AndroidApp.This)).SetContentTitle(new Java.Lang.String(title)).SetContentText(new Java.Lang.String(text)).Build();
-            a.Icon = Resource.Mipmap.ic_launcher;
-            a.Flags = Android.App.NotificationFlags.OngoingEvent;
+            Android.App.Notification notification = (Build.VERSION.SdkInt >= BuildVersionCodes.O ? new Android.App.Notification.Builder(AndroidApp.This, "channel") : new Android.App.Notification.Builder(AndroidApp.This)).SetContentTitle(new Java.Lang.String(title)).SetContentText(new Java.Lang.String(text)).Build();
+            notification.Icon = Resource.Mipmap.ic_launcher;
+            notification.Flags = Android.App.NotificationFlags.OngoingEvent;
             Intent intent = new Intent(AndroidApp.This, typeof(KeepAliveActivity));
             intent.PutExtra("From", "KeepAliveService");
             intent.SetFlags(ActivityFlags.NewTask);
-            a.ContentIntent = Android.App.PendingIntent.GetActivity(AndroidApp.This, 0, intent, Android.App.PendingIntentFlags.Immutable);
-            return a;
+            notification.ContentIntent = Android.App.PendingIntent.GetActivity(AndroidApp.This, 0, intent, Android.App.PendingIntentFlags.Immutable);
+            return notification;
         }
         public static void StartServiceForeground(Android.App.Service service)
         {
@@ -248,16 +248,16 @@ namespace SuperBrowser.VPNService
                 NotificationManager nm = GetNotificationManager();
                 if (nm != null)
                 {
-                    Android.App.Notification a = GetNotification(service.GetString(Resource.String.AppName), service.GetString(Resource.String.KeepAliveTitle));
+                    Android.App.Notification notification = GetNotification(service.GetString(Resource.String.AppName), service.GetString(Resource.String.KeepAliveTitle));
                     // Before Android O no channel is needed and StartForeground is not called; the
                     // notification is still posted below.
                     if (Build.VERSION.SdkInt >= BuildVersionCodes.O)
                     {
                         NotificationChannel channel = new NotificationChannel("channel", "KeepAliveService", Android.App.NotificationImportance.Min);
                         nm.CreateNotificationChannel(channel);
-                        service.StartForeground(NOTIFICATION_ID, a);
+                        service.StartForeground(NOTIFICATION_ID, notification);
                     }
-                    nm.Notify(NOTIFICATION_ID, a);
+                    nm.Notify(NOTIFICATION_ID, notification);
                 }
             }
             catch
@@ -303,8 +303,8 @@ namespace SuperBrowser.VPNService
                 long localIpSec;
                 long localIpThd;
                 long localIpFour;
-                long lLongID2 = long.Parse(browserid);
-                long second_group = lLongID2 % 4;
+                long id = long.Parse(browserid);
+                long second_group = id % 4;
                 // 第一段ip
                 switch (second_group)
                 {
@@ -348,7 +348,7 @@ namespace SuperBrowser.VPNService
                 localIpThd = 1;
                 // The last octet can be negative for a negative id, which makes an invalid
                 // address.
-                localIpFour = lLongID2 % 250 + 2;
+                localIpFour = id % 250 + 2;
                 return $"{localIpFirst}.{localIpSec}.{localIpThd}.{localIpFour}";
             }
             catch (Exception err)
@@ -378,16 +378,16 @@ namespace SuperBrowser.VPNService
 
             foreach (string item in param.Split(" "))
             {
-                string[] param2 = item.Split(",");
-                if (param2.Length == 2 && param2[0].Equals("m"))
+                string[] parts = item.Split(",");
+                if (parts.Length == 2 && parts[0].Equals("m"))
                 {
-                    builder.SetMtu(int.Parse(param2[1]));
+                    builder.SetMtu(int.Parse(parts[1]));
                 }
-                if (param2.Length == 2 && param2[0].Equals("s"))
+                if (parts.Length == 2 && parts[0].Equals("s"))
                 {
-                    builder.AddSearchDomain(param2[1]);
+                    builder.AddSearchDomain(parts[1]);
                 }
-                if (param2.Length == 3 && param2[0].Equals("a"))
+                if (parts.Length == 3 && parts[0].Equals("a"))
                 {
                     string localIpAddress = getLocalIpByBrowserId(V2RayServiceManager.Instance.config.browserId);
                     if (!string.IsNullOrEmpty(localIpAddress))
@@ -396,17 +396,17 @@ namespace SuperBrowser.VPNService
                     }
                     else
                     {
-                        builder.AddAddress(param2[1], int.Parse(param2[2]));
+                        builder.AddAddress(parts[1], int.Parse(parts[2]));
                     }
                 }
-                if (param2.Length > 1 && param2[0].Equals("r"))
+                if (parts.Length > 1 && parts[0].Equals("r"))
                 {
                     // In routing modes 1 and 3 the routes given in the param string are ignored.
                     // The IPv6 default route is narrowed to 2000::/3, and IPv4 routes come from
                     // the bypass list, once for every IPv4 route token.
                     if (routingMode.Equals("1") || routingMode.Equals("3"))
                     {
-                        if (param2[1].Equals("::"))
+                        if (parts[1].Equals("::"))
                         {
                             builder.AddRoute("2000::", 3);
                         }
@@ -425,20 +425,20 @@ namespace SuperBrowser.VPNService
                     }
                     else
                     {
-                        builder.AddRoute(param2[1], int.Parse(param2[2]));
+                        builder.AddRoute(parts[1], int.Parse(parts[2]));
                     }
                 }
-                if (param2.Length > 1 && param2[0].Equals("d"))
+                if (parts.Length > 1 && parts[0].Equals("d"))
                 {
-                    builder.AddDnsServer(param2[1]);
+                    builder.AddDnsServer(parts[1]);
                 }
             }
             // With no allowed applications set, every app on the device goes through the tunnel.
             if (allowedApplication != null && allowedApplication.Count > 0)
             {
-                foreach (string item2 in allowedApplication)
+                foreach (string packageName in allowedApplication)
                 {
-                    builder.AddAllowedApplication(item2);
+                    builder.AddAllowedApplication(packageName);
                 }
             }
             builder.SetSession(V2RayServiceManager.Instance.currentConfigName);

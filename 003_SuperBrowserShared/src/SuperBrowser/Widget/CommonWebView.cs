@@ -45,7 +45,7 @@ namespace SuperBrowser.Widget
 
         private void Init()
         {
-            WebSettings webSettings = this.Settings as WebSettings;
+            WebSettings webSettings = this.Settings;
             webSettings.JavaScriptEnabled = true;
             webSettings.SetLayoutAlgorithm(WebSettings.LayoutAlgorithm.NarrowColumns);
             webSettings.SavePassword = false;

@@ -74,7 +74,7 @@ namespace SuperBrowser.Widget
         {
             if (mProgress > mMinProgress && mProgress <= mMaxProgress && !mFinish)
             {
-                float rectangleWidth = (float)(MeasuredWidth * ((float)(mProgress - mMinProgress) / (mMaxProgress - mMinProgress)));
+                float rectangleWidth = MeasuredWidth * ((float)(mProgress - mMinProgress) / (mMaxProgress - mMinProgress));
                 if (rectangleWidth < mCornerRadius * 2)
                 {
                     rectangleWidth = mCornerRadius * 2;

@@ -104,9 +104,9 @@ namespace SuperBrowserCommonShared.Helpers
                         if (saveSend.Count <= 0) continue;
                         lock (sLogInfoList)
                         {
-                            foreach (var logInfo1 in saveSend)
+                            foreach (var savedLogInfo in saveSend)
                             {
-                                sLogInfoList.Remove(logInfo1);
+                                sLogInfoList.Remove(savedLogInfo);
                             }
 
                             if (sLogInfoList.Count == 0) break;

@@ -29,10 +29,10 @@ namespace SuperBrowserCommonShared.Helpers
 
             try
             {
-                var initPort = 0;
+                var triedPorts = 0;
                 
                 var usedPorts = SuperBrowserCommonShared.Native.CommonNativeIMP.SysInfoHelper.GetUsablePorts();
-                while (initPort < 10000)
+                while (triedPorts < 10000)
                 {
                     if (!usedPorts.Contains(newPort))
                     {
@@ -41,7 +41,7 @@ namespace SuperBrowserCommonShared.Helpers
                     }
 
                     newPort++;
-                    initPort++;
+                    triedPorts++;
                 }
             }
             catch (Exception e)

@@ -66,16 +66,16 @@ namespace SuperBrowserCommonShared.Helpers
             var members = FormatterServices.GetSerializableMembers(type, context);
             foreach (FieldInfo field in members)
             {
-                object v;
+                object value;
                 if (typeof(JToken).IsAssignableFrom(field.FieldType))
-                    v = ((JToken) field.GetValue(obj))?.ToString(Formatting.None);
+                    value = ((JToken) field.GetValue(obj))?.ToString(Formatting.None);
                 else if (typeof(Dictionary< string, JObject>).IsAssignableFrom(field.FieldType))
-                    v = JsonConvert.SerializeObject(field.GetValue(obj),Formatting.None);
+                    value = JsonConvert.SerializeObject(field.GetValue(obj),Formatting.None);
                 else
                 {
-                    v = field.GetValue(obj);
+                    value = field.GetValue(obj);
                 }
-                info.AddValue(type.FullName + "+" + field.Name, v);
+                info.AddValue(type.FullName + "+" + field.Name, value);
             }
         }
 
@@ -86,23 +86,23 @@ namespace SuperBrowserCommonShared.Helpers
             var members = FormatterServices.GetSerializableMembers(type, context);
             foreach (FieldInfo field in members)
             {
-                object v;
+                object value;
                 if (typeof(JToken).IsAssignableFrom(field.FieldType))
                 {
-                    var d = info.GetValue(type.FullName + "+" + field.Name, typeof(string));
-                    v = string.IsNullOrEmpty((string)d) ? null : JToken.Parse((string)d);
+                    var text = info.GetValue(type.FullName + "+" + field.Name, typeof(string));
+                    value = string.IsNullOrEmpty((string)text) ? null : JToken.Parse((string)text);
                 }
                 else if (typeof(Dictionary<string, JObject>).IsAssignableFrom(field.FieldType))
                 {
-                    var d = info.GetValue(type.FullName + "+" + field.Name, typeof(string));
-                    v =  string.IsNullOrEmpty((string)d)?null:JsonConvert.DeserializeObject((string)d, typeof(Dictionary<string, JObject>));
+                    var text = info.GetValue(type.FullName + "+" + field.Name, typeof(string));
+                    value =  string.IsNullOrEmpty((string)text)?null:JsonConvert.DeserializeObject((string)text, typeof(Dictionary<string, JObject>));
                 }
                 else
                 {
-                    v = info.GetValue(type.FullName + "+" + field.Name, field.FieldType);
+                    value = info.GetValue(type.FullName + "+" + field.Name, field.FieldType);
                 }
 
-                field.SetValue(obj, v);
+                field.SetValue(obj, value);
             }
         }
     }

@@ -42,8 +42,7 @@ namespace SuperBrowserShared.Config
                 // the file exists is left to the caller.
                 var path = Path.Combine(AppDataDir, AppName);
                 DetectAndCreateDir(path);
-                var targetPath = Path.Combine(path, "RuTiDFile");
-                return targetPath;
+                return Path.Combine(path, "RuTiDFile");
             }
         }
         /// <summary>
@@ -119,8 +118,7 @@ namespace SuperBrowserShared.Config
             {
                 var path = Path.Combine(AppDataDir, AppName);
                 DetectAndCreateDir(path);
-                var targetPath = Path.Combine(path, "InstallSessionData");
-                return targetPath;
+                return Path.Combine(path, "InstallSessionData");
             }
         }
 
@@ -133,8 +131,7 @@ namespace SuperBrowserShared.Config
             {
                 var path = Path.Combine(AppDataDir, AppName);
                 DetectAndCreateDir(path);
-                var targetPath = Path.Combine(path, "language");
-                return targetPath;
+                return Path.Combine(path, "language");
             }
         }
         /// <summary>
@@ -149,8 +146,7 @@ namespace SuperBrowserShared.Config
                 DetectAndCreateDir(path);
                 // The version code is part of the file name, so each app version reads and writes
                 // its own config file and never loads a file from an older version.
-                var targetPath = Path.Combine(path, "clientConfig_" + versionCode);
-                return targetPath;
+                return Path.Combine(path, "clientConfig_" + versionCode);
             }
         }
         /// <summary>
@@ -256,8 +252,7 @@ namespace SuperBrowserShared.Config
                 // "a.mp4_download" while in progress and can be told apart from finished files.
                 fileName = fileName + "_download";
             }
-            var targetPath = Path.Combine(path, fileName);
-            return targetPath;
+            return Path.Combine(path, fileName);
         }
         /// <summary>
         /// 获取文件下载路径根目录
@@ -267,8 +262,7 @@ namespace SuperBrowserShared.Config
         {
             // Unlike GetFileDownloadPath, this never creates the folder, so the returned root may
             // not exist yet.
-            var path = Path.Combine(AppDataDir, AppName, "DownloadFiles");
-            return path;
+            return Path.Combine(AppDataDir, AppName, "DownloadFiles");
         }
 
         /// <summary>

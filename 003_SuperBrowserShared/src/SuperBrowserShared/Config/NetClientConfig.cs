@@ -75,9 +75,9 @@ namespace SuperBrowserShared.Config
 				// Only a response whose "ret" is "0" replaces the config, the disk copy and
 				// notifies listeners. Any other reply is dropped without a retry, because retries
 				// only follow exceptions.
-				if (JsonConvert.DeserializeObject(content) is JObject ret && ret.Value<string>("ret") == "0")
+				if (JsonConvert.DeserializeObject(content) is JObject reply && reply.Value<string>("ret") == "0")
 				{
-					sClientConfig = ret;
+					sClientConfig = reply;
 					if (File.Exists(FilePathConfig.ClientConfigFilePath))
 					{
 						File.Delete(FilePathConfig.ClientConfigFilePath);
@@ -144,13 +144,13 @@ namespace SuperBrowserShared.Config
 		{
 			// The returned string is always valid JSON. It is "{}" when there is no config, no
 			// match, or the data cannot be parsed.
-			JObject result = GetClientConfig();
+			JObject config = GetClientConfig();
 			cdnInfo = null;
-			if (result != null)
+			if (config != null)
 			{
 				try
 				{
-					IDictionary<string, JObject> dicts = result.Value<JObject>("cdn_info").ToObject<IDictionary<string, JObject>>();
+					IDictionary<string, JObject> dicts = config.Value<JObject>("cdn_info").ToObject<IDictionary<string, JObject>>();
 					// The country comes from the proxy JSON's "country" field and is upper-cased,
 					// so "us" matches the key "US". If the JSON has no such field, or is not an
 					// object, the country defaults to "CN".

@@ -1,7 +1,7 @@
 namespace SuperBrowserShared.Hook
 {
     /// <summary>
-    /// The hook class the HTTP decorators import with using static; nothing of it is called yet.
+    /// The hook class the HTTP decorators import with using static; nothing of it is called.
     /// </summary>
     public static class HttpAttachRequestHook
     {

@@ -513,9 +513,9 @@ namespace SuperBrowserShared.IPC
         {
             lock (sClientMap)
             {
-                foreach (var ct in sClientMap.Values)
+                foreach (var clients in sClientMap.Values)
                 {
-                    foreach (var client in ct)
+                    foreach (var client in clients)
                     {
                         SendMessageToClient(client.socket, msgInfo);
                     }
@@ -530,10 +530,10 @@ namespace SuperBrowserShared.IPC
             {
                 if (sClientMap.ContainsKey(browserID))
                 {
-                    var ctr = sClientMap?[browserID];
-                    if (ctr != null)
+                    var clients = sClientMap?[browserID];
+                    if (clients != null)
                     {
-                        removeList.AddRange(ctr);
+                        removeList.AddRange(clients);
                     }
                 }
             }
@@ -640,11 +640,11 @@ namespace SuperBrowserShared.IPC
             List<Client> clients = new List<Client>();
             lock (sClientMap)
             {
-                foreach (var ct in sClientMap.Values)
+                foreach (var browserClients in sClientMap.Values)
                 {
-                    if (ct != null)
+                    if (browserClients != null)
                     {
-                        clients.AddRange(ct);
+                        clients.AddRange(browserClients);
                     }
                 }
             }

@@ -61,9 +61,9 @@ namespace SuperBrowserShared.Model
                 if (!string.IsNullOrEmpty(text))
                 {
                     text = AESDecryptString(text);
-                    JObject obj = JObject.Parse(text);
-                    string userId = obj.Value<string>("UserId");
-                    string versionString = obj.Value<string>("VersionString");
+                    JObject snapshot = JObject.Parse(text);
+                    string userId = snapshot.Value<string>("UserId");
+                    string versionString = snapshot.Value<string>("VersionString");
                     LogHelper.Info(TAG, "OnRestoreInstanceState", "Start" + " userId:" + userId + " versionString:" + versionString);
                     // Saved state is discarded when it belongs to another user or another app
                     // version, so a provider or progress snapshot is never restored against a
@@ -74,26 +74,26 @@ namespace SuperBrowserShared.Model
                         return;
                     }
 
-                    lastBrowserId = obj.Value<string>("lastBrowserId");
-                    lastRunType = obj.Value<int>("lastRunType");
+                    lastBrowserId = snapshot.Value<string>("lastBrowserId");
+                    lastRunType = snapshot.Value<int>("lastRunType");
                     // An empty or failed section leaves the existing in-memory collection as it
                     // is, because FillDictionary ignores a null source.
-                    lastStarInfo = SerializableHelpers.Deserialize<StarBrowseInfo>(obj.Value<string>("lastStarInfo"));
+                    lastStarInfo = SerializableHelpers.Deserialize<StarBrowseInfo>(snapshot.Value<string>("lastStarInfo"));
                     lock (sBrowserStateMap)
                     {
-                        FillDictionary(sBrowserStateMap, SerializableHelpers.Deserialize<Dictionary<string, BrowserState>>(obj.Value<String>("sBrowserStateMap")));
+                        FillDictionary(sBrowserStateMap, SerializableHelpers.Deserialize<Dictionary<string, BrowserState>>(snapshot.Value<String>("sBrowserStateMap")));
                         LogHelper.Info(TAG, "OnRestoreInstanceState", "sBrowserStateMap:" + sBrowserStateMap.Count);
                     }
                     // sDataProviderCache has no lock of its own. Every access to it takes the
                     // sBrowserProgressList lock, and new code must do the same.
                     lock (sBrowserProgressList)
                     {
-                        FillDictionary(sDataProviderCache, SerializableHelpers.Deserialize<Dictionary<string, IBrowserDataProvider>>(obj.Value<String>("sDataProviderCache")));
+                        FillDictionary(sDataProviderCache, SerializableHelpers.Deserialize<Dictionary<string, IBrowserDataProvider>>(snapshot.Value<String>("sDataProviderCache")));
                         LogHelper.Info(TAG, "OnRestoreInstanceState", "sDataProviderCache:" + sDataProviderCache.Count);
                     }
                     lock (sBrowserProgressList)
                     {
-                        List<BrowserProgress> list = SerializableHelpers.Deserialize<List<BrowserProgress>>(obj.Value<String>("sBrowserProgressList"));
+                        List<BrowserProgress> list = SerializableHelpers.Deserialize<List<BrowserProgress>>(snapshot.Value<String>("sBrowserProgressList"));
                         if (list != null)
                         {
                             LogHelper.Info(TAG, "OnRestoreInstanceState", "browserList:" + list.Count);
@@ -318,11 +318,11 @@ namespace SuperBrowserShared.Model
         {
             lock (sBrowserProgressList)
             {
-                foreach (BrowserProgress v in sBrowserProgressList)
+                foreach (BrowserProgress browserProgress in sBrowserProgressList)
                 {
-                    if (browserId.Equals(v.BrowserID))
+                    if (browserId.Equals(browserProgress.BrowserID))
                     {
-                        return v.DebuggPort;
+                        return browserProgress.DebuggPort;
                     }
                 }
 
@@ -491,11 +491,11 @@ namespace SuperBrowserShared.Model
             isOpenWebBrowser = true;
             if (starInfo == null)
             {
-                starInfo = new StarBrowseInfo((string)null, (string)null, false, false, false);
+                starInfo = new StarBrowseInfo(null, null, false, false, false);
             }
 
             BrowserProgress browserProgress = null;
-            bool isClone = false;
+            bool isOpened = false;
             try
             {
                 lock (sBrowserProgressList)
@@ -514,7 +514,7 @@ namespace SuperBrowserShared.Model
                             if (sDataProviderCache.ContainsKey(browserId) && browserProgress.IsBrowserStart)
                             {
                                 browserProgress.SetActivated();
-                                isClone = true;
+                                isOpened = true;
                             }
                         }
                     }
@@ -530,7 +530,7 @@ namespace SuperBrowserShared.Model
                 // A session already running with a cached provider is only activated; no new
                 // launch happens. Otherwise the caller queues, and any stale progress for this id
                 // is closed with state 6 before a fresh one replaces it.
-                if (!isClone && PreBrowserWaitQueue(browserId))
+                if (!isOpened && PreBrowserWaitQueue(browserId))
                 {
                     if (browserProgress != null)
                     {
@@ -550,7 +550,7 @@ namespace SuperBrowserShared.Model
                     CloseAllWebBrowser(0, null, browserId);
                     if (browserProgress.StarBrowser())
                     {
-                        isClone = true;
+                        isOpened = true;
                         lastBrowserId = browserId;
                         lastRunType = runType;
                         lastStarInfo = starInfo;
@@ -561,7 +561,7 @@ namespace SuperBrowserShared.Model
             catch (Exception ex)
             {
                 LogHelper.Exception(TAG, "OpenWebBrowser", ex, browserId);
-                sInteriorBrowserObserver.OnOpenFailureBrowser(browserId, -2, null);
+                sInteriorBrowserObserver.OnOpenFailureBrowser(browserId, BrowserProgress.OpenException, null);
             }
             // The launch slot is released on every path, also when creating the progress threw;
             // PostBrowserWaitQueue does nothing when this id holds no slot.
@@ -569,7 +569,7 @@ namespace SuperBrowserShared.Model
             // Reset on every path that got past the busy check, including the exception path, so
             // later launches are not locked out.
             isOpenWebBrowser = false;
-            return isClone;
+            return isOpened;
         }
 
         public static bool IsOpenWebBrowser(string browserId)

@@ -85,14 +85,14 @@ namespace SuperBrowserShared.Model
                                            return packProfileStr != null;
                                        }, 500, 3))
             {
-                Action a = () =>
+                Action upload = () =>
                            {lock (sProfilePutLock){DoProfilePut(packProfileStr, envId);}};
                 // Exit states 5 and 2 upload on the calling thread; others upload in the
                 // background.
                 if (5 == exitedState || (2 == exitedState)){
-                    a();
+                    upload();
                 } else {
-                    TaskHelpers.Run(a);
+                    TaskHelpers.Run(upload);
                 }
             }
             // Always returns false whatever the upload result.

@@ -74,10 +74,10 @@ namespace SuperBrowserShared.Model
                                            }
 
                                            isInitProxyInfo = false;
-                                            // A failed setup marks the task state as 5.
+                                            // A failed setup marks the task as failed.
                                             if (ProxyConfig == null && taskInfo != null)
                                             {
-                                                taskInfo.state = 5;
+                                                taskInfo.state = BrowserTaskInfo.State.fail;
                                             }
                                        }
                                    });

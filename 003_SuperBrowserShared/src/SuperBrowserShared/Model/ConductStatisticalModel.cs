@@ -202,7 +202,7 @@ namespace SuperBrowserShared.Model
                         { "time", TimeModel.CurTime},
                         { "log", log },
                         { "machine_string_new", SuperBrowserCommonShared.Native.CommonNativeIMP.SysInfoHelper.GetAuthorizeMachineCode()},
-                        { "client_version", System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() },
+                        { "client_version", version },
                         { "client_os", "Android" },
                         { "company_id", UserModel.IsGuest ? "" : UserModel.CompanyId },
                         { "user_id", UserModel.IsGuest ? SuperBrowserShared.Network.BaseServerAPI.MachineString : UserModel.UserId },

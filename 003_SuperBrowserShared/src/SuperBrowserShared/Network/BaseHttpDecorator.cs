@@ -143,10 +143,10 @@ namespace SuperBrowserShared.Network
             // swallowed, and the response body is still returned.
             try
             {
-                int getLocalCacheControl = HttpRequestHelpers.GetLocalCacheControl(requestHeaders);
+                int localCacheControl = HttpRequestHelpers.GetLocalCacheControl(requestHeaders);
                 // A cache-control value of 0 turns caching off; any other value stores a
                 // successful response under a key built from method, URL, body and headers.
-                if (getLocalCacheControl != 0 && responseStatusCode == "200")
+                if (localCacheControl != 0 && responseStatusCode == "200")
                 {
                     string requestKey = HttpRequestHelpers.CreateKey("" + (method), url, requestBody, requestHeaders);
 

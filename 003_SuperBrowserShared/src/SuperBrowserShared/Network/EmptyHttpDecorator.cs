@@ -36,9 +36,7 @@ namespace SuperBrowserShared.Network
 
         public override string DecorateResponseBody(string url, string method, string[][] requestHeaders, string requestBody, string responseBody, string responseStatusCode, string[][] responseHeaders)
         {
-            responseBody = base.DecorateResponseBody(url, method, requestHeaders, requestBody, responseBody, responseStatusCode, responseHeaders);
-
-            return responseBody;
+            return base.DecorateResponseBody(url, method, requestHeaders, requestBody, responseBody, responseStatusCode, responseHeaders);
         }
 
         public override string DecorateUrl(string url, string method)

@@ -170,9 +170,9 @@ namespace SuperBrowserShared.Network
             {
                 return string.Empty ;
             }
-            int num = bytes.Length;
+            int length = bytes.Length;
             StringBuilder builder = new StringBuilder();
-            for (int i = 0; i < num; i++)
+            for (int i = 0; i < length; i++)
             {
                 string str = Convert.ToString(bytes[i], 16).ToLower();
                 builder.Append(str.Length == 1 ? "0" + str : str);
@@ -369,14 +369,12 @@ namespace SuperBrowserShared.Network
                 }
 
                 // 构造 data
-                JObject result = new JObject
+                return new JObject
                 {
                     ["list"] = packetJObject?.Value<JArray>("data"),
                     ["ret"] = packetJObject?.Value<int>("ret"),
                     ["msg"] = packetJObject?.Value<string>("msg"),
                 };
-
-                return result;
             }
         }
 
@@ -424,7 +422,7 @@ namespace SuperBrowserShared.Network
             };
 
             string requestKey, statusCode;
-            return HttpPost("ip/timedata", paramJson, out requestKey, out statusCode);
+            return HttpPost("ip/timedata", paramJson, out statusCode, out requestKey);
         }
 
         // Local-IP 绑定
@@ -444,7 +442,7 @@ namespace SuperBrowserShared.Network
             };
 
             string requestKey, statusCode;
-            return HttpPost("ip/bindlocal", paramJson, out requestKey, out statusCode);
+            return HttpPost("ip/bindlocal", paramJson, out statusCode, out requestKey);
         }
 
 
@@ -469,7 +467,7 @@ namespace SuperBrowserShared.Network
             };
 
             string requestKey, statusCode;
-            return HttpPost("store/savecookie", paramJson, out requestKey, out statusCode);
+            return HttpPost("store/savecookie", paramJson, out statusCode, out requestKey);
         }
 
         public static string DeleteCookieProfile(string companyId, string userId, string storeId, out string statusCode)
@@ -702,7 +700,7 @@ namespace SuperBrowserShared.Network
 
                 string[][] headers = new[] { new[] { "Local-Cache-Control", "2" } };//强制从网络获取
                 string requestKey, statusCode;
-                rspPacket = HttpPost("blacklistandwhitelist", paramJson, out requestKey, out statusCode, true, headers);
+                rspPacket = HttpPost("blacklistandwhitelist", paramJson, out statusCode, out requestKey, true, headers);
                 try
                 {
                     JObject packetJObject = JsonConvert.DeserializeObject(rspPacket) as JObject;
@@ -743,7 +741,7 @@ namespace SuperBrowserShared.Network
 
                 string[][] headers = new[] { new[] { "Local-Cache-Control", "2" } };//强制从网络获取
                 string requestKey, statusCode;
-                rspPacket = HttpGet("exeblacklist", out requestKey, out statusCode, true, headers);
+                rspPacket = HttpGet("exeblacklist", out statusCode, out requestKey, true, headers);
                 try
                 {
                     JObject packetJObject = JsonConvert.DeserializeObject(rspPacket) as JObject;
@@ -952,7 +950,7 @@ namespace SuperBrowserShared.Network
         {
             string requestKey, statusCode;
             // ip is put into the query string as given, without URL encoding.
-            return HttpGet($"opensslcert?ip={ip}&proxy_id={proxyId}", out requestKey, out statusCode);
+            return HttpGet($"opensslcert?ip={ip}&proxy_id={proxyId}", out statusCode, out requestKey);
         }
 
         public static string StoreShutdownLog(string storeId, string pre_ip, string pre_port, string transfer_ip, string transfer_port)

@@ -406,16 +406,16 @@ namespace SuperBrowserShared.Network
                     { "machine_string", MachineString}
                 };
 
-                var statusCodeResult = HttpPost("advertisement_info/mobile_home_page", parameters, out _, out string requestKey);
+                var response = HttpPost("advertisement_info/mobile_home_page", parameters, out _, out string requestKey);
                 // A null or non-JSON reply throws and is caught, so the method returns an empty
                 // JObject rather than null on any failure.
-                var featureResult = JsonConvert.DeserializeObject<JObject>(statusCodeResult);
+                var reply = JsonConvert.DeserializeObject<JObject>(response);
 
                 // Data is taken only on "success" with a non-empty data token; a data value that
                 // is not an object throws on the cast and falls back to the empty result.
-                if ((String)featureResult["status"] == "success" && featureResult["data"].Count() > 0)
+                if ((String)reply["status"] == "success" && reply["data"].Count() > 0)
                 {
-                    result = (JObject)featureResult["data"];
+                    result = (JObject)reply["data"];
                 }
             }
             catch
@@ -450,14 +450,14 @@ namespace SuperBrowserShared.Network
         /// 广告推荐页的确认按钮、确认网站按钮
         /// </summary>
         /// <returns></returns>
-        public static String AddInfoConfirm(String userId, Int32 loc)
+        public static String AddInfoConfirm(String userId, Int32 adInfoId)
         {
             IDictionary<string, Object> parameters = new Dictionary<String, Object>()
             {
                 {"device_type", 12},//12安卓
                 { "user_id", userId},
                 {"special_key", "true" },
-                {"ad_info_id", loc},
+                {"ad_info_id", adInfoId},
                 { "machine_string", MachineString}
             };
             return HttpPost("advertisement_info/ad_info_confirm", parameters, out string statusCode, out string requestKey);
