@@ -54,9 +54,9 @@ namespace Anet.Channel
 
 			// The Java string is a local reference owned here; the finally block frees it even
 			// when construction throws.
-			var __jnienv = global::Android.Runtime.JNIEnv.NewString(p0);
+			var native_p0 = global::Android.Runtime.JNIEnv.NewString(p0);
 			try {
-				var __args = stackalloc global::Java.Interop.JniArgumentValue[]{ new global::Java.Interop.JniArgumentValue(__jnienv) };
+				var __args = stackalloc global::Java.Interop.JniArgumentValue[]{ new global::Java.Interop.JniArgumentValue(native_p0) };
 				// Start and finish are split so the managed object owns the handle before any
 				// Java-side callback can reach it.
 				SetHandle (
@@ -64,7 +64,7 @@ namespace Anet.Channel
 					JniHandleOwnership.TransferLocalRef);
 				_members.InstanceMethods.FinishCreateInstance ("(Ljava/lang/String;)V", this, __args);
 			} finally {
-				global::Android.Runtime.JNIEnv.DeleteLocalRef (__jnienv);
+				global::Android.Runtime.JNIEnv.DeleteLocalRef (native_p0);
 			}
 		}
 	}

@@ -51,12 +51,12 @@ namespace Anet.Channel.Statist
 			if (((global::Java.Lang.Object) this).Handle != global::System.IntPtr.Zero)
 				return;
 
-			global::Java.Interop.JniObjectReference o;
+			global::Java.Interop.JniObjectReference __r;
 			// StartCreateInstance uses the runtime type, so a managed subclass gets its own Java
 			// peer class and not the abstract base. SetHandle has to run before
 			// FinishCreateInstance so that the constructor call has a live handle.
-			o = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
-			SetHandle (o.Handle, JniHandleOwnership.TransferLocalRef);
+			__r = _members.InstanceMethods.StartCreateInstance ("()V", this.GetType (), null);
+			SetHandle (__r.Handle, JniHandleOwnership.TransferLocalRef);
 			_members.InstanceMethods.FinishCreateInstance ("()V", this, null);
 		}
 

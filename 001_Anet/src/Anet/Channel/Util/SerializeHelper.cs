@@ -51,8 +51,8 @@ namespace Anet.Channel.Util
             // StartCreateInstance creates the Java object and SetHandle gives this peer ownership
             // of the reference. Only then does FinishCreateInstance complete construction, so
             // these three steps must stay in this order.
-            global::Java.Interop.JniObjectReference o = _members.InstanceMethods.StartCreateInstance("()V", base.GetType(), null);
-            base.SetHandle(o.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+            global::Java.Interop.JniObjectReference __r = _members.InstanceMethods.StartCreateInstance("()V", base.GetType(), null);
+            base.SetHandle(__r.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
             _members.InstanceMethods.FinishCreateInstance("()V", (global::Java.Interop.IJavaPeerable)this, null);
         }
 
@@ -61,19 +61,19 @@ namespace Anet.Channel.Util
         {
             // NewString makes a JNI local reference that only the finally block releases. Each
             // call without that release would hold on to one more local reference.
-            IntPtr intPtr = global::Android.Runtime.JNIEnv.NewString(p0);
+            IntPtr native_p0 = global::Android.Runtime.JNIEnv.NewString(p0);
             try
             {
-                global::Java.Interop.JniArgumentValue* intPtr_p0_invokeStaticObject_ = stackalloc global::Java.Interop.JniArgumentValue[1];
-                intPtr_p0_invokeStaticObject_[0] = new global::Java.Interop.JniArgumentValue(intPtr);
+                global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
+                __args[0] = new global::Java.Interop.JniArgumentValue(native_p0);
                 // The key must match the Java name and descriptor exactly. A mismatch only shows
                 // at runtime, when the method lookup fails.
-                global::Java.Interop.JniObjectReference o = _members.StaticMethods.InvokeObjectMethod("getCacheFiles.(Ljava/lang/String;)Ljava/io/File;", intPtr_p0_invokeStaticObject_);
-                return global::Java.Lang.Object.GetObject<global::Java.IO.File>(o.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+                global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("getCacheFiles.(Ljava/lang/String;)Ljava/io/File;", __args);
+                return global::Java.Lang.Object.GetObject<global::Java.IO.File>(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
-                global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr);
+                global::Android.Runtime.JNIEnv.DeleteLocalRef(native_p0);
             }
         }
 
@@ -82,13 +82,13 @@ namespace Anet.Channel.Util
         {
             try
             {
-                global::Java.Interop.JniArgumentValue* p0_invokeStatic = stackalloc global::Java.Interop.JniArgumentValue[2];
+                global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[2];
                 // The cast to Java.Lang.Object is what yields a JNI handle. Any ISerializable
                 // passed here must therefore be a Java peer type, or the cast throws
                 // InvalidCastException. A null argument reaches Java as null.
-                p0_invokeStatic[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
-                p0_invokeStatic[1] = new global::Java.Interop.JniArgumentValue((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p1).Handle);
-                _members.StaticMethods.InvokeVoidMethod("persist.(Ljava/io/Serializable;Ljava/io/File;)V", p0_invokeStatic);
+                __args[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+                __args[1] = new global::Java.Interop.JniArgumentValue((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p1).Handle);
+                _members.StaticMethods.InvokeVoidMethod("persist.(Ljava/io/Serializable;Ljava/io/File;)V", __args);
             }
             finally
             {
@@ -105,12 +105,12 @@ namespace Anet.Channel.Util
         {
             try
             {
-                global::Java.Interop.JniArgumentValue* p0_invokeStatic_File_object_ = stackalloc global::Java.Interop.JniArgumentValue[3];
-                p0_invokeStatic_File_object_[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
-                p0_invokeStatic_File_object_[1] = new global::Java.Interop.JniArgumentValue((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p1).Handle);
+                global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[3];
+                __args[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+                __args[1] = new global::Java.Interop.JniArgumentValue((p1 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p1).Handle);
                 // StrategyStatObject is already a Java peer, so its Handle is read without a cast.
-                p0_invokeStatic_File_object_[2] = new global::Java.Interop.JniArgumentValue((p2 == null) ? IntPtr.Zero : p2.Handle);
-                _members.StaticMethods.InvokeVoidMethod("persist.(Ljava/io/Serializable;Ljava/io/File;Lanet/channel/statist/StrategyStatObject;)V", p0_invokeStatic_File_object_);
+                __args[2] = new global::Java.Interop.JniArgumentValue((p2 == null) ? IntPtr.Zero : p2.Handle);
+                _members.StaticMethods.InvokeVoidMethod("persist.(Ljava/io/Serializable;Ljava/io/File;Lanet/channel/statist/StrategyStatObject;)V", __args);
             }
             finally
             {
@@ -133,12 +133,12 @@ namespace Anet.Channel.Util
         {
             try
             {
-                global::Java.Interop.JniArgumentValue* p0_invokeStaticObject_ = stackalloc global::Java.Interop.JniArgumentValue[1];
-                p0_invokeStaticObject_[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
-                global::Java.Interop.JniObjectReference o = _members.StaticMethods.InvokeObjectMethod("restore.(Ljava/io/File;)Ljava/lang/Object;", p0_invokeStaticObject_);
+                global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[1];
+                __args[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
+                global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("restore.(Ljava/io/File;)Ljava/lang/Object;", __args);
                 // TransferLocalRef hands the returned local reference to the new peer, which
                 // releases it. A null result from Java comes back as null.
-                return global::Java.Lang.Object.GetObject<global::Java.Lang.Object>(o.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+                return global::Java.Lang.Object.GetObject<global::Java.Lang.Object>(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
@@ -155,8 +155,8 @@ namespace Anet.Channel.Util
                 global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[2];
                 __args[0] = new global::Java.Interop.JniArgumentValue((p0 == null) ? IntPtr.Zero : ((global::Java.Lang.Object)p0).Handle);
                 __args[1] = new global::Java.Interop.JniArgumentValue((p1 == null) ? IntPtr.Zero : p1.Handle);
-                global::Java.Interop.JniObjectReference o = _members.StaticMethods.InvokeObjectMethod("restore.(Ljava/io/File;Lanet/channel/statist/StrategyStatObject;)Ljava/lang/Object;", __args);
-                return global::Java.Lang.Object.GetObject<global::Java.Lang.Object>(o.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+                global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("restore.(Ljava/io/File;Lanet/channel/statist/StrategyStatObject;)Ljava/lang/Object;", __args);
+                return global::Java.Lang.Object.GetObject<global::Java.Lang.Object>(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
             }
             finally
             {

@@ -171,38 +171,38 @@ namespace Anet.Channel.Util
         [global::Android.Runtime.Register("invokeStaticMethodThrowException", "(Ljava/lang/String;Ljava/lang/String;[Ljava/lang/Class;[Ljava/lang/Object;)Ljava/lang/Object;", "")]
         public static unsafe global::Java.Lang.Object InvokeStaticMethodThrowException(string p0, string p1, global::Java.Lang.Class[] p2, params global::Java.Lang.Object[] p3)
         {
-            IntPtr intPtr = global::Android.Runtime.JNIEnv.NewString(p0);
-            IntPtr intPtr2 = global::Android.Runtime.JNIEnv.NewString(p1);
+            IntPtr native_p0 = global::Android.Runtime.JNIEnv.NewString(p0);
+            IntPtr native_p1 = global::Android.Runtime.JNIEnv.NewString(p1);
             // Null arrays go to Java as null, not as empty arrays. Because p3 is params, a call
             // that lists no extra arguments passes an empty array, not null.
-            IntPtr intPtr3 = (p2 != null) ? global::Android.Runtime.JNIEnv.NewArray(p2) : IntPtr.Zero;
-            IntPtr intPtr4 = (p3 != null) ? global::Android.Runtime.JNIEnv.NewArray(p3) : IntPtr.Zero;
+            IntPtr native_p2 = (p2 != null) ? global::Android.Runtime.JNIEnv.NewArray(p2) : IntPtr.Zero;
+            IntPtr native_p3 = (p3 != null) ? global::Android.Runtime.JNIEnv.NewArray(p3) : IntPtr.Zero;
             try
             {
-                global::Java.Interop.JniArgumentValue* intPtr_intPtr_intPtr_intPtr_p0_p1_p2_p3 = stackalloc global::Java.Interop.JniArgumentValue[4];
-                intPtr_intPtr_intPtr_intPtr_p0_p1_p2_p3[0] = new global::Java.Interop.JniArgumentValue(intPtr);
-                intPtr_intPtr_intPtr_intPtr_p0_p1_p2_p3[1] = new global::Java.Interop.JniArgumentValue(intPtr2);
-                intPtr_intPtr_intPtr_intPtr_p0_p1_p2_p3[2] = new global::Java.Interop.JniArgumentValue(intPtr3);
-                intPtr_intPtr_intPtr_intPtr_p0_p1_p2_p3[3] = new global::Java.Interop.JniArgumentValue(intPtr4);
-                global::Java.Interop.JniObjectReference o = _members.StaticMethods.InvokeObjectMethod("invokeStaticMethodThrowException.(Ljava/lang/String;Ljava/lang/String;[Ljava/lang/Class;[Ljava/lang/Object;)Ljava/lang/Object;", intPtr_intPtr_intPtr_intPtr_p0_p1_p2_p3);
-                return global::Java.Lang.Object.GetObject<global::Java.Lang.Object>(o.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
+                global::Java.Interop.JniArgumentValue* __args = stackalloc global::Java.Interop.JniArgumentValue[4];
+                __args[0] = new global::Java.Interop.JniArgumentValue(native_p0);
+                __args[1] = new global::Java.Interop.JniArgumentValue(native_p1);
+                __args[2] = new global::Java.Interop.JniArgumentValue(native_p2);
+                __args[3] = new global::Java.Interop.JniArgumentValue(native_p3);
+                global::Java.Interop.JniObjectReference __rm = _members.StaticMethods.InvokeObjectMethod("invokeStaticMethodThrowException.(Ljava/lang/String;Ljava/lang/String;[Ljava/lang/Class;[Ljava/lang/Object;)Ljava/lang/Object;", __args);
+                return global::Java.Lang.Object.GetObject<global::Java.Lang.Object>(__rm.Handle, global::Android.Runtime.JniHandleOwnership.TransferLocalRef);
             }
             finally
             {
-                global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr);
-                global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr2);
+                global::Android.Runtime.JNIEnv.DeleteLocalRef(native_p0);
+                global::Android.Runtime.JNIEnv.DeleteLocalRef(native_p1);
                 // Each array is copied back into its managed array after the call, so element
                 // changes made by Java show up in p2 and p3. Arrays never created for a null
                 // argument are skipped.
                 if (p2 != null)
                 {
-                    global::Android.Runtime.JNIEnv.CopyArray(intPtr3, p2);
-                    global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr3);
+                    global::Android.Runtime.JNIEnv.CopyArray(native_p2, p2);
+                    global::Android.Runtime.JNIEnv.DeleteLocalRef(native_p2);
                 }
                 if (p3 != null)
                 {
-                    global::Android.Runtime.JNIEnv.CopyArray(intPtr4, p3);
-                    global::Android.Runtime.JNIEnv.DeleteLocalRef(intPtr4);
+                    global::Android.Runtime.JNIEnv.CopyArray(native_p3, p3);
+                    global::Android.Runtime.JNIEnv.DeleteLocalRef(native_p3);
                 }
                 // The managed arrays are kept alive until both the call and the copy-back have
                 // finished.

@@ -68,10 +68,10 @@ namespace anet.channel.util
             foreach (var m in type.GetMethods (BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static))
                 foreach (var a in m.GetCustomAttributes<JavaMethodAttribute> ())
                     if (a.Name == methodName && JavaRuntime.ParameterCodes (a.Signature).SequenceEqual (codes)) {
-                        var ps = m.GetParameters ();
-                        var call = ps.Select ((p, i) => JavaRuntime.FromNatural (args != null && i < args.Length ? args [i] : null, p.ParameterType)).ToArray ();
+                        var parameters = m.GetParameters ();
+                        var arguments = parameters.Select ((p, i) => JavaRuntime.FromNatural (args != null && i < args.Length ? args [i] : null, p.ParameterType)).ToArray ();
                         try {
-                            return JavaRuntime.ToNatural (m.Invoke (null, call));
+                            return JavaRuntime.ToNatural (m.Invoke (null, arguments));
                         } catch (TargetInvocationException e) when (e.InnerException != null) {
                             throw e.InnerException;
                         }
