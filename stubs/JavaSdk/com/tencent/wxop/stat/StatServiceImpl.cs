@@ -282,10 +282,8 @@ namespace com.tencent.wxop.stat
         {
             if (context == null)
                 return;
-            lock (sync) {
-                var e = Event (type, id, data, info, duration);
-                Add (e);
-            }
+            lock (sync)
+                Add (Event (type, id, data, info, duration));
         }
 
         static JsonObject Event (string type, string id, JsonNode data, JavaInstance info, long? duration)
