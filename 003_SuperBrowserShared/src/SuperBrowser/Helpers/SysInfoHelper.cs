@@ -124,7 +124,7 @@ namespace SuperBrowser.Helper
         }
 
         /// <summary>The TCP ports something on this device listens on (the ports a new server must avoid).</summary>
-        public List<int> GetUsablePorts()
+        public List<int> GetUsedPorts()
         {
             return IPGlobalProperties.GetIPGlobalProperties().GetActiveTcpListeners()
                 .Select(endPoint => endPoint.Port).Distinct().ToList();

@@ -59,7 +59,7 @@ namespace SuperBrowser.Model
 
         [Export("apiid")]
         [JavascriptInterface]
-        public string Apiid666()
+        public string ApiId()
         {
             return SEMSServerAPI.URL;
         }

@@ -31,7 +31,7 @@ namespace SuperBrowserCommonShared.Helpers
             {
                 var triedPorts = 0;
                 
-                var usedPorts = SuperBrowserCommonShared.Native.CommonNativeIMP.SysInfoHelper.GetUsablePorts();
+                var usedPorts = SuperBrowserCommonShared.Native.CommonNativeIMP.SysInfoHelper.GetUsedPorts();
                 while (triedPorts < 10000)
                 {
                     if (!usedPorts.Contains(newPort))
@@ -56,7 +56,7 @@ namespace SuperBrowserCommonShared.Helpers
         {
             try
             {
-                var usedPorts = SuperBrowserCommonShared.Native.CommonNativeIMP.SysInfoHelper.GetUsablePorts();
+                var usedPorts = SuperBrowserCommonShared.Native.CommonNativeIMP.SysInfoHelper.GetUsedPorts();
                 return usedPorts.Contains(targetPort);
             }
             catch (Exception e)

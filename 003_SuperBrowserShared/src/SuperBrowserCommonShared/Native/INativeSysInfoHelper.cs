@@ -38,7 +38,7 @@ namespace SuperBrowserCommonShared.Native
         /// <summary>
         /// Returns a list of port numbers.
         /// </summary>
-        List<int> GetUsablePorts();
+        List<int> GetUsedPorts();
 
         void LongTouchBox(JObject stroreInfo);
     }

@@ -16,11 +16,11 @@ namespace SuperBrowserShared.Network
         private const int TIME_OUT = 20000;
 
         /// <summary>
-        /// Despite its name, this installs a process-wide callback that accepts a server
-        /// certificate only when the platform reports no policy errors, so it changes every later
-        /// TLS connection in the app domain.
+        /// Installs a process-wide callback that accepts a server certificate only when the
+        /// platform reports no policy errors, so it changes every later TLS connection in the app
+        /// domain.
         /// </summary>
-        public static void SetTrustAllCertificatePolicy()
+        public static void SetCertificateValidationPolicy()
         {
             ServicePointManager.ServerCertificateValidationCallback =
                 new RemoteCertificateValidationCallback(CheckValidationResult);
