@@ -11,7 +11,7 @@ using Xunit;
 namespace SuperBrowser.Tests
 {
     /// <summary>
-    /// ComUmengCommonsdk's and 005_ComTencentWxopStat's bindings as a C# caller uses them. The
+    /// ComUmengCommonsdk's and ComTencentWxopStat's bindings as a C# caller uses them. The
     /// Tencent test points ANDROID_DATA_DIR at a folder of its own for a while, and the app's parts
     /// read it, so the class runs apart from them.
     /// </summary>
