@@ -3,7 +3,7 @@ using Xunit;
 
 namespace SuperBrowser.Tests
 {
-    /// <summary>001_Anet's bindings as a C# caller uses them, reaching the Java classes of stubs/JavaSdk.</summary>
+    /// <summary>Anet's bindings as a C# caller uses them, reaching the Java classes of stubs/JavaSdk.</summary>
     [Collection ("JavaSdk")]
     public class AnetBindingTests
     {
