@@ -1,4 +1,5 @@
-// Stand-in support for the Java classes of this assembly (the libraries behind 001, 004 and 005):
+// Stand-in support for the Java classes of this assembly (the libraries behind Anet,
+// ComUmengCommonsdk and ComTencentWxopStat):
 // what Java's own runtime gives those classes for free (new objects in the JNI table, enums,
 // the clock, the app's data folder, calls back into objects), in the plainest form.
 using System;
